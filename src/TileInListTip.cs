@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+ [System.Serializable]
+public class TileInListTip
+{
+
+public TileInListTip()
+{
+}
+
+
+	public int tip;
+	public Vector2[] contur;
+	
+}

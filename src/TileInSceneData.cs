@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class TileInSceneData
+{
+
+public TileInSceneData()
+{
+_iUser = new TileInScene();
+}
+
+
+	public TileInScene _iUser;
+	
+}
