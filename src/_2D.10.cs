@@ -15,7 +15,7 @@ public partial class _2D : MonoBehaviour
 		var is_err = default(bool);
 		var sx = _korob.transform.localScale.x;
 		var sz = _korob.transform.localScale.z;
-		var m_vs = ConturOfMesh(_korob);
+		var m_vs = _pp.ConturOfMesh(_korob);
 		var roomTR = GameObject.Find("room").transform;
 		// The room offset is divided by the room scale so the box outline and the room vertices
 		// share one coordinate frame.
@@ -32,7 +32,7 @@ public partial class _2D : MonoBehaviour
 			m_v.x = _korob.transform.localPosition.x + (roomTR.localPosition.x - m_v.x) / roomTR.localScale.x;
 			m_v.y = _korob.transform.localPosition.z + (roomTR.localPosition.z - m_v.y) / roomTR.localScale.z;
 			// Rotates each scaled outline point about the box centre trans_m0 by -_rot.
-			m_v = rotate(-trans_m0 + m_v, -_rot);
+			m_v = _pp.rotate(-trans_m0 + m_v, -_rot);
 			m_v += trans_m0;
 			polyResult[i] = m_v;
 		}
@@ -48,12 +48,12 @@ public partial class _2D : MonoBehaviour
 		if (ind_pos == -1)
 		{
 			list_list_result.Clear();
-			list_list_result.Push(ConturOfMesh(_korob));
+			list_list_result.Push(_pp.ConturOfMesh(_korob));
 		}
 		else if (ind_pos == 1)
 		{
 			list_list_result.Clear();
-			list_list_result.Push(ConturOfMesh(_korob));
+			list_list_result.Push(_pp.ConturOfMesh(_korob));
 		}
 		else
 		{
@@ -101,7 +101,7 @@ public partial class _2D : MonoBehaviour
 						// the current yaw, then divide by scale. This gives unit-box coordinates.
 						qp.x = qp.x - _korob.transform.position.x;
 						qp.y = qp.y - _korob.transform.position.z;
-						qp = rotate(qp, _korob.transform.localEulerAngles.y);
+						qp = _pp.rotate(qp, _korob.transform.localEulerAngles.y);
 						qp.x = qp.x / sx;
 						qp.y = qp.y / sz;
 						list_rezult[ind_while] = qp;
@@ -254,12 +254,12 @@ public partial class _2D : MonoBehaviour
 					}
 					else
 					{
-						res_inter = intersection_segments(res_last, zo, res_tek, plitkaVertices[j]);
+						res_inter = _pp.intersection_segments(res_last, zo, res_tek, plitkaVertices[j]);
 						// intersection_segments returns (-1000,-1000) when there is no hit.
 						// Duplicates and hits that fall on existing tile vertices are skipped.
 						if (res_inter != new Vector2(-1000, -1000) && !intersectionVertices_contains(res_inter) && !list_contains(res_inter, plitkaVertices))
 						{
-							var line_inter = intersection_line(res_last, zo, res_tek, plitkaVertices[j]);
+							var line_inter = _pp.intersection_line(res_last, zo, res_tek, plitkaVertices[j]);
 							// Hits for which intersection_line yields NaN are not recorded.
 							if (line_inter.ToString() != "(NaN, NaN)")
 							{
@@ -329,11 +329,11 @@ public partial class _2D : MonoBehaviour
 			}
 			// Drops the repeated closing vertex.
 			new_zoneVertices.Pop();
-			if (is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices) == true)
+			if (_pp.is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices) == true)
 			{
 				// Rotates the zone list until it starts at a vertex outside the tile, so tracing
 				// begins at an entry point.
-				while (is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices))
+				while (_pp.is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices))
 				{
 					new_zoneVertices.Unshift(new_zoneVertices.Pop());
 				}
@@ -548,7 +548,7 @@ public partial class _2D : MonoBehaviour
 			j = 0;
 			while (j < polyCords2.Length - 1)
 			{
-				pr = intersection_segments(polyCords1[i], polyCords1[i + 1], polyCords2[j], polyCords2[j + 1]);
+				pr = _pp.intersection_segments(polyCords1[i], polyCords1[i + 1], polyCords2[j], polyCords2[j + 1]);
 				if (pr != new Vector2(-1000, -1000))
 				{
 					if (!list_contains(pr, polyCords1) && !list_contains(pr, polyCords2))
@@ -566,7 +566,7 @@ public partial class _2D : MonoBehaviour
 		{
 			if (!pos_PointOnSidePoly(polyCords1[i], polyCords2))
 			{
-				ind_.Push(is_pointInPoly(polyCords1[i], polyCords2));
+				ind_.Push(_pp.is_pointInPoly(polyCords1[i], polyCords2));
 			}
 			i++;
 		}
@@ -606,6 +606,111 @@ public partial class _2D : MonoBehaviour
 			}
 		}
 		return false;
+	}
+	public virtual bool intersectionVertices_contains(Vector2 point)
+	{
+		return list_contains(point, intersectionVertices);
+	}
+	public virtual bool new_zoneVertices_contains(Vector2 point)
+	{
+		return list_contains(point, new_zoneVertices);
+	}
+	public virtual bool new_plitkaVertices_contains(Vector2 point)
+	{
+		return list_contains(point, new_plitkaVertices);
+	}
+	public virtual bool resultVertices_contains(Vector2 point)
+	{
+		return list_contains(point, result);
+	}
+	/// <summary>
+	/// True when point lies on segment a-b, ends included, within 0.0001.
+	/// </summary>
+	public virtual bool point_in_segment(Vector2 point, Vector2 a, Vector2 b)
+	{
+		var ab = b - a;
+		var t = Vector2.Dot(point - a, ab) / ab.sqrMagnitude;
+		return t >= -0.0001f && t <= 1.0001f && Vector2.Distance(a + ab * t, point) < 0.0001f;
+	}
+	public virtual int arrayIndexOf(Vector2[] list, Vector2 point)
+	{
+		for (var i = 0; i < list.Length; i++)
+		{
+			if (list[i] == point)
+			{
+				return i;
+			}
+		}
+		return -1;
+	}
+	/// <summary>
+	/// The run of list from index num forward, wrapping round, up to and including the next
+	/// intersection point. Empty when num is -1.
+	/// </summary>
+	public virtual Array getSegment(int num, Vector2[] list)
+	{
+		var segment = new Array();
+		for (var i = 0; num != -1 && i < list.Length; i++)
+		{
+			segment.Push(list[(num + i) % list.Length]);
+			if (i > 0 && intersectionVertices_contains(list[(num + i) % list.Length]))
+			{
+				break;
+			}
+		}
+		return segment;
+	}
+	/// <summary>
+	/// Rebuilds the box mesh from the clipped contours in list_list_result (box space, x and z
+	/// within -0.5..0.5): for each contour a cap at y 0.5, a cap at y -0.5 and the side walls.
+	/// With mesh_revers each contour is read backwards.
+	/// </summary>
+	public virtual void change_mesh_korob_list(GameObject _korob)
+	{
+		mesh = ((MeshFilter) _korob.GetComponent(typeof(MeshFilter))).mesh;
+		var vertices = new System.Collections.Generic.List<Vector3>();
+		var triangles = new System.Collections.Generic.List<int>();
+		foreach (var contur in list_list_result)
+		{
+			m_points.Clear();
+			foreach (var p in (IEnumerable) contur)
+			{
+				m_points.Add((Vector2) p);
+			}
+			if (mesh_revers)
+			{
+				m_points.Reverse();
+			}
+			_pp.initTriangulator(m_points.ToArray());
+			var ints = _pp.Triangulate();
+			int n = m_points.Count, top = vertices.Count, bottom = top + n;
+			foreach (var p in m_points)
+			{
+				vertices.Add(new Vector3(p.x, 0.5f, p.y));
+			}
+			foreach (var p in m_points)
+			{
+				vertices.Add(new Vector3(p.x, -0.5f, p.y));
+			}
+			for (var i = 0; i < ints.Length; i += 3)
+			{
+				triangles.AddRange(new int[] { top + ints[i], top + ints[i + 1], top + ints[i + 2], bottom + ints[i + 2], bottom + ints[i + 1], bottom + ints[i] });
+			}
+			for (var i = 0; i < n; i++)
+			{
+				triangles.AddRange(new int[] { top + i, bottom + i, bottom + (i + 1) % n, top + i, bottom + (i + 1) % n, top + (i + 1) % n });
+			}
+		}
+		var uvs = new Vector2[vertices.Count];
+		for (var i = 0; i < uvs.Length; i++)
+		{
+			uvs[i] = new Vector2(vertices[i].x, vertices[i].z);
+		}
+		mesh.Clear();
+		mesh.vertices = vertices.ToArray();
+		mesh.uv = uvs;
+		mesh.triangles = triangles.ToArray();
+		mesh.RecalculateNormals();
 	}
 	/// <summary>
 	/// True when at least one element equals ind.
@@ -692,7 +797,7 @@ public partial class _2D : MonoBehaviour
 					}
 					else
 					{
-						res_inter = intersection_segments(res_last, zo, res_tek, plitkaVertices[j]);
+						res_inter = _pp.intersection_segments(res_last, zo, res_tek, plitkaVertices[j]);
 						if (res_inter != new Vector2(-1000, -1000))
 						{
 							intersectionVertices.Push(res_inter);
@@ -748,9 +853,9 @@ public partial class _2D : MonoBehaviour
 				v_num++;
 			}
 			new_zoneVertices.Pop();
-			if (is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices) == true)
+			if (_pp.is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices) == true)
 			{
-				while (is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices))
+				while (_pp.is_pointInPoly((Vector2) new_zoneVertices[0], plitkaVertices))
 				{
 					new_zoneVertices.Unshift(new_zoneVertices.Pop());
 				}

@@ -7,7 +7,7 @@ public partial class _2D : MonoBehaviour {
 	/// Waits until the undo preparation flag clears, so the plan is not rebuilt from room data that
 	/// is still being restored.
 	/// </summary>
-	public IEnumerator show_plan_after_UNDO () {
+	public IEnumerator s_project () {
 		while (mainObject.is_preporation_In_UNDO) {
 			yield return null;
 		}
@@ -147,36 +147,6 @@ public partial class _2D : MonoBehaviour {
 		yield return null;
 	}
 
-	public IEnumerator create_model (ModelData model) {
-		room_Min_Max();
-		GameObject obj = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		obj.transform.position = new Vector3(mainObject.center_Room_XZ.x, objectHit.position.y + 0.35f, mainObject.center_Room_XZ.y);
-		obj.transform.localScale = model.Scale;
-		obj.gameObject.name = "_model";
-		obj.transform.localRotation = Quaternion.Euler(0, 0, 0);
-		obj.transform.parent = room.transform;
-		if (model.Scale.z < 0.5f) {
-			float scaleZ = 0.5f / model.Scale.z;
-			Vector3 colliderSize = obj.GetComponent<BoxCollider>().size;
-			colliderSize.z = scaleZ;
-			obj.GetComponent<BoxCollider>().size = colliderSize;
-		}
-		obj.GetComponent<Renderer>().material.shader = mainObject._shader_2;
-		obj.GetComponent<Renderer>().material.mainTexture = model.tex_project;
-		obj.AddComponent<_2D_model>();
-		float y = 0 + model.Offset.y + obj.transform.localScale.y;
-		Vector3 pos = obj.transform.position;
-		pos.y = y;
-		obj.transform.position = pos;
-		float min_y_XZ = 0;
-		// Same three-entry layout as in createModel. Here the XZ are the room centre, because no
-		// click point is used.
-		mainObject.active_model_room.Push(new Vector3(obj.transform.position.x + model.Offset.x, min_y_XZ + model.Offset.y, obj.transform.position.z + model.Offset.z));
-		mainObject.active_model_room.Push(model.Rotation);
-		mainObject.active_model_room.Push(model.scale);
-		yield return null;
-	}
-
 	public IEnumerator createKorob () {
 		is_create_korob = false;
 		room_Min_Max();
@@ -206,7 +176,7 @@ public partial class _2D : MonoBehaviour {
 		mainObject.active_korob_room.Push(new Vector3(1f, 1f, 1f));
 		// The box outline is taken after it is parented and placed, so its contour matches the
 		// final pose.
-		mainObject.list_contur_korobs.Push(new Vector2[][] { ConturOfMesh(korob) });
+		mainObject.list_contur_korobs.Push(new Vector2[][] { _pp.ConturOfMesh(korob) });
 		mainObject.list_active_korob_room.Push(korob.transform);
 		yield return null;
 	}

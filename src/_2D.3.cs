@@ -334,6 +334,156 @@ timerFlag= false;
 } 
 }
 }
+    // Регистрация и смена пароля: the plan's copy of the 3D scene's window. The main menu sets
+    // push_create_account false for the sign-up form, push_change_password_account false for the
+    // change-password form; once sent, both are true and the window closes.
+    public virtual void SetWindow_create_account(int myId)
+    {
+        mouseCamera = false;
+        is_window_Main_menu = false;
+        GUI.skin = guiSkin;
+        myStyle.richText = true;
+        GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+        if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse) || (push_create_account && push_change_password_account))
+        {
+            is_window_create_account = false;
+            _time1 = 0; _time2 = 0;
+        }
+        GUI.Box(new Rect(10, 70, 330, 3), mainObject.line_1024x8, GUIStyle.none);
+        bool sign_up = !push_create_account;
+        if (sign_up) GUI.Label(new Rect(10, 85, 300, 50), "<size=14><color=black>Регистрируясь,    Вы получаете возможность\nсохранять  свои проекты и пользоваться  ими\nв дальнейшем, совершая покупки на сайтах\nи в салонах продавцов!</color></size>", myStyle);
+        else GUI.Label(new Rect(10, 85, 300, 50), "<size=14><color=black>Для изменения пароля заполните форму,\nи нажмите 'Отправить'.\nНа указанный e-mail придет письмо\nс дальнейшими инструкциями.</color></size>", myStyle);
+        GUI.Box(new Rect(10, 170, 330, 3), mainObject.line_1024x8, GUIStyle.none);
+        GUI.Label(new Rect(20, 180, 120, 20), sign_up ? "<size=17><color=black>Мой аккаунт</color></size>" : "<size=17><color=black>Изменить пароль</color></size>", myStyle);
+        if (sign_up)
+        {
+            GUI.Label(new Rect(45, 210, 50, 30), "<size=12><color=black>Логин</color></size>", myStyle);
+            mainObject.login_account = GUI.TextField(new Rect(100, 205, 220, 28), _pp.checkString_allPlace2(mainObject.login_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9"), 50, myStyle_rich);
+        }
+        GUI.Label(new Rect(45, sign_up ? 240 : 230, 60, 30), sign_up ? "<size=12><color=black>Пароль</color></size>" : "<size=12><color=black>Новый\nпароль</color></size>", myStyle);
+        if (mainObject.is_password_show)
+        {
+            if (GUI.Button(new Rect(20, 240, 30, 20), new GUIContent(mainObject.eye_icon_open, "Скрыть пароль"), myStyle)) mainObject.is_password_show = false;
+            mainObject.password_account = GUI.TextField(new Rect(100, 235, 220, 28), _pp.checkString_allPlace2(mainObject.password_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9"), 50, myStyle_rich);
+        }
+        else
+        {
+            if (GUI.Button(new Rect(20, 240, 30, 20), new GUIContent(mainObject.eye_icon_score, "Показать пароль"), myStyle)) mainObject.is_password_show = true;
+            // The same star scheme as the main menu: one character added or removed per call.
+            mainObject.password_account_scored = GUI.TextField(new Rect(100, 235, 220, 28), new string('*', mainObject.password_account.Length), 50, myStyle_rich);
+            if (mainObject.password_account_scored.Length > mainObject.password_account.Length)
+                mainObject.password_account = _pp.checkString_allPlace2(mainObject.password_account + mainObject.password_account_scored[mainObject.password_account_scored.Length - 1], "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
+            else if (mainObject.password_account_scored.Length < mainObject.password_account.Length)
+                mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+        }
+        GUI.Label(new Rect(45, 270, 60, 30), "<size=12><color=black>email</color></size>", myStyle);
+        mainObject.email_account = GUI.TextField(new Rect(100, 265, 220, 28), _pp.checkString_allPlace2(mainObject.email_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890@", "a-zA-Z0-9@._-"), 50, myStyle_rich);
+        if (GUI.Button(new Rect(196, 310, 150, 30), sign_up ? new GUIContent("Регистрация", "Создать аккаунт.") : new GUIContent("Отправить", "Отправить запрос на изменение пароля."), mainObject.myStyle_button_big_158x32_blue))
+        {
+            if ((mainObject.login_account != string.Empty || !sign_up) && mainObject.password_account != string.Empty && mainObject.email_account != string.Empty)
+            {
+                valid_password_account = mainObject.password_account.Length >= 3;
+                valid_email_account = mainObject.email_account.Length >= 4 && _pp.checkString_IS(mainObject.email_account, ".") && _pp.checkString_IS(mainObject.email_account, "@");
+                if (!valid_password_account) mainObject.gl_MSG = "Слишком короткий пароль." + "\n" + "Не менее 3-х символов. ";
+                else if (!valid_email_account) mainObject.gl_MSG = "Ошибочный email." + "\n";
+                else if (sign_up)
+                {
+                    push_create_account = true;
+                    StartCoroutine(mainObject.create_account(mainObject.login_account, mainObject.password_account, mainObject.email_account));
+                }
+                else
+                {
+                    push_change_password_account = true;
+                    StartCoroutine(mainObject.change_password_account(mainObject.login_account, mainObject.password_account, mainObject.email_account));
+                }
+            }
+            else mainObject.gl_MSG = "Заполните форму.";
+        }
+    }
+    // Прописка: the demo version has no activation here; the window only says where it is done.
+    public virtual void SetWindow_registration(int myId)
+    {
+        mouseCamera = false;
+        myStyle.richText = true;
+        GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+        if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse))
+        {
+            is_window_registration = false;
+            _time1 = 0; _time2 = 0;
+        }
+        GUI.Label(new Rect(10, 85, 330, 80), "<size=14><color=black>Демо-версия программы.\nПолная версия активируется\nна сайте разработчика.</color></size>", myStyle);
+    }
+    // Мои проекты: the projects of the login (mainObject.list_project); a click loads one the way
+    // the example projects of the main menu are loaded.
+    public virtual void SetWindow_MyProject(int myId)
+    {
+        mouseCamera = false;
+        myStyle.richText = true;
+        GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+        if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse))
+        {
+            is_window_MyProject = false;
+            _time1 = 0; _time2 = 0;
+        }
+        GUI.BeginGroup(new Rect(10, 40, 330, 300));
+        scrollPosition22 = GUILayout.BeginScrollView(scrollPosition22, GUILayout.Width(330), GUILayout.Height(300));
+        string ss = string.Empty;
+        // Two line breaks per row give the scroll view the height of the 21-px buttons.
+        foreach (string item in mainObject.list_project) ss += "\n\n";
+        GUILayout.Label(ss);
+        int listY = 0;
+        foreach (string item in mainObject.list_project)
+        {
+            if (GUI.Button(new Rect(0, listY, 310, 21), "<size=15><color=black>" + item + "</color></size>", mainObject.myStyle_item_list))
+            {
+                clr_project();
+                is_window_MyProject = false;
+                mainObject._ProjectName = item;
+                mainObject._data = string.Empty;
+                StartCoroutine(mainObject.Load_MySQL(mainObject.login_account, item));
+                if (mainObject._data != "*")
+                {
+                    StartCoroutine(mainObject.preporation_In_UNDO());
+                    StartCoroutine(s_project());
+                }
+            }
+            listY += 21;
+        }
+        GUILayout.EndScrollView();
+        GUI.EndGroup();
+    }
+    // Список сформированных отчетов: mainObject.list_report holds "project*link*file*date"; a click
+    // opens the report.
+    public virtual void SetWindow_MyReport(int myId)
+    {
+        mouseCamera = false;
+        myStyle.richText = true;
+        GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+        if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse))
+        {
+            window_report_enebled = false;
+            is_window_MyReport = false;
+            _time1 = 0; _time2 = 0;
+        }
+        GUI.BeginGroup(new Rect(10, 40, 330, 300));
+        scrollPosition2 = GUILayout.BeginScrollView(scrollPosition2, GUILayout.Width(330), GUILayout.Height(300));
+        string ss = string.Empty;
+        foreach (string item in mainObject.list_report) ss += "\n\n";
+        GUILayout.Label(ss);
+        int listY = 0;
+        foreach (string item in mainObject.list_report)
+        {
+            UnityScript.Lang.Array r = _pp.toArray(item, "*");
+            if (GUI.Button(new Rect(0, listY, 310, 21), "<size=15><color=black>" + r[0] + "  " + r[3] + "</color></size>", mainObject.myStyle_item_list))
+            {
+                if (mainObject.is_webgl) Application.ExternalEval("window.open(\"" + mainObject.url_base + mainObject.path_service + "smeta/" + r[1] + "\",\"_blank\")");
+                else Application.OpenURL(mainObject.url_base + mainObject.path_service + "smeta/" + r[1]);
+            }
+            listY += 21;
+        }
+        GUILayout.EndScrollView();
+        GUI.EndGroup();
+    }
     public virtual bool is_clockwise(int _lenght)
     {
         float summ= 0;

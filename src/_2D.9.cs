@@ -8,7 +8,7 @@ using Boo.Lang.Runtime;
 public partial class _2D : MonoBehaviour
 {
 	//---создание моделей на сцене - без доставания из бандла
-	public override IEnumerator create_model_2(ModelUserData model, Vector3 point)
+	public IEnumerator create_model_2(ModelUserData model, Vector3 point)
 	{
 		// Refreshes the room bounds before the centre of the room is read for the start position.
 		room_Min_Max();
@@ -92,7 +92,7 @@ public partial class _2D : MonoBehaviour
 	/// Only the cube is built here; the model data itself is not pushed to active_models_room, so
 	/// the two lists stay in step only if the caller adds it.
 	/// </summary>
-	public override IEnumerator create_model(ModelData model)
+	public IEnumerator create_model(ModelData model)
 	{
 		room_Min_Max();
 		GameObject _model;
@@ -129,7 +129,7 @@ public partial class _2D : MonoBehaviour
 	/// Only one preview model exists at a time. The previous one is destroyed before the new one is
 	/// placed at x 1000, away from the room, in front of camera2.
 	/// </summary>
-	public override void create_Model_3D(ModelUserData model)
+	public void create_Model_3D(ModelUserData model)
 	{
 		GameObject m = null;
 		if(model._iUser.model_3D != null){
@@ -151,7 +151,7 @@ public partial class _2D : MonoBehaviour
 			camera2.transform.rotation = Quaternion.Euler(20,0,0);
 		}else Debug.Log("create_Model_3D НЕ найдено=");
 	}
-	public override void clear_Active_models()
+	public void clear_Active_models()
 	{
 		GameObject _objects = GameObject.Find("room");
 		// Children are only recoloured, not removed, so taking the count once is fine here.
@@ -163,7 +163,7 @@ public partial class _2D : MonoBehaviour
 			_object.GetComponent<Renderer>().material.color = Color.white;
 		}
 	}
-	public override void load_active_model()
+	public void load_active_model()
 	{
 		// Fewer than three entries means there is no complete position, rotation and scale triple.
 		if(mainObject.active_model_room.length < 3) return;
@@ -233,7 +233,7 @@ public partial class _2D : MonoBehaviour
 			if(_i == activeIDmodel) _model.GetComponent<Renderer>().material.color = Color.yellow;
 		}
 	}
-	public override void delete_model(int ID)
+	public void delete_model(int ID)
 	{
 		// Three removals at the same index are needed because each RemoveAt shifts the next field
 		// of the triple down to ID*3.
@@ -242,7 +242,7 @@ public partial class _2D : MonoBehaviour
 		mainObject.active_model_room.RemoveAt(ID*3+0); // ротация
 		mainObject.active_model_room.RemoveAt(ID*3+0); // скейл
 	}
-	public override void delete_models()
+	public void delete_models()
 	{
 		GameObject _objects = GameObject.Find("room");
 		int _child = _objects.transform.childCount;
@@ -256,7 +256,7 @@ public partial class _2D : MonoBehaviour
 		}
 	}
 	
-	public override void create_window(Transform activeWall, Vector3 _position)
+	public void create_window(Transform activeWall, Vector3 _position)
 	{
 		// The wall's index is unboxed as a float; it is stored in x of the fourth window entry.
 		float _number = RuntimeServices.UnboxSingle(this.number_wall(activeWall));
@@ -318,7 +318,7 @@ public partial class _2D : MonoBehaviour
 			}
 		}
 	}
-	public override void load_active_window()
+	public void load_active_window()
 	{
 		// Fewer than four entries means there is no complete window record.
 		if(mainObject.active_window_room.length < 4) return;
@@ -366,7 +366,7 @@ public partial class _2D : MonoBehaviour
 			}
 		}
 	}
-	public override void delete_window(int ID)
+	public void delete_window(int ID)
 	{
 		// Four removals at the same index, because each removal shifts the next field down to
 		// ID*4.
@@ -376,7 +376,7 @@ public partial class _2D : MonoBehaviour
 		mainObject.active_window_room.RemoveAt(ID*4+0); // привязка к стене
 		mainObject.active_window_1texture.RemoveAt(ID);
 	}
-	public override void delete_windows()
+	public void delete_windows()
 	{
 		GameObject _objects = GameObject.Find("room");
 		int _child = _objects.transform.childCount;
@@ -387,7 +387,7 @@ public partial class _2D : MonoBehaviour
 				UnityEngine.Object.Destroy(_object);
 		}
 	}
-	public override void clear_Active_windows()
+	public void clear_Active_windows()
 	{
 			//устанавливаем яркость для всех окон = black
 		
@@ -409,7 +409,7 @@ public partial class _2D : MonoBehaviour
 	
 	
 	//---korob
-	public override IEnumerator create_korob()
+	public IEnumerator create_korob()
 	{
 		is_create_korob = false;
 		room_Min_Max();
@@ -440,12 +440,12 @@ public partial class _2D : MonoBehaviour
 		mainObject.active_korob_room.Push(new Vector3(_korob.transform.position.x, 0.5f , _korob.transform.position.z));
 		mainObject.active_korob_room.Push(new Vector3(0,0,0));
 		mainObject.active_korob_room.Push(new Vector3(1,1,1));
-		mainObject.list_contur_korobs.Push(new[] {ConturOfMesh(_korob)});
+		mainObject.list_contur_korobs.Push(new[] {_pp.ConturOfMesh(_korob)});
 		mainObject.list_active_korob_room.Push(_korob.transform);
 
 		yield return null;
 	}
-	public override void clear_Active_korobs()
+	public void clear_Active_korobs()
 	{
 		GameObject _objects = GameObject.Find("room");
 		int _child = _objects.transform.childCount;
@@ -458,7 +458,7 @@ public partial class _2D : MonoBehaviour
 		activeIDkorob=-1;
 		window_korob_enebled=false;
 	}
-	public override void load_active_korob()
+	public void load_active_korob()
 	{
 		// The transform list is rebuilt from scratch, one entry per complete triple.
 		mainObject.list_active_korob_room.Clear();
@@ -521,7 +521,7 @@ public partial class _2D : MonoBehaviour
 	/// The box's mesh is replaced by a copy of the "kub" object's mesh, with UVs projected from the
 	/// vertices' x and z.
 	/// </summary>
-	public override void original_Mesh(GameObject _korob)
+	public void original_Mesh(GameObject _korob)
 	{
 		GameObject mesh2 = GameObject.Find("kub");
 		Mesh mesh3 = ((MeshFilter)mesh2.GetComponent(typeof(MeshFilter))).mesh;

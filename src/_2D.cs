@@ -55,7 +55,7 @@ public partial class _2D : MonoBehaviour
     public Texture room7_texture;
     public Texture room8_texture;
     public Texture room9_texture;
-    public GUIStyle toolTipStyle;
+    public GUIStyle toolTipStyle = new GUIStyle();
     int timer1;
     int timer2;
     double _time1_2;

@@ -4,72 +4,8 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
 
-[Serializable]
-public class _2D : MonoBehaviour
+public partial class _2D : MonoBehaviour
 {
-    private global_sc mainObject;
-
-    private bool mouseBtnDown0;
-
-    private double _time1;
-
-    private double _time2;
-
-    public pp _pp;
-
-    public ModelUserData myModelData_menu_active;
-
-    private Rect window16;
-
-    private bool window_connection_enebled;
-
-    public Vector2 m;
-
-    public GUIStyle myStyle;
-
-    public bool window_models_enebled;
-
-    public bool is_SetWindow_models;
-
-    public bool window_bundle_create_enebled;
-
-    private string button_models_str;
-
-    private string str_c;
-
-    public Vector2 scrollPosition14;
-
-    public string active_models;
-
-    public bool button_models;
-
-    public string active_repair;
-
-    public float sc_x;
-
-    public float sc_y;
-
-    public Texture mouseTexture;
-
-    public bool is_SetWindow_group_models;
-
-    public bool window_group_models_enebled;
-
-    public int model_menu_number;
-
-    public bool is_flag_menu_model;
-
-    public bool iCursor;
-
-    private Vector2 scrollPosition;
-
-
-    private Vector2 scrollPosition4;
-
-    private string _label;
-
-    public int n;
-
     public virtual void SetWindow_models(int myId)
     {
         myStyle.richText = true;
@@ -335,7 +271,7 @@ public class _2D : MonoBehaviour
             ay += 21;
             int t = 0;
             // Breadcrumb: active_group is split on "/" and each segment gets a button.
-            UnityScript.Lang.Array riar = mainObject.toArray(mainObject.active_group, "/");
+            UnityScript.Lang.Array riar = _pp.toArray(mainObject.active_group, "/");
             {
                 IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(riar);
                 while (enumerator.MoveNext())

@@ -856,6 +856,10 @@ else if(activeIDmodel!=-1 && (!window_san_enebled) && mainObject.on_model && obj
 	else Cursor.visible = true;
 	}
 
+	// The pointer is over the plan itself, right of the left panel and between the top and bottom
+	// bars, where the object under it is lit yellow.
+	bool window_color_range { get { return new Rect(188, 59, Screen.width - 188, Screen.height - 118).Contains(m); } }
+
 	private static string js_string_literal(string s)
 	{
 		if(s==null) s=string.Empty;

@@ -123,9 +123,9 @@ public class _2D_door2 : UnityEngine.MonoBehaviour {
 			tmpYObj.y = tmpYctt;
 			Door.transform.localPosition = tmpYObj;
 			float tmpZctt = DoorPos.z;
-			UnityEngine.Vector3 tmpZObj = Door.transform.localPosition;
-			tmpZObj.z = tmpZctt;
-			Door.transform.localPosition = tmpZObj;
+			UnityEngine.Vector3 tmpZObj1 = Door.transform.localPosition;
+			tmpZObj1.z = tmpZctt;
+			Door.transform.localPosition = tmpZObj1;
 			newDoorPos = curPosition - PosStart;
 			float tmpXtt = PosStart.x + newDoorPos.x;
 			UnityEngine.Vector3 tmpXObject = Door.transform.position;

@@ -223,8 +223,8 @@ public class _2D_korob : MonoBehaviour
         MouseDown = true;
         // Keeps the object's screen depth and the offset from the grab point so the drag does not
         // jump the box's centre to the cursor.
-        screenPoint = ((UnityEngine.Camera)(UnityEngine.Camera.main)).WorldToScreenPoint(((UnityEngine.Component)(((UnityEngine.Component)(this)).gameObject)).transform.position);
-        offset = ((UnityEngine.Component)(((UnityEngine.Component)(this)).gameObject)).transform.position - UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(((Vector3)(UnityEngine.Input.mousePosition)).x, ((Vector3)(UnityEngine.Input.mousePosition)).y, screenPoint.z));
+        screenPoint = ((UnityEngine.Camera)(UnityEngine.Camera.main)).WorldToScreenPoint(((UnityEngine.Component)(this)).gameObject.transform.position);
+        offset = ((UnityEngine.Component)(this)).gameObject.transform.position - UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(((Vector3)(UnityEngine.Input.mousePosition)).x, ((Vector3)(UnityEngine.Input.mousePosition)).y, screenPoint.z));
         curTransform = ((UnityEngine.Component)(this)).transform;
     }
     

@@ -603,7 +603,7 @@ public class _2D_korob2 : UnityEngine.MonoBehaviour
 					else
 					{
 						// Edge 0 joins the last point back to the first, which closes the contour.
-						vec1 = contur[UnityScript.Lang.Extensions.get_length((Array)contur) - 1];
+						vec1 = contur[UnityScript.Lang.Extensions.get_length((System.Array)contur) - 1];
 						UnityRuntimeServices.Update(conturEnumerator, (UnityEngine.Vector2[])contur);
 						vec2 = contur[i];
 						UnityRuntimeServices.Update(conturEnumerator, (UnityEngine.Vector2[])contur);

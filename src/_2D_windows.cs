@@ -358,6 +358,14 @@ public virtual void SetWindow_YesNo(int myId) {
                 }
                 GUI.Label(new Rect( 15, 20, 100, 30), mainObject.help_list[14], GUIStyle.none);
                 if (GUI.Button(new Rect( 15, 55, 158, 32), new GUIContent(mainObject.help_list[36], mainObject.help_list[37]), mainObject.myStyle_button_big_158x32_blue)) {//Да - новый
+                        clr_project();
+                }
+                if (GUI.Button(new Rect( 177, 55, 158, 32), new GUIContent(mainObject.help_list[38], string.Empty), mainObject.myStyle_button_big_158x32)) {//Нет
+                        window_YesNo_enebled = false;_time1 = 0;_time2 = 0;
+                }
+        if(mainObject.help) GUI.Label(new Rect( 15, 95, 300, 30),"<size=14><color=red>"+GUI.tooltip+"</color></size>", myStyle);
+}
+public virtual void clr_project() {
                         // Clears the tile flag first so the structure can be edited again in the
                         // new project.
                         mainObject.is_Tile = false;
@@ -395,11 +403,6 @@ public virtual void SetWindow_YesNo(int myId) {
                         is_window_Main_menu = false;
                         is_window_settings = false;window_enebled = false;window_YesNo_enebled = false;
                         _time1 = 0;_time2 = 0;
-                }
-                if (GUI.Button(new Rect( 177, 55, 158, 32), new GUIContent(mainObject.help_list[38], string.Empty), mainObject.myStyle_button_big_158x32)) {//Нет
-                        window_YesNo_enebled = false;_time1 = 0;_time2 = 0;
-                }
-        if(mainObject.help) GUI.Label(new Rect( 15, 95, 300, 30),"<size=14><color=red>"+GUI.tooltip+"</color></size>", myStyle);
 }
 
 }

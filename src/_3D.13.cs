@@ -175,7 +175,7 @@ public partial class _3D : MonoBehaviour
 		is_tail_zone_list = true;
 	}
 
-	public IEnumerator rot_plate_r(GameObject _wall, string vector)
+	public IEnumerator offset_child_wall(GameObject _wall, string vector)
 	{
 		// plitka_offset_step is divided by 1000 and then by the wall's local scale so the step
 		// stays the same world length; e.g. 5 with scale 2.5 gives 0.005 / 2.5 = 0.002 local
@@ -241,7 +241,7 @@ public partial class _3D : MonoBehaviour
 	/// A "_zone" passed in directly is deleted itself; its tiles and nested zones are handled
 	/// below.
 	/// </summary>
-	public IEnumerator reset_plate_square(GameObject _wall)
+	public IEnumerator delete_child_wall(GameObject _wall)
 	{
 		if (_wall.name == "_zone")
 		{
@@ -265,7 +265,7 @@ public partial class _3D : MonoBehaviour
 	/// Places a small helper cube one tile plus half a seam beyond local_rect on the chosen side,
 	/// calls getZone at that point, then destroys the cube.
 	/// </summary>
-	public IEnumerator plate_repeat(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou)
+	public IEnumerator border_good(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou)
 	{
 		// SHOV is divided by 100 and by the wall scale to get seam width in local units; e.g. 2
 		// with scale 4 gives 0.005.

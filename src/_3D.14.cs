@@ -8,8 +8,15 @@ using System.Collections.Generic;
 
 public partial class _3D : MonoBehaviour
 {
+    public IEnumerator border(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou) { return new br(tip, _wall, local_rect, pos_Mou, this).GetEnumerator(); }
+    public IEnumerator offset_rotate_zone(GameObject _wall, bool is_copy) { return new bt(_wall, is_copy, this).GetEnumerator(); }
+
     internal sealed partial class br : GenericGenerator<hu>
     {
+        internal string tip; internal GameObject wall; internal Rect localRect; internal Vector3 mousePos; internal _3D owner;
+        public br(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_) { this.tip = tip; wall = _wall; localRect = local_rect; mousePos = pos_Mou; owner = self_; }
+        public override IEnumerator<hu> GetEnumerator() { return new bs(tip, wall, localRect, mousePos, owner); }
+
         [Serializable]
         internal sealed class bs : GenericGeneratorEnumerator<hu>, IEnumerator
         {
@@ -497,6 +504,55 @@ public partial class _3D : MonoBehaviour
             public cb(_3D self_)
             {
                 za = self_;
+            }
+
+            [NonSerialized]
+            private IEnumerator<hv> routine;
+
+            public override bool MoveNext()
+            {
+                if (routine == null) routine = Run();
+                if (routine.MoveNext()) return Yield(2, routine.Current);
+                YieldDefault(1);
+                return false;
+            }
+
+            // Windows, read like the doors in bz: four Vector3 entries of active_window_room per window.
+            private IEnumerator<hv> Run()
+            {
+                yg = za.mainObject.active_window_room.length;
+                if (yg < 4) yield break;
+                yh = 0;
+                for (yi = 0; yi < yg; yi++)
+                {
+                    if (yh == 0)
+                    {
+                        yj = GameObject.CreatePrimitive(PrimitiveType.Cube);
+                        za.change_mesh_tile(yj, new Vector2[]{new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f)}, false);
+                        yield return new hv(za.change_mesh_tile);
+                        yj.gameObject.name = "_window";
+                        yk = UnityBuiltins.parseInt(yi / 4);
+                        yl = (Texture)za.mainObject.active_window_1texture[yk];
+                        yj.GetComponent<Renderer>().material.shader = za.mainObject._shader_1;
+                        yj.GetComponent<Renderer>().material.mainTexture = yl;
+                    }
+                    if (yh == 1) yj.transform.localRotation = Quaternion.Euler((Vector3)za.mainObject.active_window_room[yi]);
+                    if (yh == 3)
+                    {
+                        yn = (Vector3)za.mainObject.active_window_room[yi];
+                        yo = (Transform)za.mainObject.active_wall_room[UnityBuiltins.parseInt(yn.x)];
+                        yj.transform.parent = yo;
+                        yj.transform.localPosition = (Vector3)za.mainObject.active_window_room[yi - 3];
+                        yp = (Vector3)za.mainObject.active_window_room[yi - 1];
+                        yj.transform.localScale = new Vector3(yp.x / yo.localScale.x, yp.y / yo.localScale.y, 5);
+                        yj.transform.localPosition = new Vector3(yj.transform.localPosition.x, yj.transform.localPosition.y, -4);
+                        yj.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+                        yj.GetComponent<Collider>().enabled = false;
+                        za.mainObject.element_room.Push(yj.transform);
+                    }
+                    if (yh == 3) yh = 0;
+                    else yh++;
+                }
             }
         }
     }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System;
 
 [System.SerializableAttribute()]
-public class _3D : MonoBehaviour {
+public partial class _3D : MonoBehaviour {
     public float SHOV = 0.0f;
     string m_str = "Скрыть объекты";
     string i_str = "Отключить подсказки";
@@ -42,7 +42,7 @@ public class _3D : MonoBehaviour {
     private float zoom_min = 1.0f;
     private float zoom_max = 10.0f;
 
-    public GUIStyle toolTipStyle;
+    public GUIStyle toolTipStyle = new GUIStyle();
 
     private int timer1 = 0;
     private int timer2 = 0;
@@ -372,7 +372,27 @@ public class _3D : MonoBehaviour {
 /// </summary>
 public virtual IEnumerator Start() {
      active_objectHit = new UnityScript.Lang.Array();
+     mainObject = (global_sc)GameObject.Find("Main").GetComponent("global_sc");
+     _core = (_core)GetComponent("_core");
+     _report = (report)GetComponent("report");
+     _pp = (pp)GetComponent("pp");
+     room = GameObject.Find("room");
+     // The objects the scene gave in the editor: the tile preview, the zone highlight, the model gizmo, the lights.
+     plitka_projection = GameObject.CreatePrimitive(PrimitiveType.Cube);
+     plitka_projection.name = "plitka_projection";
+     plitka_projection.GetComponent<Collider>().enabled = false;
+     plitka_projection.SetActive(false);
+     zone_tile = GameObject.CreatePrimitive(PrimitiveType.Cube);
+     zone_tile.name = "zone_tile";
+     zone_tile.GetComponent<Collider>().enabled = false;
+     zone_tile.SetActive(false);
+     rulka = new GameObject();
+     rulka.name = "rulka";
+     rulka.SetActive(false);
             yield return null;
+     _Light = _report._Light;
+     d_Light = _Light.GetComponent<Light>();
+     StartCoroutine(create_room());
 }
 #endregion Start()
 
@@ -381,9 +401,39 @@ public virtual IEnumerator Start() {
 /// Does no work yet and finishes on its first step.
 /// </summary>
 public virtual IEnumerator create_room() {
+    mainObject.element_room.Clear();
+    create_Walls();
+    create_pol();
+    StartCoroutine(new bx(this).GetEnumerator());
+    StartCoroutine(new ca(this).GetEnumerator());
+    transform.rotation = Quaternion.Euler(0, 0, 0);
+    transform.position = new Vector3(mainObject.center_Room.x, mainObject.H_Room / 2f / 100f + 0.2f, room_minZ - 2f);
+    view_wall();
+    yield return null;
+    if (mainObject.UNDO.length > 0) StartCoroutine(load_Undo());
+    else need_save_Undo = true;
+}
 
-
-    yield break;
+// The floor: the outline of the plan as one flat slab, in the room's bounds, after the walls in active_wall_room.
+public virtual void create_pol() {
+    room_Min_Max();
+    int n = mainObject.active_room3.length - 1;
+    if (n < 3) return;
+    Vector2[] kontur = new Vector2[n];
+    for (int i = 0; i < n; i++) {
+        Vector3 v = (Vector3)mainObject.active_room3[i];
+        kontur[i] = new Vector2((v.x - mainObject.center_Room.x) / (room_maxX - room_minX), (v.z - mainObject.center_Room.z) / (room_maxZ - room_minZ));
+    }
+    pol = GameObject.CreatePrimitive(PrimitiveType.Cube);
+    pol.transform.parent = room.transform;
+    change_mesh_tile(pol, kontur, true);
+    pol.transform.position = new Vector3(mainObject.center_Room.x, 0f, mainObject.center_Room.z);
+    pol.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+    pol.transform.localScale = new Vector3(room_maxX - room_minX, room_maxZ - room_minZ, 0.001f);
+    pol.GetComponent<Renderer>().material.shader = mainObject._shader_1;
+    pol.GetComponent<Renderer>().material.color = mainObject.SHOV_Color;
+    pol.name = "pol";
+    mainObject.active_wall_room.Push(pol.transform);
 }
 #endregion create_room()
 
@@ -533,6 +583,474 @@ public virtual void room_Min_Max() {
     // room X.
     mainObject.center_Room_YZ = new Vector2((room_maxY / 2), (room_minZ + ((room_maxZ - room_minZ) / 2)));
 
+}
+#endregion
+
+#region caseCombe
+// Builds the laying pattern of the menu button: _core.create_Combe<num_Combe> with the tile in hand (or the two of "2+").
+public virtual void caseCombe(string num_Combe) {
+    active_num_Combe = num_Combe;
+    System.Reflection.MethodInfo create = _core.GetType().GetMethod("create_Combe" + num_Combe);
+    if (create == null) return;
+    int par = create.GetParameters().Length;
+    if (par == 2) create.Invoke(_core, new object[] { _core.s_u, mainObject.SHOV / 100f });
+    else if (par == 3) create.Invoke(_core, new object[] { _core.s_u, active_plitka, mainObject.SHOV / 100f });
+    else create.Invoke(_core, new object[] { _core.s_u, (int)texture_for_combe[0], (int)texture_for_combe[1], mainObject.SHOV / 100f });
+}
+#endregion
+
+#region mesh, cursor
+public virtual void change_mesh_tile(GameObject _Tile, Vector2[] v1, bool two_side) {
+    if (two_side) _core.change_mesh_tile_two_side(_Tile, v1);
+    else _core.change_mesh_tile(_Tile, v1);
+}
+
+// The tile in hand: a hidden template of the tile's size (m) with its texture; mouseTexture and sc_x/sc_y (cm) draw it at the cursor.
+public virtual GameObject create_cursor(float w, float h, float d, Texture2D texture) {
+    if (cursor_GameObject != null) Destroy(cursor_GameObject);
+    cursor_GameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
+    cursor_GameObject.name = "plitka";
+    cursor_GameObject.transform.localScale = new Vector3(w, h, d);
+    cursor_GameObject.GetComponent<Renderer>().material.mainTexture = texture;
+    cursor_GameObject.SetActive(false);
+    mouseTexture = texture;
+    sc_x = w * 100f;
+    sc_y = h * 100f;
+    return cursor_GameObject;
+}
+
+public virtual int findIndexOf(object list, Vector3 item11) {
+    UnityScript.Lang.Array _list = (UnityScript.Lang.Array)list;
+    for (int i = 0; i < _list.length; i += 3) if ((Vector3)_list[i] == item11) return i / 3;
+    return -1;
+}
+#endregion
+
+#region walls
+// Hides the walls the camera sees from behind (their "_back" side), so the room is seen from outside.
+public virtual void view_wall() {
+    for (int i = 0; i < mainObject.wall_back.length; i++) {
+        Transform w = (Transform)mainObject.active_wall_room[i];
+        Vector3 a = transform.position - w.position;
+        Vector3 b = ((Transform)mainObject.wall_back[i]).position - w.position;
+        w.gameObject.SetActive(a.x * b.x + a.y * b.y + a.z * b.z < 0);
+    }
+}
+
+public virtual void view_all_wall() {
+    foreach (Transform w in mainObject.active_wall_room) w.gameObject.SetActive(true);
+}
+
+public virtual bool is_child_tile(Transform wall) {
+    foreach (Transform child in wall) if (child.name == "plitka(Clone)" || child.name == "_zone") return true;
+    return false;
+}
+
+public virtual bool is_zone_wall(GameObject wall) {
+    foreach (Transform child in wall.transform) if (child.name == "_zone") return true;
+    return false;
+}
+
+public virtual bool is_regular_wall(GameObject wall) {
+    return !is_zone_wall(wall);
+}
+
+// Same size as the tile in hand: the laid tile's texture name is "tip*x*y*n*" in cm.
+public virtual bool is_good_texture(GameObject tile, GameObject _plitka) {
+    UnityScript.Lang.Array u = _pp.toArray(tile.GetComponent<Renderer>().material.mainTexture.name, "*");
+    return Mathf.Abs(float.Parse((string)u[1]) - _plitka.transform.localScale.x * 100f) < 0.1f && Mathf.Abs(float.Parse((string)u[2]) - _plitka.transform.localScale.y * 100f) < 0.1f;
+}
+
+public virtual void good_zone() {
+    _core.cut_wall(active_ObjectHit.gameObject);
+}
+
+// where: 0 the whole wall, 1 the row at pos.y, 2 the column at pos.x.
+public virtual void change_tiles(Vector3 pos, Material mat, GameObject wall, int where) {
+    foreach (Transform t in wall.transform)
+        if (t.name == "plitka(Clone)" && (where == 0 || where == 1 && Mathf.Abs(t.localPosition.y - pos.y) < 0.001f || where == 2 && Mathf.Abs(t.localPosition.x - pos.x) < 0.001f) && is_good_texture(t.gameObject, plitka))
+            t.GetComponent<Renderer>().sharedMaterial = mat;
+}
+public virtual void change_child_wall(Vector3 pos, Material mat, GameObject wall) { change_tiles(pos, mat, wall, 0); }
+public virtual void change_line_child_wall(Vector3 pos, Material mat, GameObject wall) { change_tiles(pos, mat, wall, 1); }
+public virtual void change_column_child_wall(Vector3 pos, Material mat, GameObject wall) { change_tiles(pos, mat, wall, 2); }
+
+public virtual void rot(string where, Transform tile, Transform parent) {
+    if (where == "_zone") add_changeTile_in_Zone(tile.gameObject, tile.GetComponent<Renderer>().material.mainTexture.name, 90);
+    tile.localRotation = Quaternion.Euler(tile.localEulerAngles.x, tile.localEulerAngles.y, tile.localEulerAngles.z + 90f);
+}
+
+// Orthographic view: steps of a tenth of the view, or back to the room's centre.
+public virtual void move_2(string vector) {
+    float d = GetComponent<Camera>().orthographicSize / 10f;
+    if (vector == "right") transform.position = transform.position + transform.TransformDirection(new Vector3(d, 0, 0));
+    else if (vector == "left") transform.position = transform.position - transform.TransformDirection(new Vector3(d, 0, 0));
+    else if (vector == "up") transform.position = transform.position + transform.TransformDirection(new Vector3(0, d, 0));
+    else if (vector == "down") transform.position = transform.position - transform.TransformDirection(new Vector3(0, d, 0));
+    else {
+        GetComponent<Camera>().orthographicSize = 1.8f;
+        transform.position = mainObject.center_Room - transform.forward * 1000f;
+    }
+}
+#endregion
+
+#region selection
+public virtual void add_active(Transform tile) {
+    tile.gameObject.GetComponent<Renderer>().material.color = Color.green;
+    active_objectHit.Push(tile);
+}
+
+public virtual IEnumerator clear_active_objectHit() {
+    foreach (Transform w in mainObject.active_wall_room)
+        foreach (Transform t in w)
+            if (t.name == "plitka(Clone)") t.gameObject.GetComponent<Renderer>().material.color = Color.white;
+    active_objectHit.Clear();
+    yield return null;
+}
+
+public virtual void clear_active_models() {
+    if (active_Model != null && active_Model.gameObject.GetComponent<Renderer>() != null) active_Model.gameObject.GetComponent<Renderer>().material.color = Color.white;
+    active_Model = null;
+    activeIDmodel = -1;
+    rulka.SetActive(false);
+    rulka.transform.parent = null;
+}
+
+// The bounds (wall-local) of the tiles in the list.
+public virtual void getZone_list(object list, bool is_all) {
+    minX = 10f; maxX = -10f; minY = 10f; maxY = -10f;
+    foreach (Transform t in (UnityScript.Lang.Array)list) {
+        minX = Mathf.Min(minX, t.localPosition.x - t.localScale.x / 2f);
+        maxX = Mathf.Max(maxX, t.localPosition.x + t.localScale.x / 2f);
+        minY = Mathf.Min(minY, t.localPosition.y - t.localScale.y / 2f);
+        maxY = Mathf.Max(maxY, t.localPosition.y + t.localScale.y / 2f);
+    }
+    if (is_all) active_ObjectHit_rect = new Rect(minX + (maxX - minX) / 2f, minY + (maxY - minY) / 2f, maxX - minX, maxY - minY);
+}
+
+// Moves the tiles of the list by offset (world), turning them by rot.
+public virtual IEnumerator tail_zone_list(GameObject wall, object list, GameObject _plitka, Vector3 offset, Vector3 _rot) {
+    foreach (Transform t in (UnityScript.Lang.Array)list) {
+        t.position = t.position + offset;
+        t.localEulerAngles = t.localEulerAngles + _rot;
+    }
+    yield return null;
+}
+#endregion
+
+#region zones
+public virtual void create_zone(GameObject wall) {
+    activeZone = new GameObject();
+    activeZone.name = "_zone";
+    activeZone.transform.parent = wall.transform;
+    activeZone.transform.localRotation = Quaternion.Euler(0, 0, 0);
+    activeZone.transform.localScale = new Vector3(1f, 1f, 1f);
+    activeZone.transform.localPosition = new Vector3(0f, 0f, 0f);
+    activeZone.AddComponent<_3D_zone>();
+}
+
+// A new record for the active zone on wall: outline (-0.5..0.5), size (m), centre (wall-local), pattern.
+public virtual void new_zone(GameObject wall, Vector2[] kontur, float w, float h) {
+    myZone = new ZoneData();
+    foreach (Vector2 v in kontur) myZone._iUser.kontur.Push(v);
+    myZone._iUser.minX = -w / 2f;
+    myZone._iUser.maxX = w / 2f;
+    myZone._iUser.minY = -h / 2f;
+    myZone._iUser.maxY = h / 2f;
+    myZone._iUser.center = activeZone.transform.localPosition;
+    myZone._iUser.pos = activeZone.transform.position;
+    myZone._iUser.number_listUseCombe = _core.add_ListUseCombe(_core.myCombeData);
+    for (int i = 0; i < mainObject.active_wall_room.length; i++) if ((Transform)mainObject.active_wall_room[i] == wall.transform) myZone._iUser.number_wall = i;
+    Zone_list.Push(myZone._iUser);
+    number_activeZone = Zone_list.length - 1;
+}
+
+// A zone: its record in Zone_list; a wall: a new record of the active zone over the whole wall.
+public virtual void get_zone_obj(GameObject wall) {
+    if (wall.name == "_zone") {
+        for (int i = 0; i < Zone_list.length; i++)
+            if (((Item_zone)Zone_list[i]).pos == wall.transform.position) {
+                myZone = new ZoneData();
+                myZone._iUser = (Item_zone)Zone_list[i];
+                number_activeZone = i;
+            }
+    } else new_zone(wall, _pp.VerticesOfMesh(wall), wall.transform.localScale.x, wall.transform.localScale.y);
+}
+
+// The tiles of the wall go into the active zone, which takes the whole wall.
+public virtual void get_zone_square(GameObject wall) {
+    _core.move_childs_wallInZone(wall, activeZone);
+    get_zone_obj(wall);
+}
+
+public virtual void get_zone_square_border(GameObject wall, float w, float h) {
+    new_zone(wall, _core.mesh_square, w, h);
+}
+
+public virtual void active_zone(GameObject zone) {
+    not_active_zone();
+    activeZone = zone;
+    get_zone_obj(zone);
+    foreach (Transform t in zone.transform)
+        if (t.name == "plitka(Clone)") {
+            t.gameObject.GetComponent<Renderer>().material.color = Color.green;
+            plitks.Push(t);
+        }
+}
+
+public virtual void not_active_zone() {
+    foreach (Transform t in plitks) if (t != null) t.gameObject.GetComponent<Renderer>().material.color = Color.white;
+    plitks.Clear();
+    number_activeZone = -1;
+}
+
+public virtual void delete_zone(GameObject zone) {
+    for (int i = Zone_list.length - 1; i >= 0; i--) if (((Item_zone)Zone_list[i]).pos == zone.transform.position) Zone_list.RemoveAt(i);
+    if (zone == activeZone) not_active_zone();
+    Destroy(zone);
+}
+
+public virtual void delete_child_zone() {
+    foreach (Transform t in active_objectHit) if (t != null) Destroy(t.gameObject);
+    active_objectHit.Clear();
+}
+
+public virtual void add_changeTile_in_Zone(GameObject tile, string tex_name, int angle) {
+    get_zone_obj(tile.transform.parent.gameObject);
+    ChangeTileData change = new ChangeTileData();
+    change._iUser.pos = tile.transform.localPosition;
+    change._iUser.rot = new Vector3(0f, 0f, tile.transform.localEulerAngles.z + angle);
+    change._iUser.tex_name = tex_name;
+    myZone._iUser.change.Push(change._iUser);
+}
+
+// The free part of the wall around point (wall-local bounds in minX..maxY), up to the tiles, zones, doors and windows on it.
+public virtual void getZone(GameObject wall, Vector3 point) {
+    GameObject probe = new GameObject();
+    probe.transform.position = point;
+    probe.transform.parent = wall.transform;
+    Vector3 p = probe.transform.localPosition;
+    DestroyImmediate(probe);
+    minX = -0.5f; maxX = 0.5f; minY = -0.5f; maxY = 0.5f;
+    foreach (Transform c in wall.transform) {
+        if (c.name == "plitka(Clone)" || c.name == "door" || c.name == "_window") zone_bound(p, c.localPosition, c.localScale, c.gameObject.tag);
+        if (c.name == "_zone") foreach (Transform t in c) zone_bound(p, c.localPosition + t.localPosition, t.localScale, t.gameObject.tag);
+    }
+}
+void zone_bound(Vector3 p, Vector3 c, Vector3 s, string tag) {
+    float hx = (tag == "v" ? s.y : s.x) / 2f;
+    float hy = (tag == "v" ? s.x : s.y) / 2f;
+    if (Mathf.Abs(c.y - p.y) < hy) { if (c.x < p.x) minX = Mathf.Max(minX, c.x + hx); else maxX = Mathf.Min(maxX, c.x - hx); }
+    if (Mathf.Abs(c.x - p.x) < hx) { if (c.y < p.y) minY = Mathf.Max(minY, c.y + hy); else maxY = Mathf.Min(maxY, c.y - hy); }
+}
+
+// Shows the free part of the wall under the cursor (zone_tile) and the tile in hand snapped to it (plitka_projection).
+public virtual void f_zone_tile(GameObject wall, RaycastHit _hit) {
+    is_f_zone_tile = false;
+    getZone(wall, _hit.point);
+    zone_tile.transform.parent = wall.transform;
+    zone_tile.transform.localRotation = Quaternion.Euler(0, 0, 0);
+    zone_tile.transform.localPosition = new Vector3(minX + (maxX - minX) / 2f, minY + (maxY - minY) / 2f, -0.05f);
+    zone_tile.transform.localScale = new Vector3(maxX - minX, maxY - minY, 1f);
+    zone_tile.SetActive(true);
+    zone_tile_active = true;
+    if (plitka == null) return;
+    create_projection(wall, _hit.point);
+    plitka_projection.SetActive(true);
+}
+
+// Lays the pattern in hand as a new zone over the free part of the wall under the click.
+public virtual void tile_zone(GameObject wall, float angle, Vector2 offset) {
+    getZone(wall, active_hit.point);
+    float w = (maxX - minX) * wall.transform.localScale.x;
+    float h = (maxY - minY) * wall.transform.localScale.y;
+    create_zone(wall);
+    activeZone.transform.localPosition = new Vector3(minX + (maxX - minX) / 2f, minY + (maxY - minY) / 2f, 0f);
+    get_zone_square_border(wall, w, h);
+    myZone._iUser.rotate = angle;
+    myZone._iUser.move = offset;
+    StartCoroutine(offset_rotate_zone(activeZone, false));
+}
+#endregion
+
+#region undo
+// One state of the room in global_sc.UNDO: the tiles on the walls and floor, and the zones.
+public virtual IEnumerator save_Undo() {
+    is_save_Undo = true;
+    need_save_Undo = false;
+    yield return null;
+    CurrentPlay play = new CurrentPlay();
+    play._my3D = new My3D();
+    for (int i = 0; i < mainObject.active_wall_room.length; i++)
+        foreach (Transform t in (Transform)mainObject.active_wall_room[i])
+            if (t.name == "plitka(Clone)") {
+                TileInScene ts = new TileInScene();
+                ts.tex_name = t.GetComponent<Renderer>().material.mainTexture.name;
+                ts.tip = int.Parse((string)_pp.toArray(ts.tex_name, "*")[0]);
+                ts.tag = t.gameObject.tag;
+                ts.pos = t.localPosition;
+                ts.rot = t.localEulerAngles;
+                ts.scale = t.localScale;
+                ts.number_wall = i;
+                play._my3D._tile.Push(ts);
+            }
+    foreach (Item_zone z in Zone_list) play._my3D._zone.Push(copy_zone(z));
+    for (int b = mainObject.UNDO.length - 1; b > mainObject.current_UNDO; b--) mainObject.UNDO.Pop();
+    mainObject.UNDO.Push(play);
+    mainObject.current_UNDO = mainObject.UNDO.length - 1;
+    mainObject.is_Tile = play._my3D._tile.length > 0 || play._my3D._zone.length > 0;
+    mainObject.is_change_project = true;
+    is_save_Undo = false;
+}
+
+public virtual Item_zone copy_zone(Item_zone z) {
+    Item_zone c = new Item_zone();
+    c.number_listUseCombe = z.number_listUseCombe; c.tag = z.tag; c.number_wall = z.number_wall; c.base_point_int = z.base_point_int;
+    c.pos = z.pos; c.center = z.center; c.minX = z.minX; c.maxX = z.maxX; c.minY = z.minY; c.maxY = z.maxY; c.rotate = z.rotate; c.move = z.move;
+    foreach (object v in z.kontur) c.kontur.Push(v);
+    foreach (object v in z.change) c.change.Push(v);
+    return c;
+}
+
+// Rebuilds the room's tiles and zones from UNDO[current_UNDO].
+public virtual IEnumerator load_Undo() {
+    is_load_Undo = true;
+    My3D my3D = ((CurrentPlay)mainObject.UNDO[mainObject.current_UNDO])._my3D;
+    foreach (Transform w in mainObject.active_wall_room) StartCoroutine(delete_child_wall(w.gameObject));
+    not_active_zone();
+    Zone_list.Clear();
+    yield return null;
+    foreach (TileInScene ts in my3D._tile) {
+        int n = int.Parse((string)_pp.toArray(ts.tex_name, "*")[3]);
+        GameObject tile = GameObject.CreatePrimitive(PrimitiveType.Cube);
+        _core.change_mesh_tile(tile, _core.get_ConturForTip(ts.tip, n));
+        tile.GetComponent<Renderer>().sharedMaterial = ((TileInMenuData)_core.get_ListUseTile(n))._iUser.mat;
+        tile.name = "plitka(Clone)";
+        tile.tag = ts.tag;
+        tile.transform.parent = (Transform)mainObject.active_wall_room[ts.number_wall];
+        tile.transform.localPosition = ts.pos;
+        tile.transform.localEulerAngles = ts.rot;
+        tile.transform.localScale = ts.scale;
+    }
+    foreach (Item_zone z in my3D._zone) {
+        create_zone(((Transform)mainObject.active_wall_room[z.number_wall]).gameObject);
+        activeZone.transform.localPosition = z.center;
+        myZone = new ZoneData();
+        myZone._iUser = copy_zone(z);
+        myZone._iUser.pos = activeZone.transform.position;
+        Zone_list.Push(myZone._iUser);
+        StartCoroutine(offset_rotate_zone(activeZone, false));
+        yield return new WaitForSeconds(1f);
+    }
+    StartCoroutine(good_room());
+    mainObject.is_Tile = my3D._tile.length > 0 || my3D._zone.length > 0;
+    is_load_Undo = false;
+}
+#endregion
+
+#region windows
+public virtual void SetWindow_Calc(int myId) {
+    myStyle.richText = true;
+    GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+    if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse)) {
+        is_window_Calc = false;
+        _time1 = 0;
+        _time2 = 0;
+    }
+    GUI.Label(new Rect(10, 40, 330, 150), "<size=14><color=black>Площадь стен: " + _report.S_walls.ToString("f2") + " м²\nПлощадь пола: " + _report.S_floor.ToString("f2") + " м²\nДвери: " + _report.S_doors.ToString("f2") + " м²\nОкна: " + _report.S_windows.ToString("f2") + " м²\nКороба: " + _report.S_wall_korob.ToString("f2") + " м²\nПлитка: " + _report.S_plitks.ToString("f2") + " м²\nКлей: " + _report.R_klej.ToString("f2") + " кг\nЗатирка: " + _report.R_grout.ToString("f2") + " кг</color></size>", myStyle);
+    for (int i = 0; i < mainObject.list_texture.length; i++) {
+        UnityScript.Lang.Array u = _pp.toArray(((Texture)mainObject.list_texture[i]).name, "*");
+        TileInMenuData tile = (TileInMenuData)_core.get_ListUseTile(int.Parse((string)u[3]));
+        GUI.Label(new Rect(10, 195 + i * 20, 330, 20), "<size=14><color=black>" + tile._iUser.name + " " + u[1] + "x" + u[2] + " см: " + System.Math.Ceiling(System.Convert.ToSingle(mainObject.smeta[i])) + " шт</color></size>", myStyle);
+    }
+}
+
+public virtual void SetWindow_light(int myId) {
+    myStyle.richText = true;
+    if (GUI.Button(new Rect(152, 20, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse)) {
+        window_light_enebled = false;
+        _time1 = 0;
+        _time2 = 0;
+    }
+    GUI.Label(new Rect(10, 60, 170, 20), "<size=14><color=black>Освещение</color></size>", myStyle);
+    d_Light.intensity = GUI.HorizontalSlider(new Rect(10, 85, 168, 20), d_Light.intensity, 0f, 2f);
+    mainObject.d_Light_intensity = d_Light.intensity;
+}
+
+// Мои проекты: a click loads the project and builds the scene again from it.
+public virtual void SetWindow_MyProject(int myId) {
+    myStyle.richText = true;
+    GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+    if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse)) {
+        is_window_MyProject = false;
+        _time1 = 0;
+        _time2 = 0;
+    }
+    int listY = 40;
+    foreach (string item in mainObject.list_project) {
+        if (GUI.Button(new Rect(10, listY, 310, 21), "<size=15><color=black>" + item + "</color></size>", mainObject.myStyle_item_list)) {
+            is_window_MyProject = false;
+            mainObject._ProjectName = item;
+            mainObject._data = string.Empty;
+            StartCoroutine(mainObject.Load_MySQL(mainObject.login_account, item));
+            StartCoroutine(mainObject.preporation_In_UNDO());
+            StartCoroutine(s_project());
+        }
+        listY += 21;
+    }
+}
+public IEnumerator s_project() {
+    yield return null;
+    while (mainObject.is_preporation_In_UNDO) yield return null;
+    Application.LoadLevel("3D");
+}
+
+// Список сформированных отчетов: "project*link*file*date"; a click opens the report.
+public virtual void SetWindow_MyReport(int myId) {
+    myStyle.richText = true;
+    GUI.Box(new Rect(0, 0, 350, 350), string.Empty, mainObject.myStyle_window_350x350);
+    if (GUI.Button(new Rect(314, 4, 32, 32), new GUIContent(string.Empty, "закрыть"), mainObject.myStyle_clouse)) {
+        window_report_enebled = false;
+        is_window_MyReport = false;
+        _time1 = 0;
+        _time2 = 0;
+    }
+    int listY = 40;
+    foreach (string item in mainObject.list_report) {
+        UnityScript.Lang.Array r = _pp.toArray(item, "*");
+        if (GUI.Button(new Rect(10, listY, 310, 21), "<size=15><color=black>" + r[0] + "  " + r[3] + "</color></size>", mainObject.myStyle_item_list)) {
+            if (mainObject.is_webgl) Application.ExternalEval("window.open(\"" + mainObject.url_base + mainObject.path_service + "smeta/" + r[1] + "\",\"_blank\")");
+            else Application.OpenURL(mainObject.url_base + mainObject.path_service + "smeta/" + r[1]);
+        }
+        listY += 21;
+    }
+}
+
+public virtual void SetWindow_YesNo_exit(int myId) {
+    myStyle.richText = true;
+    GUI.Box(new Rect(0, 0, 350, 140), string.Empty, mainObject.myStyle_window_change_plan);
+    bool save = mainObject.is_change_project && mainObject.id_account != string.Empty;
+    GUI.Label(new Rect(15, 10, 320, 60), "<size=12>" + (save ? "Проект содержит изменения.\nСохранить изменения перед закрытием?" : "Выход из программы") + "</size>", myStyle);
+    if (save && GUI.Button(new Rect(10, 85, 80, 32), new GUIContent("Да", mainObject.help_list[37]), mainObject.myStyle_button_big_158x32_blue)) {
+        StartCoroutine(mainObject.statistic("2"));
+        mainObject._data = string.Empty;
+        mainObject.preporation_From_UNDO(true);
+        mainObject.is_change_project = false;
+        exit();
+    }
+    if (GUI.Button(save ? new Rect(95, 85, 80, 32) : new Rect(10, 85, 168, 32), new GUIContent(save ? "Нет" : "Выйти", mainObject.help_list[37]), mainObject.myStyle_button_big_158x32_blue)) exit();
+    if (GUI.Button(new Rect(182, 85, 158, 32), new GUIContent(mainObject.help_list[38], string.Empty), mainObject.myStyle_button_big_158x32)) {
+        window_YesNo_exit_enebled = false;
+        _time1 = 0;
+        _time2 = 0;
+    }
+}
+void exit() {
+    StartCoroutine(mainObject.statistic("10"));
+    if (!mainObject.is_webgl) {
+        mainObject.write_settings(mainObject.get_settings_str());
+        Application.Quit();
+    } else Application.ExternalEval("window.open(\"" + mainObject.url_base + "\")");
 }
 #endregion
 }

@@ -1,24 +1,8 @@
 using System;
 using Boo.Lang.Runtime;
 
-[Serializable]
 public partial class _core : UnityEngine.MonoBehaviour
 {
-    public CombeData myCombeData;
-
-    public TileInMenuData myTileInMenuData;
-
-    public TileInListTipData myTileInListTipData;
-
-    public TileInCombeData myTileInCombeData;
-
-    public int s_u;
-
-    public pp _pp;
-
-    public global_sc mainObject;
-
-    public string active_Combe;
 
     public virtual void create_Combe41_2_1dubl(int s_u, int active_plitka1, int active_plitka2, float shov)
     {

@@ -193,6 +193,21 @@ public partial class _core : MonoBehaviour
         }
         return temp;
     }
+    /// <summary>
+    /// The zone outline in the order of the tile outlines (clockwise, negative shoelace sum), which
+    /// create_list_centers and cut_zone test the tiles against. center and r place the zone on the
+    /// wall and turn its tiles; the outline itself stays in the zone's frame.
+    /// </summary>
+    public virtual Vector2[] OreintedBorders(Vector2[] polyCords_zone, Vector2 center, float r)
+    {
+        float summ = 0;
+        for (int i = 0; i < polyCords_zone.Length; i++)
+            summ = summ + (polyCords_zone[i].x * polyCords_zone[(i + 1) % polyCords_zone.Length].y - polyCords_zone[i].y * polyCords_zone[(i + 1) % polyCords_zone.Length].x);
+        Vector2[] temp = (Vector2[])polyCords_zone.Clone();
+        if (summ > 0)
+            System.Array.Reverse(temp);
+        return temp;
+    }
     public virtual void save()
     {
     }

@@ -142,6 +142,63 @@ public partial class _core : MonoBehaviour
 				float steps = distance / step;
 				return (steps - Mathf.Floor(steps)) * step;
 			}
+
+			internal GameObject ajm;
+			internal float ajn;
+			internal Vector2 ajo;
+			internal CombeData ajp;
+			internal Vector2[] ajq;
+			internal float ajr;
+			internal float ajs;
+			internal int ajt;
+			internal int aju;
+			internal Vector2 ajv;
+			internal _core ajw;
+			public cy(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center, _core self_)
+			{
+				ajm = wall;
+				ajn = r;
+				ajo = delta_move;
+				ajp = myCombeData;
+				ajq = polyCords_zone;
+				ajr = w_zone;
+				ajs = h_zone;
+				ajt = base_point;
+				aju = s_u;
+				ajv = center;
+				ajw = self_;
+			}
+		}
+
+		internal GameObject wall;
+		internal float r;
+		internal Vector2 delta_move;
+		internal CombeData myCombeData;
+		internal Vector2[] polyCords_zone;
+		internal float w_zone;
+		internal float h_zone;
+		internal int base_point;
+		internal int s_u;
+		internal Vector2 center;
+		internal _core self_;
+		public cx(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center, _core self_)
+		{
+			this.wall = wall;
+			this.r = r;
+			this.delta_move = delta_move;
+			this.myCombeData = myCombeData;
+			this.polyCords_zone = polyCords_zone;
+			this.w_zone = w_zone;
+			this.h_zone = h_zone;
+			this.base_point = base_point;
+			this.s_u = s_u;
+			this.center = center;
+			this.self_ = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<ICallable> GetEnumerator()
+		{
+			return new cy(wall, r, delta_move, myCombeData, polyCords_zone, w_zone, h_zone, base_point, s_u, center, self_);
 		}
 	}
 

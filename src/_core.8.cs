@@ -27,19 +27,19 @@ public partial class _core : MonoBehaviour
 		myTileInListTipData = new TileInListTipData();
 		// Every placement here refers to entry 0 of listTip, whichever tiles were chosen.
 		myTileInListTipData = ((TileInListTipData)mainObject.listTip[0]);
-		if (myTileInMenuData2.tip != 23)
+		if (myTileInMenuData2._iUser.tip != 23)
 		{
 			mainObject.gl_MSG = "НЕПРАВИЛЬНО!!\nДля этого способа укладки, \nтипы плиток должны быть разные!";
 		}
 		else
 		{
-			UnityEngine.Vector2 v2 = myTileInMenuData.size;
+			UnityEngine.Vector2 v2 = myTileInMenuData._iUser.size;
 			float f = v2.x;
-			UnityEngine.Vector2 v4 = myTileInMenuData.size;
+			UnityEngine.Vector2 v4 = myTileInMenuData._iUser.size;
 			float f2 = v4.y;
-			UnityEngine.Vector2 v6 = myTileInMenuData.size;
+			UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
 			float f3 = v6.x;
-			UnityEngine.Vector2 v8 = myTileInMenuData.size;
+			UnityEngine.Vector2 v8 = myTileInMenuData._iUser.size;
 			float f4 = v8.y;
 			float f00;
 			float f01;
@@ -54,95 +54,95 @@ public partial class _core : MonoBehaviour
 			// f11 is negated, which makes the second repeat vector point downward in y.
 			f11 = -f4 - 2 * shov;
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			myTileInCombeData.start = new UnityEngine.Vector2(0, 0);
-			myTileInCombeData.R = 0;
-			myTileInCombeData.tile_in_ListUseTile = i1;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(0, 0);
+			myTileInCombeData._iUser.R = 0;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i1;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
 			// s_u is an int widened to float, so this holds only for s_u == 1. Then each vector
 			// has its components swapped and R gains 90. For example, (31, 21) and (31, -21)
 			// become (-21, 31) and (21, 31).
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
 			}
 			// Each entry has the form tip*R*start*vector0*vector1*texture name*tile name, joined
 			// with '*'. Every placement in every scheme keeps this same field order.
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData.tex.name), "*"), myTileInMenuData.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			UnityEngine.Vector2 v9 = myTileInMenuData.size;
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			UnityEngine.Vector2 v9 = myTileInMenuData._iUser.size;
 			// For size (30, 20) and shov 0.5, this tile starts at (30.5, -20.5), one joint width
 			// off the tile corner, and is turned 180 degrees.
 			float f20 = v9.x + 1 * shov;
-			UnityEngine.Vector2 v10 = myTileInMenuData.size;
+			UnityEngine.Vector2 v10 = myTileInMenuData._iUser.size;
 			float f21 = -v10.y - 1 * shov;
-			myTileInCombeData.start = new UnityEngine.Vector2(f20, f21);
-			myTileInCombeData.R = 180;
-			myTileInCombeData.tile_in_ListUseTile = i1;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(f20, f21);
+			myTileInCombeData._iUser.R = 180;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i1;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
-				UnityEngine.Vector2 v11 = myTileInMenuData.size;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+				UnityEngine.Vector2 v11 = myTileInMenuData._iUser.size;
 				// In the rotated layout, the start becomes (size.y + shov, size.x / 2 + shov). For
 				// size (30, 20) and shov 0.5 that is (20.5, 15.5). The third and fourth placements
 				// use the same formula.
 				float f30 = v11.y + shov;
-				UnityEngine.Vector2 v12 = myTileInMenuData.size;
+				UnityEngine.Vector2 v12 = myTileInMenuData._iUser.size;
 				float f31 = v12.x / 2 + shov;
-				myTileInCombeData.start = new UnityEngine.Vector2(f30, f31);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f30, f31);
 			}
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData.tex.name), "*"), myTileInMenuData.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			UnityEngine.Vector2 v13 = myTileInMenuData.size;
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			UnityEngine.Vector2 v13 = myTileInMenuData._iUser.size;
 			// This start, the one below and the repeat vectors are all computed from the first
 			// tile's size, even though tile_in_ListUseTile is i2.
 			float f40 = v13.x + 2 * shov;
-			myTileInCombeData.start = new UnityEngine.Vector2(f40, 0);
-			myTileInCombeData.R = 0;
-			myTileInCombeData.tile_in_ListUseTile = i2;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(f40, 0);
+			myTileInCombeData._iUser.R = 0;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i2;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
-				UnityEngine.Vector2 v14 = myTileInMenuData.size;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+				UnityEngine.Vector2 v14 = myTileInMenuData._iUser.size;
 				float f50 = v14.y + shov;
-				UnityEngine.Vector2 v15 = myTileInMenuData.size;
+				UnityEngine.Vector2 v15 = myTileInMenuData._iUser.size;
 				float f51 = v15.x / 2 + shov;
-				myTileInCombeData.start = new UnityEngine.Vector2(f50, f51);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f50, f51);
 			}
 			// The texture and name in this entry come from the second tile.
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData2.tex.name), "*"), myTileInMenuData2.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			UnityEngine.Vector2 v18 = myTileInMenuData.size;
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			UnityEngine.Vector2 v18 = myTileInMenuData._iUser.size;
 			// For size (30, 20) and shov 0.5, the fourth tile starts at (0, -21), two joint widths
 			// below the first.
 			float f71 = -v18.y - 2 * shov;
-			myTileInCombeData.start = new UnityEngine.Vector2(0, f71);
-			myTileInCombeData.R = 180;
-			myTileInCombeData.tile_in_ListUseTile = i2;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(0, f71);
+			myTileInCombeData._iUser.R = 180;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i2;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f01), new UnityEngine.Vector2(f10, f11) };
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
-				UnityEngine.Vector2 v19 = myTileInMenuData.size;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+				UnityEngine.Vector2 v19 = myTileInMenuData._iUser.size;
 				float f80 = v19.y + shov;
-				UnityEngine.Vector2 v20 = myTileInMenuData.size;
+				UnityEngine.Vector2 v20 = myTileInMenuData._iUser.size;
 				float f81 = v20.x / 2 + shov;
-				myTileInCombeData.start = new UnityEngine.Vector2(f80, f81);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f80, f81);
 			}
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData2.tex.name), "*"), myTileInMenuData2.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		}
 	}
 	
@@ -165,17 +165,17 @@ public partial class _core : MonoBehaviour
 		int i2 = add_ListUseTile(myTileInMenuData2);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData)mainObject.listTip[0]);
-		if (myTileInMenuData.tip == myTileInMenuData2.tip)
+		if (myTileInMenuData._iUser.tip == myTileInMenuData2._iUser.tip)
 		{
 			mainObject.gl_MSG = "НЕПРАВИЛЬНО!!\nДля этого способа укладки, \nтипы плиток должны не совпадать!";
 		}
 		else
 		{
-			UnityEngine.Vector2 v2 = myTileInMenuData.size;
+			UnityEngine.Vector2 v2 = myTileInMenuData._iUser.size;
 			float f = v2.x;
 			float f0 = 0;
 			float f1 = 0;
-			UnityEngine.Vector2 v4 = myTileInMenuData.size;
+			UnityEngine.Vector2 v4 = myTileInMenuData._iUser.size;
 			float f2 = v4.y;
 			float f00;
 			float f01;
@@ -184,40 +184,40 @@ public partial class _core : MonoBehaviour
 			f00 = f + 2 * shov;
 			f01 = f2 + 2 * shov;
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			myTileInCombeData.start = new UnityEngine.Vector2(0, 0);
-			myTileInCombeData.R = 0;
-			myTileInCombeData.tile_in_ListUseTile = i1;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(0, 0);
+			myTileInCombeData._iUser.R = 0;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i1;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 			if (Mathf.Approximately(s_u, 1))
 			{
 				// When rotated, the vectors become (f01, 0) and (0, f00). For the same numbers
 				// that is (21, 0) and (0, 31).
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
 			}
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData.tex.name), "*"), myTileInMenuData.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 			// The second tile is shifted by one joint width to the left (negative x). In 23_1_0
 			// and 23_2_0 the shift goes to positive x instead.
-			myTileInCombeData.start = new UnityEngine.Vector2(-1 * shov, 0);
-			myTileInCombeData.R = 180;
-			myTileInCombeData.tile_in_ListUseTile = i2;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(-1 * shov, 0);
+			myTileInCombeData._iUser.R = 180;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i2;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
-				UnityEngine.Vector2 v5 = myTileInMenuData.size;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+				UnityEngine.Vector2 v5 = myTileInMenuData._iUser.size;
 				float f10 = v5.y + shov;
-				UnityEngine.Vector2 v6 = myTileInMenuData.size;
+				UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
 				float f11 = v6.x / 2 + shov;
-				myTileInCombeData.start = new UnityEngine.Vector2(f10, f11);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f10, f11);
 			}
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData2.tex.name), "*"), myTileInMenuData2.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		}
 	}
 	
@@ -235,11 +235,11 @@ public partial class _core : MonoBehaviour
 		int i1 = add_ListUseTile(myTileInMenuData);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData)mainObject.listTip[0]);
-		UnityEngine.Vector2 v2 = myTileInMenuData.size;
+		UnityEngine.Vector2 v2 = myTileInMenuData._iUser.size;
 		float f = v2.x;
 		float f0 = 0;
 		float f1 = 0;
-		UnityEngine.Vector2 v4 = myTileInMenuData.size;
+		UnityEngine.Vector2 v4 = myTileInMenuData._iUser.size;
 		float f2 = v4.y;
 		float f00;
 		float f01;
@@ -247,38 +247,38 @@ public partial class _core : MonoBehaviour
 		f00 = f + 2 * shov;
 		f01 = f2 + 2 * shov;
 		myTileInCombeData = new TileInCombeData();
-		myTileInCombeData.TileInListTip = myTileInListTipData;
-		myTileInCombeData.start = new UnityEngine.Vector2(0, 0);
-		myTileInCombeData.R = 0;
-		myTileInCombeData.tile_in_ListUseTile = i1;
-		myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
+		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+		myTileInCombeData._iUser.start = new UnityEngine.Vector2(0, 0);
+		myTileInCombeData._iUser.R = 0;
+		myTileInCombeData._iUser.tile_in_ListUseTile = i1;
+		myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 		if (Mathf.Approximately(s_u, 1))
 		{
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
-			myTileInCombeData.R = myTileInCombeData.R + 90;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
+			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
 		}
-		myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData.tex.name), "*"), myTileInMenuData.name);
-		myCombeData.list_Combe.Push(myTileInCombeData);
+		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
+		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		myTileInCombeData = new TileInCombeData();
-		myTileInCombeData.TileInListTip = myTileInListTipData;
+		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		// The 180-degree copy is offset by one joint width in +x. When s_u == 1, the start is
 		// replaced by (size.y + shov, size.x / 2 + shov).
-		myTileInCombeData.start = new UnityEngine.Vector2(1 * shov, 0);
-		myTileInCombeData.R = 180;
-		myTileInCombeData.tile_in_ListUseTile = i1;
-		myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
+		myTileInCombeData._iUser.start = new UnityEngine.Vector2(1 * shov, 0);
+		myTileInCombeData._iUser.R = 180;
+		myTileInCombeData._iUser.tile_in_ListUseTile = i1;
+		myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 		if (Mathf.Approximately(s_u, 1))
 		{
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
-			myTileInCombeData.R = myTileInCombeData.R + 90;
-			UnityEngine.Vector2 v5 = myTileInMenuData.size;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
+			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+			UnityEngine.Vector2 v5 = myTileInMenuData._iUser.size;
 			float f10 = v5.y + shov;
-			UnityEngine.Vector2 v6 = myTileInMenuData.size;
+			UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
 			float f11 = v6.x / 2 + shov;
-			myTileInCombeData.start = new UnityEngine.Vector2(f10, f11);
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(f10, f11);
 		}
-		myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData.tex.name), "*"), myTileInMenuData.name);
-		myCombeData.list_Combe.Push(myTileInCombeData);
+		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
+		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 	}
 	
 	/// <summary>
@@ -299,17 +299,17 @@ public partial class _core : MonoBehaviour
 		int i2 = add_ListUseTile(myTileInMenuData2);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData)mainObject.listTip[0]);
-		if (myTileInMenuData.tip != myTileInMenuData2.tip)
+		if (myTileInMenuData._iUser.tip != myTileInMenuData2._iUser.tip)
 		{
 			mainObject.gl_MSG = "НЕПРАВИЛЬНО!!\nДля этого способа укладки, \nтипы плиток должны совпадать!";
 		}
 		else
 		{
-			UnityEngine.Vector2 v2 = myTileInMenuData.size;
+			UnityEngine.Vector2 v2 = myTileInMenuData._iUser.size;
 			float f = v2.x;
 			float f0 = 0;
 			float f1 = 0;
-			UnityEngine.Vector2 v4 = myTileInMenuData.size;
+			UnityEngine.Vector2 v4 = myTileInMenuData._iUser.size;
 			float f2 = v4.y;
 			float f00;
 			float f01;
@@ -318,38 +318,38 @@ public partial class _core : MonoBehaviour
 			// and shov 0.5 the vectors are (31, 0) and (0, 20.5).
 			f01 = f2 + 1 * shov;
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			myTileInCombeData.start = new UnityEngine.Vector2(0, 0);
-			myTileInCombeData.R = 0;
-			myTileInCombeData.tile_in_ListUseTile = i1;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(0, 0);
+			myTileInCombeData._iUser.R = 0;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i1;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
 			}
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData.tex.name), "*"), myTileInMenuData.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.TileInListTip = myTileInListTipData;
-			myTileInCombeData.start = new UnityEngine.Vector2(1 * shov, 0);
-			myTileInCombeData.R = 180;
-			myTileInCombeData.tile_in_ListUseTile = i2;
-			myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
+			myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(1 * shov, 0);
+			myTileInCombeData._iUser.R = 180;
+			myTileInCombeData._iUser.tile_in_ListUseTile = i2;
+			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 			if (Mathf.Approximately(s_u, 1))
 			{
-				myTileInCombeData._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
-				myTileInCombeData.R = myTileInCombeData.R + 90;
+				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
+				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
 				// The rotated start of the second tile is taken from the first tile's size. This
 				// requires matching tips but does not require matching sizes.
-				UnityEngine.Vector2 v5 = myTileInMenuData.size;
+				UnityEngine.Vector2 v5 = myTileInMenuData._iUser.size;
 				float f10 = v5.y + shov;
-				UnityEngine.Vector2 v6 = myTileInMenuData.size;
+				UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
 				float f11 = v6.x / 2 + shov;
-				myTileInCombeData.start = new UnityEngine.Vector2(f10, f11);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f10, f11);
 			}
-			myTileInCombeData.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData.tip, "*"), myTileInCombeData.R), "*"), myTileInCombeData.start), "*"), myTileInCombeData._vector[0]), "*"), myTileInCombeData._vector[1]), "*"), myTileInMenuData2.tex.name), "*"), myTileInMenuData2.name);
-			myCombeData.list_Combe.Push(myTileInCombeData);
+			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
+			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		}
 	}
 }

@@ -9,7 +9,7 @@ public partial class report : MonoBehaviour {
 		return value == null ? string.Empty : SecurityElement.Escape(value.ToString());
 	}
 
-	public IEnumerator Start() {
+	public IEnumerator img_room() {
 		Debug.Log("Start img_room=");
 		TileInMenuData tile = new TileInMenuData();
 		_3D.clear_active_models();

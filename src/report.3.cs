@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using Boo.Lang;
 
-[Serializable()]
 public partial class report : MonoBehaviour
 {
 	[Serializable]
@@ -40,6 +39,18 @@ public partial class report : MonoBehaviour
 			public ReportEnumerator(report self_)
 			{
 				self = self_;
+			}
+
+			// Runs the report routine, img_room.
+			[NonSerialized]
+			private System.Collections.IEnumerator routine;
+
+			public override bool MoveNext()
+			{
+				if (routine == null) routine = self.img_room();
+				if (routine.MoveNext()) return Yield(2, routine.Current);
+				YieldDefault(1);
+				return false;
 			}
 
 			/// <summary>

@@ -2,8 +2,27 @@ public partial class report : UnityEngine.MonoBehaviour
 {
 	internal sealed partial class gy : Boo.Lang.GenericGenerator<object>
 	{
+		internal report blz;
+		public gy(report self_) { blz = self_; }
+		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() { return new gz(blz); }
+
 		internal sealed partial class gz : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
+			internal TileInMenuData biv;
+			internal float biw, biz, bja, bkf, bkg, bkl, bkz, blc, blp, blv, blx;
+			internal string bix, bjs, bkq, bkt, bku, bkx, bky, blb, ble, blf;
+			internal int biy, bjv, bka, bkb, bkh, bkj, bks, bkv, bla, blg, bli, blj, bll, blm, blo, blr, blt;
+			internal UnityEngine.GameObject[] bjb, blh, blk, bln;
+			internal UnityScript.Lang.Array bjc, bkw;
+			internal UnityEngine.Vector3 bjd, bje, bjf, bjg, bjh, bji, bkd, bkk, blq, bls, blu, blw, bly;
+			internal UnityEngine.Transform bjj, bjk, bju;
+			internal UnityEngine.GameObject bjl, bjm, bjn, bjx, bjz, bkc, bkn;
+			internal System.Collections.IEnumerator bjo, bjp, bjw, bjy, bki, bkm, bko, bkp;
+			internal UnityEngine.Color bjt;
+			internal UnityEngine.Vector2[] bke;
+			internal UnityEngine.Texture bkr;
+			internal report blz;
+			public gz(report self_) { blz = self_; }
 			/// <summary>
 			/// Each case resumes the step that follows a yield; the number passed to Yield is the
 			/// case run on the next call. State 1 is terminal and every further call returns false.

@@ -1,4 +1,3 @@
-[System.Serializable]
 public partial class report : UnityEngine.MonoBehaviour
 {
     /// <summary>

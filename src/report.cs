@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityScript.Lang;
+using System.Collections;
 
 
 
@@ -100,7 +101,11 @@ public partial class report : MonoBehaviour
 		_pp = (pp)GameObject.Find("Camera").GetComponent("pp");
 		_core = (_core)GameObject.Find("Camera").GetComponent("_core");
 		room = GameObject.Find("room");
+		// The scene's light and reflection probe (set in the editor before).
+		_Light = GameObject.Find("Directional Light");
 		d_Light = _Light.GetComponent<Light>();
+		_ReflectionProbe = new GameObject();
+		_ReflectionProbe.name = "ReflectionProbe";
 	}
 	
 	//определение номера типа плиток в сметном списке по его мешу
@@ -1054,7 +1059,7 @@ public partial class report : MonoBehaviour
 	}
 	
 	//вычисление площади треугольника по точкам
-	public virtual float AreaOfTriangleV2(Vector2 p1, Vector2 p2, Vector2 p3)
+	public virtual float AreaOfTriangle(Vector2 p1, Vector2 p2, Vector2 p3)
 	{
 		//длины отрезков треугольника
 		float l1 = Vector2.Distance(p1,p2);
@@ -1067,5 +1072,103 @@ public partial class report : MonoBehaviour
 		// For near-flat triangles, rounding can make the product slightly negative, and Mathf.Sqrt
 		// then returns NaN.
 		return Mathf.Sqrt(half_p * (half_p - l1) * (half_p - l2) * (half_p - l3));
+	}
+
+	//площадь меша (в его плоскости, без масштаба): треугольники лицевой стороны
+	public virtual float AreaOfMesh(GameObject _item)
+	{
+		Mesh mf = ((MeshFilter)_item.GetComponent("MeshFilter")).mesh;
+		Vector3[] v = mf.vertices;
+		int[] t = mf.triangles;
+		float S_all = 0;
+		for (int i = 0; i < t.Length; i += 3)
+			if (v[t[i]].z == v[t[0]].z && v[t[i + 1]].z == v[t[0]].z && v[t[i + 2]].z == v[t[0]].z)
+				S_all += AreaOfTriangle(v[t[i]], v[t[i + 1]], v[t[i + 2]]);
+		return S_all;
+	}
+	
+	//прямоугольник стены на экране (доли экрана)
+	public virtual Rect rect_wall_screen(GameObject wall)
+	{
+		GameObject probe = new GameObject();
+		probe.transform.parent = wall.transform;
+		float x1 = Screen.width, y1 = Screen.height, x2 = 0, y2 = 0;
+		foreach (Vector2 corner in new Vector2[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) })
+		{
+			probe.transform.localPosition = corner;
+			Vector3 p = GetComponent<Camera>().WorldToScreenPoint(probe.transform.position);
+			x1 = Mathf.Max(0, Mathf.Min(x1, p.x));
+			y1 = Mathf.Max(0, Mathf.Min(y1, p.y));
+			x2 = Mathf.Min(Screen.width, Mathf.Max(x2, p.x));
+			y2 = Mathf.Min(Screen.height, Mathf.Max(y2, p.y));
+		}
+		DestroyImmediate(probe);
+		return new Rect(x1 / Screen.width, y1 / Screen.height, (x2 - x1) / Screen.width, (y2 - y1) / Screen.height);
+	}
+	
+	public virtual Rect rect_korob_wall_screen(GameObject side)
+	{
+		return rect_wall_screen(side);
+	}
+	
+	//снимок части экрана (доли экрана)
+	public virtual Texture2D sc_shot(Rect r)
+	{
+		Texture2D tex = new Texture2D((int)(r.width * Screen.width), (int)(r.height * Screen.height), TextureFormat.RGB24, false);
+		tex.ReadPixels(new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height), 0, 0);
+		tex.Apply();
+		return tex;
+	}
+	
+	public virtual IEnumerator sc_shot_base64(Rect r)
+	{
+		yield return new WaitForEndOfFrame();
+		save_tex_base64(sc_shot(r));
+	}
+	
+	public virtual void save_tex_base64(Texture2D tex)
+	{
+		str_base64 = System.Convert.ToBase64String(tex.EncodeToPNG());
+	}
+	
+	//файл в папку smeta/ сервиса
+	public virtual WWW save_WWW(string fileName, byte[] bytes)
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("name", fileName);
+		form.AddBinaryData("file", bytes, fileName, "application/octet-stream");
+		return new WWW(mainObject.url_base + mainObject.path_service + "smeta/", form);
+	}
+	
+	public virtual IEnumerator sc_shotWWW(Rect r, string fileName)
+	{
+		yield return new WaitForEndOfFrame();
+		yield return save_WWW(fileName, sc_shot(r).EncodeToPNG());
+	}
+	
+	public virtual IEnumerator save_tex(Texture2D tex, string fileName)
+	{
+		yield return save_WWW(fileName, tex.EncodeToPNG());
+	}
+	
+	public virtual IEnumerator SaveTextureToFileWWW(string fileName, string html)
+	{
+		yield return save_WWW(fileName, System.Text.Encoding.UTF8.GetBytes(html));
+	}
+	
+	//полная смета (строки text) в файл сервиса
+	public virtual IEnumerator SaveFullSmetaWWW(string fileName)
+	{
+		is_SaveFullSmetaWWW = true;
+		string html = string.Empty;
+		foreach (object line in text) html += line + "\n";
+		text.Clear();
+		yield return save_WWW(fileName, System.Text.Encoding.UTF8.GetBytes(html));
+		is_SaveFullSmetaWWW = false;
+	}
+	
+	public virtual void SaveTextureToFile(Texture2D tex, string fileName)
+	{
+		System.IO.File.WriteAllBytes(Application.dataPath + "/" + fileName, tex.EncodeToPNG());
 	}
 }
