@@ -95,9 +95,7 @@ public partial class _2D : MonoBehaviour {
 							// so the fields are in hundredths of a scene unit.
 							if(w_window>hit.localScale.x*100f){
 								w_window = hit.localScale.x*100f;
-								// Only d_door is reset here, not d_window; the offset is still
-								// corrected by the check below.
-								d_door = 0;
+								d_window = 0;
 							}
 							
 							if(w_window<1) w_window = 1;
@@ -288,7 +286,7 @@ public partial class _2D : MonoBehaviour {
 
 							if(w_window>hit.localScale.x*100f){
 								w_window = hit.localScale.x*100f;
-								d_door = 0;
+								d_window = 0;
 							}
 							
 							if(w_window<1) w_window = 1;

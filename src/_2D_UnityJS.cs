@@ -711,7 +711,6 @@ else if(activeIDmodel!=-1 && (!window_san_enebled) && mainObject.on_model && obj
 	// Only tooltips from the fixed toolbar list are drawn by the first branch. Any other tooltip
 	// is cleared here, and the mouse-tip branch below reads GUI.tooltip directly.
 	string str = GUI.tooltip;
-	string str1="";
 	if(str=="Меню. Работа с проектом. Аккаунт."
 		|| str =="Снимок экрана. Папка SC."
 		|| str ==mainObject.help_list[21]

@@ -368,7 +368,7 @@ public partial class _3D : MonoBehaviour {
 
 #region Start()
 /// <summary>
-/// Resets the hit list at startup, then waits one frame before finishing.
+/// Finds the scene's parts, waits one frame for the other scripts' Start, then builds the room.
 /// </summary>
 public virtual IEnumerator Start() {
      active_objectHit = new UnityScript.Lang.Array();
@@ -377,7 +377,7 @@ public virtual IEnumerator Start() {
      _report = (report)GetComponent("report");
      _pp = (pp)GetComponent("pp");
      room = GameObject.Find("room");
-     // The objects the scene gave in the editor: the tile preview, the zone highlight, the model gizmo, the lights.
+     // The objects the scene gave in the editor: the tile preview, the zone highlight, the model gizmo.
      plitka_projection = GameObject.CreatePrimitive(PrimitiveType.Cube);
      plitka_projection.name = "plitka_projection";
      plitka_projection.GetComponent<Collider>().enabled = false;
@@ -398,7 +398,7 @@ public virtual IEnumerator Start() {
 
 #region create_room()
 /// <summary>
-/// Does no work yet and finishes on its first step.
+/// Builds the room of the plan in global_sc: walls, floor, doors, windows, then the tiles of the current undo state.
 /// </summary>
 public virtual IEnumerator create_room() {
     mainObject.element_room.Clear();

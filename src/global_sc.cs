@@ -242,6 +242,7 @@ public partial class global_sc : MonoBehaviour
 	public GUIStyle myStyle_window_change_plan = new GUIStyle();
 
 	public static string[] combe = {"0_1_0", "0_1_1", "0_1_2", "0_1_3", "0_1_4", "0_1_51", "0_2_1", "0_2_2", "0_2_3", "0_2_5", "11_1_0", "11_1_1", "11_1_2", "11_2_0", "12_2_0", "13_2_0", "21_1_0", "21_1_1", "22_1_0", "22_2_0", "22_2_1", "22_2_2", "23_1_0", "23_2_0", "23_2_1", "23_2_2", "31_1_0", "31_2_0", "31_2_1", "32_1_0", "32_2_0", "32_2_1", "41_1_0", "41_1_1", "41_1_2", "41_1_5", "41_2_1", "46_1_0", "51_1_0", "51_2_0", "51_2_1", "52_1_0", "61_1_0", "61_2_0", "61_2_01", "62_1_0", "62_2_0", "81_1_0", "91_1_0", "91_2_0", "92_1_0", "92_2_0", "93_1_0", "93_2_0", "94_1_0", "94_2_0", "95_1_0", "97_1_0", "98_1_0"};
+	public static string[] settings_fields = {"help", "window_help_enebled", "is_lepestki", "is_size_line", "is_normalMap", "is_show_name_tile", "is_solid_wall", "H_Room", "SHOV", "url_base", "path_tile", "path_service", "send_email"};
 	public static string[] undo_fields = {"H_Room", "SHOV", "SHOV_Color", "active_room3", "active_door_room", "active_door_1texture", "active_window_room", "active_window_1texture", "active_korob_room", "list_contur_korobs", "active_model_room", "active_models_room", "ListUseTile", "ListUseCombe"};
 
 	public virtual void Awake()
@@ -299,8 +300,8 @@ public partial class global_sc : MonoBehaviour
 
 	public virtual void set_setting(string key, string value)
 	{
+		if (System.Array.IndexOf(settings_fields, key) < 0) return;
 		FieldInfo f = typeof(global_sc).GetField(key);
-		if (f == null) return;
 		if (f.FieldType == typeof(bool)) f.SetValue(this, bool.Parse(value));
 		else if (f.FieldType == typeof(float)) f.SetValue(this, float.Parse(value, CultureInfo.InvariantCulture));
 		else if (f.FieldType == typeof(string)) f.SetValue(this, value);
@@ -309,7 +310,7 @@ public partial class global_sc : MonoBehaviour
 	public virtual string get_settings_str()
 	{
 		string s = string.Empty;
-		foreach (string key in new string[] {"help", "window_help_enebled", "is_lepestki", "is_size_line", "is_normalMap", "is_show_name_tile", "is_solid_wall", "H_Room", "SHOV", "url_base", "path_tile", "path_service", "send_email"})
+		foreach (string key in settings_fields)
 			s += key + "=" + Convert.ToString(typeof(global_sc).GetField(key).GetValue(this), CultureInfo.InvariantCulture) + "\n";
 		return s;
 	}
@@ -425,7 +426,7 @@ public partial class global_sc : MonoBehaviour
 		if (n is JsonObject && n["$t"] != null)
 		{
 			string name = (string)n["$t"];
-			type = Type.GetType(name) ?? typeof(Vector3).Assembly.GetType(name) ?? typeof(global_sc).Assembly.GetType(name) ?? typeof(UnityScript.Lang.Array).Assembly.GetType(name);
+			type = typeof(global_sc).Assembly.GetType(name) ?? typeof(Vector3).Assembly.GetType(name) ?? typeof(UnityScript.Lang.Array).Assembly.GetType(name) ?? System.Array.Find(new Type[] { typeof(string), typeof(bool), typeof(int), typeof(float) }, p => p.FullName == name);
 			n = n["v"];
 		}
 		if (type == typeof(string)) return (string)n;

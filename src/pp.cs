@@ -294,9 +294,9 @@ public class pp : MonoBehaviour
 		Vector2 ab = b - a;
 		Vector2 ap = point - a;
 		float len = ab.magnitude;
-		if (len == 0) return Vector2.Distance(a, point) < 0.0001f;
+		if (len == 0) return Vector2.Distance(a, point) < 0.00001f;
 		float dot = (ap.x * ab.x + ap.y * ab.y) / len;
-		return Mathf.Abs(ab.x * ap.y - ab.y * ap.x) / len < 0.0001f && dot > -0.0001f && dot < len + 0.0001f;
+		return Mathf.Abs(ab.x * ap.y - ab.y * ap.x) / len < 0.00001f && dot > -0.00001f && dot < len + 0.00001f;
 	}
 	private bool pos_PointOnSidePoly(Vector2 point, Vector2[] poly)
 	{

@@ -28,6 +28,7 @@ public static class Service
 		var app = builder.Build();
 		Seed(data);
 		Map(app, data);
+		Console.WriteLine("service stand-in: http://127.0.0.1:" + port + "/  data: " + data);
 		return app;
 	}
 
@@ -169,6 +170,10 @@ public static class Service
 			File.WriteAllText(Path.Combine(data, "tile", "models", id + ".unity3d"), "stand-in model " + id);
 		}
 		File.WriteAllText(Path.Combine(cat, "models.txt"), string.Concat(models.Select(m => m + "\n")));
+		// the example projects of the plan's menu, kept under login "111"
+		Directory.CreateDirectory(Path.Combine(data, "projects", "111"));
+		foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "examples")))
+			File.Copy(f, Path.Combine(data, "projects", "111", Path.GetFileName(f)));
 	}
 
 	static byte[] Png(int w, int h, byte r, byte g, byte b)
