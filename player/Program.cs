@@ -117,14 +117,21 @@ public static class Player
 		if (level == "2D")
 		{
 			view.orthographic = true;
-			camera.transform.position = new Vector3(0, 20, 0);
+			// The plan's home view: _2D.move keeps the camera within 6..14 and centres it on (10, 10).
+			camera.transform.position = new Vector3(10, 20, 10);
 			camera.transform.rotation = Quaternion.Euler(90, 0, 0);
 			new GameObject("modelCamera").AddComponent<Camera>();
 			// The box mesh the plan copies; kept away from the plan's rays.
 			GameObject kub = GameObject.CreatePrimitive(PrimitiveType.Cube);
 			kub.name = "kub";
 			kub.transform.position = new Vector3(-1000, -100, -1000);
+			// The floor under the plan: _2D.Update adds outline points where the click's ray hits "pol".
+			GameObject pol = GameObject.CreatePrimitive(PrimitiveType.Cube);
+			pol.name = "pol";
+			pol.transform.localScale = new Vector3(1000, 0.01f, 1000);
 			Add(camera, "_2D", "pp");
+			// The door and window styles the scene file gives the plan (scene "3D" picks a door by its texture's name, "door1".."door5").
+			foreach (FieldInfo f in typeof(_2D).GetFields()) if (Regex.IsMatch(f.Name, "^(door|window)[0-9]_texture$")) f.SetValue(camera.GetComponent<_2D>(), new Texture2D(2, 2) { name = f.Name.Replace("_texture", "") });
 		}
 		else
 		{

@@ -23,7 +23,8 @@ public partial class _2D : MonoBehaviour
 		var pr_y = _korob.transform.localPosition.z;
 		var rY = roomTR.localPosition.z / roomTR.localScale.z;
 		var trans_m0 = new Vector2(pr_x, pr_y + rY);
-		var polyResult = new Vector2[m_vs.Length];
+		// intersectionPoly_list and pos_PolyInPoly_noSide take closed outlines: the last point repeats the first.
+		var polyResult = new Vector2[m_vs.Length + 1];
 		for (var i = 0; i < m_vs.Length; i++)
 		{
 			var m_v = m_vs[i];
@@ -36,6 +37,9 @@ public partial class _2D : MonoBehaviour
 			m_v += trans_m0;
 			polyResult[i] = m_v;
 		}
+		polyResult[m_vs.Length] = polyResult[0];
+		// The box outline runs as a drawn room does; a template room runs the other way round.
+		if (!is_clockwise(mainObject.active_room3.length)) polyResult = _pp.reverse_list(polyResult);
 		var polyZone = new Vector2[active_room.length];
 		for (var j = 0; j < active_room.length; j++)
 		{
@@ -147,7 +151,7 @@ public partial class _2D : MonoBehaviour
 				var V2 = (Vector2) listL;
 				L1.Push(V2);
 			}
-			list2D1.Push(L1);
+			list2D1.Push(L1.ToBuiltin(typeof(Vector2)));
 		}
 		return list2D1;
 	}

@@ -118,8 +118,9 @@ public partial class _2D : MonoBehaviour
 			Vector3 SCALE__contur__CYLINDR=(Vector3)mainObject.active_korob_room[k*3+2];
 			Vector2 rot=new Vector2(0, 0);		
 
-			foreach(Vector2[] vertices in (IEnumerable)contur)																//ПЕРЕБОР КОНТУРА ИСХОДЯ ИЗ КООРДИНАТ ЦИЛИНДРА
+			foreach(Vector2[] contur_vertices in (IEnumerable)contur)														//ПЕРЕБОР КОНТУРА ИСХОДЯ ИЗ КООРДИНАТ ЦИЛИНДРА
 				{
+				Vector2[] vertices=(Vector2[])contur_vertices.Clone();
 				for(int i=0;i<vertices.Length;i++)
 					{
 					// Contour points are scaled by the korob's x and z scale, turned by its y
@@ -260,7 +261,7 @@ public partial class _2D : MonoBehaviour
 						mainObject.active_room3.Push(arr_tmp[i]);
 					}
 			}
-		else if(_lenght==1 && Vector3.Distance((Vector3)mainObject.active_room3[_lenght-1], new Vector3(x, 1, z))<step2D*4/100)	//если расстояние между точками помещения и кебуффера для создания новой точки помещения меньше величины step2D*4/100
+		else if(_lenght==1 && Mathf.Abs(((Vector3)mainObject.active_room3[0]).x-x)<0.1f && Mathf.Abs(((Vector3)mainObject.active_room3[0]).z-z)<0.1f)	//если новая точка привязалась бы к единственной первой (ближе 0.1 по обеим осям) - контур из двух точек не замыкается
 			{
 			mainObject.gl_MSG=mainObject.help_list[59];																		//вывод предупреждения о появлении бизнес плана
 			}

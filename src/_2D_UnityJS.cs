@@ -529,6 +529,7 @@ GUI.Box(new Rect(Screen.width - 3,53,8,Screen.height-53-4),mainObject.line_8x102
 		if(mainObject.gl_MSG==mainObject.help_list[12]){
 			Application.LoadLevel("3D");
 		}
+		else mainObject.gl_MSG=mainObject.help_list[12];
 		}
 		}else{mainObject.gl_MSG =mainObject.help_list[13];}
 		}
@@ -623,6 +624,8 @@ if(todelete._iUser.id!="_one" && todelete._iUser.id!="_line=0" && todelete._iUse
 	{
 		mouseBtnDown1=false;
 		leftCTRL=false;
+		// A dialog opened by this click starts with ind false, so this same click does not close it (see SetWindow_door).
+		ind=false;
 		if(objectHit!=null && objectHit.gameObject.name=="_door" && activeIDdoor!=-1)
 		{
 		window_door_enebled=true;_time1=0;_time2=0;
@@ -700,6 +703,13 @@ if(todelete._iUser.id!="_one" && todelete._iUser.id!="_line=0" && todelete._iUse
 			window_san_enebled=false;window_door_enebled=false;window_window_enebled=false;window_wall_enebled=false;window_enebled=false;
 			}
 		}
+		else if(objectHit!=null && (objectHit.gameObject.name=="_wall" || objectHit.gameObject.name=="_wall_d"))
+		{
+			// A right click on a wall opens the plan panel and the wall's window ("Добавить дверь" / "Добавить окно" act on activeWall).
+			activeWall = objectHit.gameObject.name=="_wall" ? objectHit : objectHit.parent;
+			window_wall_enebled=true;
+			window_door_enebled=false;window_window_enebled=false;window_san_enebled=false;window_enebled=false;
+		}
 		else if(window_enebled || window_wall_enebled || window_door_enebled || window_window_enebled || window_san_enebled){
 		window_enebled=false;window_wall_enebled=false;window_door_enebled=false;window_window_enebled=false;window_san_enebled=false;}
 		else if(!window_enebled){window_san_enebled=false;window_door_enebled=false;window_window_enebled=false;window_wall_enebled=false;}
@@ -708,6 +718,8 @@ if(mainObject.help && activeIDdoor!=-1 && (!window_door_enebled) && objectHit!= 
 else if(mainObject.help && activeIDwindow!=-1 && (!window_window_enebled) && objectHit!= null && window_color_range && objectHit.gameObject.name=="_window" && objectHit.gameObject.GetComponent<Renderer>().material.color == Color.yellow) GUI.tooltip="Окно "+activeIDwindow+"\nНажмите ЛКМ и передвигайте окно мышью.\nКолесиком мыши регулируйте ширину.\nДля вызова настроек кликните правой кнопкой мыши";
 else if(mainObject.help && activeIDkorob!=-1 && (!window_korob_enebled) && mainObject.on_korob && objectHit!= null && window_color_range && objectHit.gameObject.name=="_korob" && objectHit.gameObject.GetComponent<Renderer>().material.color == Color.yellow) GUI.tooltip="Короб "+activeIDkorob+"\nКолесиком мыши поворачивайте короб.\n'Горячие' клавиши- A, D, W, S, R, Del\nДля вызова настроек кликните правой кнопкой мыши";
 else if(activeIDmodel!=-1 && (!window_san_enebled) && mainObject.on_model && objectHit!= null && window_color_range && objectHit.gameObject.name=="_model" && objectHit.gameObject.GetComponent<Renderer>().material.color == Color.yellow) GUI.tooltip="Модель "+activeIDmodel+"\nКолесиком мыши поворачивайте модель.\n'Горячие' клавиши-  R, Del\nДля вызова настроек кликните правой кнопкой мыши";
+// The plan's own hint (mainObject.tooltip: the first point on the empty floor, a locked corner) is shown the same way.
+else if(mainObject.help && mainObject.tooltip!="" && window_color_range) GUI.tooltip=mainObject.tooltip;
 	// Only tooltips from the fixed toolbar list are drawn by the first branch. Any other tooltip
 	// is cleared here, and the mouse-tip branch below reads GUI.tooltip directly.
 	string str = GUI.tooltip;

@@ -17,7 +17,7 @@ public partial class _2D : MonoBehaviour {
         mainObject.is_size = false;
         int kk = 150;
         GUI.BeginGroup(new Rect(  0,  0,200,500));
-        ModelUserData iUM=null;
+        ModelUserData iUM=myModelData_menu_active;
         Vector3 scale = Vector3.zero;
         if (is_flag_menu_model) {
             iUM=myModelData_menu_active;
@@ -39,8 +39,6 @@ public partial class _2D : MonoBehaviour {
         GUI.Box(new Rect(  0,300,200,3), mainObject.line_1024x8, GUIStyle.none);
         GUI.EndGroup();
 
-        // iUM is only assigned when is_flag_menu_model is set, so this line needs that flag to be
-        // true whenever the window is drawn.
         String myText = _pp.checkText(iUM._iUser.text, 170, myStyle);
         if (myText != string.Empty) GUI.Label(new Rect( 10+kk,315,100,20), "<size=15><color=black>Анонс</color></size>", myStyle);
         GUI.BeginGroup(new Rect(  0,320,200,180));

@@ -218,8 +218,9 @@ public partial class _3D : MonoBehaviour
                 basePoint = "left_down";
                 // With no combination or the "0_1_0" one the tiles go straight onto the wall;
                 // otherwise a separate zone object is created to hold the pattern.
+                IEnumerator lay;
                 if (owner._core.active_Combe == "0_1_0" || owner._core.active_Combe == string.Empty)
-                    owner.StartCoroutine(owner._core.create_list_centers2(wall, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 1, owner._core.s_u, zoneCenter));
+                    lay = (owner._core.create_list_centers2(wall, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 1, owner._core.s_u, zoneCenter));
                 else
                 {
                     owner.create_zone(wall);
@@ -227,12 +228,12 @@ public partial class _3D : MonoBehaviour
                     owner.activeZone.transform.localPosition = zoneCenter;
                     owner._core.add_ListUseCombe(owner._core.myCombeData);
                     owner.get_zone_square_border(wall, zoneWidth, zoneHeight);
-                    owner.StartCoroutine(owner._core.create_list_centers2(owner.activeZone, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 0, owner._core.s_u, zoneCenter));
+                    lay = (owner._core.create_list_centers2(owner.activeZone, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 0, owner._core.s_u, Vector2.zero));
                     owner.is_offset = true;
                 }
                 owner.StartCoroutine(owner.clear_active_objectHit());
-                // Waits for the tile generation before cut_wall trims tiles to the wall.
-                yield return new hu(owner._core.create_list_centers2);
+                // Lays the tiles step by step before cut_wall trims them to the wall.
+                while (lay.MoveNext()) yield return default(hu);
                 owner._core.cut_wall(wall);
                 yield return default(hu);
             }
@@ -310,6 +311,8 @@ public partial class _3D : MonoBehaviour
                 // tiles.
                 zoneWidth = owner.myZone._iUser.maxX - owner.myZone._iUser.minX;
                 zoneHeight = owner.myZone._iUser.maxY - owner.myZone._iUser.minY;
+                // The zone's collider (for _3D_zone's drag) covers it, thicker than the wall, thinner than the tiles.
+                wall.GetComponent<BoxCollider>().size = new Vector3(zoneWidth / wall.transform.parent.localScale.x, zoneHeight / wall.transform.parent.localScale.y, 1.5f);
                 contour = new Vector2[owner.myZone._iUser.kontur.length];
                 pointIndex = 0;
                 foreach (object item in owner.myZone._iUser.kontur)
@@ -319,12 +322,15 @@ public partial class _3D : MonoBehaviour
                 }
                 // number_listUseCombe -1 means the zone uses the current combination; any other
                 // value picks a stored one from the used list.
-                if (owner.myZone._iUser.number_listUseCombe == -1) owner.StartCoroutine(owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, owner._core.myCombeData, owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, owner.myZone._iUser.center));
+                // The layout runs here step by step, so the zone is made active once its tiles are on it;
+                // the tiles go round the zone's own origin (the zone stands at its centre on the wall).
+                IEnumerator lay;
+                if (owner.myZone._iUser.number_listUseCombe == -1) lay = (owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, owner._core.myCombeData, owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero));
                 else
                 {
-                    owner.StartCoroutine(owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, (CombeData)owner._core.get_UseCombe(owner.myZone._iUser.number_listUseCombe), owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, owner.myZone._iUser.center));
+                    lay = (owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, (CombeData)owner._core.get_UseCombe(owner.myZone._iUser.number_listUseCombe), owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero));
                 }
-                yield return new hu(owner._core.create_list_centers2);
+                while (lay.MoveNext()) yield return default(hu);
                 // Zone is made active again only after its tiles are rebuilt.
                 if (isActive) owner.active_zone(owner.activeZone);
             }

@@ -134,7 +134,7 @@ public partial class _3D : MonoBehaviour
                 StartCoroutine(mainObject.statistic("3"));
 
                 // The menu closes as soon as report generation starts.
-                StartCoroutine(_report.img_room());
+                if (window_par_smeta_no) window_par_smeta_enebled = true; else StartCoroutine(_report.img_room());
                 is_window_Main_menu = false;
                 this._time1 = 0;
                 this._time2 = 0;

@@ -78,15 +78,14 @@ public partial class _3D : MonoBehaviour
 				_time2 = 0f;
 				window_menu_zone = false;
 			}
-			// The clear buttons here close window_menu_wall rather than window_menu_zone, and undo
-			// is only flagged through need_save_Undo.
+			// The clear buttons flag undo only through need_save_Undo.
 			if (mainObject.is_Tile && GUI.Button(new Rect(204f, 2f, 32f, 32f), new GUIContent(mainObject.move_clear_wall, mainObject.help_list[120]), GUIStyle.none))
 			{
 				StartCoroutine(delete_child_wall(active_ObjectHit.gameObject));
 				need_save_Undo = true;
 				_time1 = 0f;
 				_time2 = 0f;
-				window_menu_wall = false;
+				window_menu_zone = false;
 			}
 		}
 		if (active_ObjectHit.gameObject.name == "pol")
@@ -111,7 +110,7 @@ public partial class _3D : MonoBehaviour
 				view_wall();
 				_time1 = 0f;
 				_time2 = 0f;
-				window_menu_wall = false;
+				window_menu_zone = false;
 			}
 			if (mainObject.is_Tile && GUI.Button(new Rect(204f, 2f, 32f, 32f), new GUIContent(mainObject.move_clear_wall, mainObject.help_list[123]), GUIStyle.none))
 			{
@@ -119,7 +118,7 @@ public partial class _3D : MonoBehaviour
 				need_save_Undo = true;
 				_time1 = 0f;
 				_time2 = 0f;
-				window_menu_wall = false;
+				window_menu_zone = false;
 			}
 		}
 		if (mainObject.help)
@@ -343,7 +342,7 @@ public partial class _3D : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator tile_all_wall()
 	{
-		if (!readygetZone)
+		if (readygetZone)
 		{
 			view_all_wall();
 			int childCount = room.transform.childCount;

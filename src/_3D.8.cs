@@ -152,9 +152,9 @@ public partial class _3D : MonoBehaviour
                 window_menu_move = false;
                 _time1 = 0f;
                 _time2 = 0f;
-                foreach (Transform tile in active_objectHit)
+                foreach (Transform tile in plitks)
                 {
-                    // Flips each selected tile 180° about its local Z axis in place. The zone
+                    // Flips each tile of the active zone 180° about its local Z axis in place. The zone
                     // offset and angle stay unchanged, and no undo entry is made.
                     tile.localRotation = Quaternion.Euler(tile.localEulerAngles.x, tile.localEulerAngles.y, tile.localEulerAngles.z + 180f);
                 }

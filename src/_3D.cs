@@ -388,6 +388,18 @@ public virtual IEnumerator Start() {
      zone_tile.SetActive(false);
      rulka = new GameObject();
      rulka.name = "rulka";
+     // The model gizmo's handles: move along x, y, z, turn in xz.
+     string[] axis = { "x", "y", "z", "xz" };
+     Color[] axis_color = { new Color32(0, 190, 10, 255), new Color32(0, 20, 255, 255), new Color32(255, 10, 10, 255), new Color32(125, 0, 10, 45) };
+     for (int i = 0; i < 4; i++) {
+         GameObject h = GameObject.CreatePrimitive(PrimitiveType.Cube);
+         h.name = axis[i];
+         h.transform.parent = rulka.transform;
+         h.transform.localScale = i == 3 ? new Vector3(0.2f, 0.02f, 0.2f) : new Vector3(i == 0 ? 0.3f : 0.03f, i == 1 ? 0.3f : 0.03f, i == 2 ? 0.3f : 0.03f);
+         h.transform.localPosition = i == 3 ? Vector3.zero : h.transform.localScale / 2f;
+         h.GetComponent<Renderer>().material.color = axis_color[i];
+         h.AddComponent<_3D_model>();
+     }
      rulka.SetActive(false);
             yield return null;
      _Light = _report._Light;
@@ -404,6 +416,7 @@ public virtual IEnumerator create_room() {
     mainObject.element_room.Clear();
     create_Walls();
     create_pol();
+    create_models();
     StartCoroutine(new bx(this).GetEnumerator());
     StartCoroutine(new ca(this).GetEnumerator());
     transform.rotation = Quaternion.Euler(0, 0, 0);
@@ -434,6 +447,46 @@ public virtual void create_pol() {
     pol.GetComponent<Renderer>().material.color = mainObject.SHOV_Color;
     pol.name = "pol";
     mainObject.active_wall_room.Push(pol.transform);
+}
+
+// The furniture of the plan: per triple of active_model_room (base position, rotation, size) a box "model" with its origin at the base;
+// the boxes of active_korob_room (centre, rotation, size): "_korob" with four sides ("_wall") and a top ("pol") to tile.
+public virtual void create_models() {
+    for (int i = 0; i + 2 < mainObject.active_model_room.length; i += 3) {
+        GameObject m = GameObject.CreatePrimitive(PrimitiveType.Cube);
+        Mesh mesh = m.GetComponent<MeshFilter>().mesh;
+        Vector3[] v = mesh.vertices;
+        for (int k = 0; k < v.Length; k++) v[k].y += 0.5f;
+        mesh.vertices = v;
+        m.GetComponent<BoxCollider>().center = new Vector3(0f, 0.5f, 0f);
+        m.name = "model";
+        m.tag = "model";
+        m.transform.parent = room.transform;
+        m.transform.position = (Vector3)mainObject.active_model_room[i];
+        m.transform.rotation = Quaternion.Euler((Vector3)mainObject.active_model_room[i + 1] - ((ModelData)mainObject.active_models_room[i / 3]).Rotation);
+        m.transform.localScale = (Vector3)mainObject.active_model_room[i + 2];
+        m.GetComponent<Renderer>().material.mainTexture = ((ModelData)mainObject.active_models_room[i / 3]).tex_project;
+    }
+    for (int i = 0; i + 2 < mainObject.active_korob_room.length; i += 3) {
+        Vector3 p = (Vector3)mainObject.active_korob_room[i];
+        Vector3 s = (Vector3)mainObject.active_korob_room[i + 2];
+        GameObject korob = new GameObject("_korob");
+        korob.tag = "korob";
+        korob.transform.parent = room.transform;
+        korob.transform.position = new Vector3(p.x, p.y - s.y / 2f, p.z);
+        korob.transform.rotation = Quaternion.Euler((Vector3)mainObject.active_korob_room[i + 1]);
+        for (int k = 0; k < 5; k++) {
+            GameObject side = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            change_mesh_tile(side, new Vector2[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) }, true);
+            side.name = k < 4 ? "_wall" : "pol";
+            side.transform.parent = korob.transform;
+            side.transform.localRotation = k < 4 ? Quaternion.Euler(0f, 90f * k, 0f) : Quaternion.Euler(90f, 0f, 0f);
+            side.transform.localPosition = k < 4 ? side.transform.localRotation * new Vector3(0f, s.y / 2f, -(k % 2 == 0 ? s.z : s.x) / 2f) : new Vector3(0f, s.y, 0f);
+            side.transform.localScale = k < 4 ? new Vector3(k % 2 == 0 ? s.x : s.z, s.y, 0.001f) : new Vector3(s.x, s.z, 0.001f);
+            side.GetComponent<Renderer>().material.shader = mainObject._shader_1;
+            side.GetComponent<Renderer>().material.color = mainObject.SHOV_Color;
+        }
+    }
 }
 #endregion create_room()
 
@@ -607,16 +660,16 @@ public virtual void change_mesh_tile(GameObject _Tile, Vector2[] v1, bool two_si
 
 // The tile in hand: a hidden template of the tile's size (m) with its texture; mouseTexture and sc_x/sc_y (cm) draw it at the cursor.
 public virtual GameObject create_cursor(float w, float h, float d, Texture2D texture) {
-    if (cursor_GameObject != null) Destroy(cursor_GameObject);
-    cursor_GameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-    cursor_GameObject.name = "plitka";
-    cursor_GameObject.transform.localScale = new Vector3(w, h, d);
-    cursor_GameObject.GetComponent<Renderer>().material.mainTexture = texture;
-    cursor_GameObject.SetActive(false);
+    if (plitka != null) Destroy(plitka);
+    GameObject tile = GameObject.CreatePrimitive(PrimitiveType.Cube);
+    tile.name = "plitka";
+    tile.transform.localScale = new Vector3(w, h, d);
+    tile.GetComponent<Renderer>().material.mainTexture = texture;
+    tile.SetActive(false);
     mouseTexture = texture;
     sc_x = w * 100f;
     sc_y = h * 100f;
-    return cursor_GameObject;
+    return tile;
 }
 
 public virtual int findIndexOf(object list, Vector3 item11) {
@@ -627,13 +680,13 @@ public virtual int findIndexOf(object list, Vector3 item11) {
 #endregion
 
 #region walls
-// Hides the walls the camera sees from behind (their "_back" side), so the room is seen from outside.
+// Hides the walls between the camera and the room ("_back" points into the room), so the room is seen from outside.
 public virtual void view_wall() {
     for (int i = 0; i < mainObject.wall_back.length; i++) {
         Transform w = (Transform)mainObject.active_wall_room[i];
         Vector3 a = transform.position - w.position;
         Vector3 b = ((Transform)mainObject.wall_back[i]).position - w.position;
-        w.gameObject.SetActive(a.x * b.x + a.y * b.y + a.z * b.z < 0);
+        w.gameObject.SetActive(a.x * b.x + a.y * b.y + a.z * b.z > 0);
     }
 }
 
@@ -655,10 +708,10 @@ public virtual bool is_regular_wall(GameObject wall) {
     return !is_zone_wall(wall);
 }
 
-// Same size as the tile in hand: the laid tile's texture name is "tip*x*y*n*" in cm.
+// Same size as the tile in hand: the laid tile's texture name is "tip*x*y*n*" in m.
 public virtual bool is_good_texture(GameObject tile, GameObject _plitka) {
     UnityScript.Lang.Array u = _pp.toArray(tile.GetComponent<Renderer>().material.mainTexture.name, "*");
-    return Mathf.Abs(float.Parse((string)u[1]) - _plitka.transform.localScale.x * 100f) < 0.1f && Mathf.Abs(float.Parse((string)u[2]) - _plitka.transform.localScale.y * 100f) < 0.1f;
+    return Mathf.Abs(float.Parse((string)u[1]) - _plitka.transform.localScale.x) < 0.001f && Mathf.Abs(float.Parse((string)u[2]) - _plitka.transform.localScale.y) < 0.001f;
 }
 
 public virtual void good_zone() {
@@ -746,6 +799,7 @@ public virtual void create_zone(GameObject wall) {
     activeZone.transform.localRotation = Quaternion.Euler(0, 0, 0);
     activeZone.transform.localScale = new Vector3(1f, 1f, 1f);
     activeZone.transform.localPosition = new Vector3(0f, 0f, 0f);
+    activeZone.AddComponent<BoxCollider>();
     activeZone.AddComponent<_3D_zone>();
 }
 
@@ -802,6 +856,12 @@ public virtual void not_active_zone() {
     foreach (Transform t in plitks) if (t != null) t.gameObject.GetComponent<Renderer>().material.color = Color.white;
     plitks.Clear();
     number_activeZone = -1;
+}
+
+// A zone dragged by _3D_zone: its record (found by the place it had) takes the new place.
+public virtual void moved_zone(GameObject zone, Vector3 old_pos) {
+    foreach (Item_zone z in Zone_list) if (z.pos == old_pos) { z.pos = zone.transform.position; z.center = zone.transform.localPosition; }
+    need_save_Undo = true;
 }
 
 public virtual void delete_zone(GameObject zone) {
@@ -961,7 +1021,7 @@ public virtual void SetWindow_Calc(int myId) {
     for (int i = 0; i < mainObject.list_texture.length; i++) {
         UnityScript.Lang.Array u = _pp.toArray(((Texture)mainObject.list_texture[i]).name, "*");
         TileInMenuData tile = (TileInMenuData)_core.get_ListUseTile(int.Parse((string)u[3]));
-        GUI.Label(new Rect(10, 195 + i * 20, 330, 20), "<size=14><color=black>" + tile._iUser.name + " " + u[1] + "x" + u[2] + " см: " + System.Math.Ceiling(System.Convert.ToSingle(mainObject.smeta[i])) + " шт</color></size>", myStyle);
+        GUI.Label(new Rect(10, 195 + i * 20, 330, 20), "<size=14><color=black>" + tile._iUser.name + " " + (tile._iUser.size.x * 100f).ToString("0.#") + "x" + (tile._iUser.size.y * 100f).ToString("0.#") + " см: " + System.Math.Ceiling(System.Convert.ToSingle(mainObject.smeta[i])) + " шт</color></size>", myStyle);
     }
 }
 

@@ -7,6 +7,7 @@ public _3D _3D;
 global_sc mainObject;
  Vector3 screenPoint;
 Vector3 curPosition_start;
+Vector3 pos_start;
  Vector3 offset;
  Vector3 curPosition;
  Transform curTransform;
@@ -21,7 +22,7 @@ Vector3 curPosition_start;
      
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		curPosition_start=Camera. main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z)) ;
-	  
+	pos_start=transform.position;
 	}
 	public void OnMouseDrag(){
 
@@ -32,17 +33,17 @@ Vector3 curPosition_start;
         // Adds the grab offset from OnMouseDown, so the zone keeps its distance from the cursor
         // instead of snapping its centre to it.
         Vector3 curPosition2 = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z)) + offset;
-	// From here offset is the shift since the press; curPosition_start is never updated during a
-	// drag, so it grows over the drag.
-	offset=curPosition-curPosition_start;
-	// Only the x and y of that shift are passed on.
-	if(this._3D.is_tail_zone_list)StartCoroutine(this._3D.tail_zone_list(null,this._3D.active_objectHit,this._3D.plitka,new Vector3(offset.x,offset.y,0),new Vector3(0,0,0)));
+	// The shift since the last frame moves the selected tiles along; only its x and y are passed on.
+	Vector3 shift=curPosition-curPosition_start;
+	curPosition_start=curPosition;
+	if(this._3D.is_tail_zone_list)StartCoroutine(this._3D.tail_zone_list(null,this._3D.active_objectHit,this._3D.plitka,new Vector3(shift.x,shift.y,0),new Vector3(0,0,0)));
 	
         transform.position = curPosition2;
 		
   
 	 }
 	public void OnMouseUp(){
+	this._3D.moved_zone(gameObject,pos_start);
 	}
 	public void OnMouseOver(){
       

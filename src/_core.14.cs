@@ -135,8 +135,7 @@ public partial class _core : MonoBehaviour
 		TileInMenuData2 = new TileInMenuData();
 		TileInMenuData2 = mainObject.MenuTile[active_plitka2] as TileInMenuData;
 		int tile_in_ListUseTile2;
-		// Both indices here are taken from add_ListUseTile(myTileInMenuData), the first tile.
-		tile_in_ListUseTile2 = add_ListUseTile(myTileInMenuData);
+		tile_in_ListUseTile2 = add_ListUseTile(TileInMenuData2);
 		// Only a 51 + 31 pair is accepted, in either order. Any other pair sets the warning text
 		// and leaves the layout empty.
 		if ((myTileInMenuData._iUser.tip == 51 && TileInMenuData2._iUser.tip == 31) || (myTileInMenuData._iUser.tip == 31 && TileInMenuData2._iUser.tip == 51))
@@ -242,7 +241,7 @@ public partial class _core : MonoBehaviour
 		TileInMenuData2 = new TileInMenuData();
 		TileInMenuData2 = mainObject.MenuTile[active_plitka2] as TileInMenuData;
 		int tile_in_ListUseTile2;
-		tile_in_ListUseTile2 = add_ListUseTile(myTileInMenuData);
+		tile_in_ListUseTile2 = add_ListUseTile(TileInMenuData2);
 		// Only a 51 + 32 pair is accepted, in either order. Otherwise the warning is set and the
 		// layout is left empty.
 		if ((myTileInMenuData._iUser.tip == 51 && TileInMenuData2._iUser.tip == 32) || (myTileInMenuData._iUser.tip == 32 && TileInMenuData2._iUser.tip == 51))

@@ -232,7 +232,7 @@ public partial class _core : MonoBehaviour
 			secondMenuTile = RuntimeServices.Coerce(secondMenuTile, typeof(TileInMenuData));
 		}
 		tileInMenuData = (TileInMenuData)secondMenuTile;
-		int secondTileIndex = add_ListUseTile(myTileInMenuData);
+		int secondTileIndex = add_ListUseTile(tileInMenuData);
 		myTileInListTipData = new TileInListTipData();
 		object listTip = mainObject.listTip[0];
 		if (!(listTip is TileInListTipData))

@@ -58,7 +58,7 @@ public partial class _core : MonoBehaviour {
 		TileInMenuData myTileInMenuData1 = null;
 		myTileInMenuData1 = new TileInMenuData();
 		myTileInMenuData1 = ((TileInMenuData) (mainObject.MenuTile[active_plitka2]));
-		int tile_in_ListUseTile2=add_ListUseTile(myTileInMenuData);
+		int tile_in_ListUseTile2=add_ListUseTile(myTileInMenuData1);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData) (mainObject.listTip[0]));
 		myTileInCombeData = new TileInCombeData();

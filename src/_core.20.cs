@@ -265,7 +265,7 @@ public partial class _core : MonoBehaviour
                 Vector2 pos_with_wuv = new Vector2(0, 0);
                 pos_with_wuv = pos_with_wuv + tileCombe._iUser.start;
                 UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
-                pos_with_wuv = pos_with_wuv + sdvig_V2;
+                pos_with_wuv = pos_with_wuv + delta_move;
                 int start_v = 0;
                 int start_s = 0;
                 int end_v = 0;
@@ -365,7 +365,7 @@ public partial class _core : MonoBehaviour
                     for (; start_v < start_s; start_v++)
                     {
                         step = pos + start_v * nex_str + end_v * next_ver;
-                        Vector2 pos_with_wuv_korr = step + sdvig_V2 + sm;
+                        Vector2 pos_with_wuv_korr = step + delta_move + sm;
                         int cv = 0;
                         Vector2[] tilePoly = polyCords;
                         for (int j = 0; j < tilePoly.Length; j++)
@@ -373,11 +373,11 @@ public partial class _core : MonoBehaviour
                             // The tile outline is rotated by the pattern item's R and moved to the
                             // candidate position. It is then rotated by -R, the zone rotation,
                             // into the zone's frame before it is tested.
-                            tilePoly[j] = _pp.rotate(tilePoly[j], tileCombe._iUser.R);
+                            Vector2 turned = _pp.rotate(tilePoly[j], tileCombe._iUser.R);
                             UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
                             // polyCords2_tile has the same length as polyCords because both come
                             // from meshInSize on the same contour, so cv never goes past its end.
-                            polyCords2_tile[cv] = _pp.rotate(tilePoly[j] + pos_with_wuv_korr, 0 - R);
+                            polyCords2_tile[cv] = _pp.rotate(turned + pos_with_wuv_korr, 0 - R);
                             cv++;
                         }
                         int res = _pp.pos_PolyInPoly(polyCords2_tile, polyCords_zone);
@@ -412,29 +412,16 @@ public partial class _core : MonoBehaviour
         Debug.Log("create_list_centers2=");
         Debug.Log(wall.name);
         Debug.Log("r=" + r);
-        // Runs two passes over every border point. Each pass parents a helper object to the wall,
-        // moves it, and rebuilds the tile list. Frames are yielded around each step so scene
-        // changes are applied before the next step reads them.
+        // One layout in a holder of its own (walls are tiled side by side); show_tiles cuts it a
+        // frame later, then the tiles move onto the wall.
         polyCords_zone = OreintedBorders(polyCords_zone, center, r);
-        // create_list_centers clears list_centers itself, so only the last call's tiles remain,
-        // while every call starts its own show_tiles.
-        list_centers.Clear();
-        {
-            Vector2[] borders = polyCords_zone;
-            for (int pass = 0; pass < 2; pass++)
-            {
-                foreach (Vector2 p in borders)
-                {
-                    yield return null;
-                    GameObject empty = new GameObject();
-                    empty.transform.parent = wall.transform;
-                    empty.transform.localPosition = new Vector3(p.x, p.y, 0);
-                    move_childs(empty, wall, center, 0);
-                    yield return null;
-                    create_list_centers(r, delta_move, myCombeData, polyCords_zone, w_zone, h_zone, base_point, s_u);
-                }
-            }
-        }
+        test_Empty = new GameObject();
+        create_list_centers(r, delta_move, myCombeData, polyCords_zone, w_zone, h_zone, base_point, s_u);
+        GameObject laid = test_Empty;
+        yield return null;
+        yield return null;
+        move_childs(laid, wall, center, r);
+        UnityEngine.Object.Destroy(laid);
         yield return null;
     }
     public virtual IEnumerator create_list_centers2_dubl(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center)
@@ -566,7 +553,7 @@ public partial class _core : MonoBehaviour
             }
         }
         // "New Game Object" is the default name given by new GameObject(). This removes one such
-        // object found in the scene, such as a helper created in create_list_centers2.
+        // object found in the scene, such as the unused _Empty2 of show_tiles.
         UnityEngine.Object.Destroy(GameObject.Find("New Game Object"));
     }
     /// <summary>

@@ -138,14 +138,10 @@ public partial class _core : UnityEngine.MonoBehaviour
 					int N_temp = ab.Length;
 					for (int TC_N = 0; TC_N < N_temp; TC_N++)
 					{
-						// ab is the same array as contur_m, so this writes the rotated outline
-						// back into contur_m. Each later tile then rotates an outline that has
-						// already been rotated.
-						ab[TC_N] = _pp.rotate(contur_m[TC_N], val_TileInCombeData._iUser.R);
 						// The tile outline is turned by -rz into the zone's frame before the
 						// containment test, matching the zone rotation of -r that show_tiles
 						// applies later.
-						polyCords2_tile[ss_2] = _pp.rotate(contur_m[TC_N] + V2_final, - rz);
+						polyCords2_tile[ss_2] = _pp.rotate(_pp.rotate(contur_m[TC_N], val_TileInCombeData._iUser.R) + V2_final, - rz);
 						ss_2++;
 					}
 					// pos_PolyInPoly returns -1 for outside, 1 for fully inside, and 0 for

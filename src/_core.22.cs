@@ -282,9 +282,6 @@ public partial class _core : MonoBehaviour
 			if (w >= 0.05){
 				angle = 10;
 				b1 = 36;
-				// Tiles at least 0.05 wide return an empty outline here, so the 36-step circle set
-				// just above is never built; only narrower tiles reach the 12-point loop below.
-				return new Vector2[0];
 			} else {
 				angle = 30;
 				b1 = 12;

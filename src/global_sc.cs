@@ -73,7 +73,7 @@ public partial class global_sc : MonoBehaviour
 	public bool is_preporation_In_UNDO;
 	public bool is_preview;
 	public bool is_show_name_tile;
-	public bool is_size;
+	public bool is_size = true;
 	public bool is_size_line = true;
 	public bool is_smeta;
 	public bool is_solid_wall = true;

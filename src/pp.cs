@@ -127,40 +127,42 @@ public class pp : MonoBehaviour
 		return c;
 	}
 	// 1: polyCords1 inside polyCords2, 0: they cross (or polyCords2 lies inside polyCords1),
-	// -1: outside. Vertices lying on the other outline count as neither.
+	// -1: outside; an outline running along the other one counts as neither.
 	public virtual int pos_PolyInPoly(Vector2[] polyCords1, Vector2[] polyCords2)
 	{
-		int i, j;
-		Vector2 pr;
-		for (i = 0; i < polyCords1.Length - 1; i++)
-		{
-			for (j = 0; j < polyCords2.Length - 1; j++)
-			{
-				pr = intersection_segments(polyCords1[i], polyCords1[i + 1], polyCords2[j], polyCords2[j + 1]);
-				if (pr != new Vector2(-1000, -1000) && !near_vertex(pr, polyCords1) && !near_vertex(pr, polyCords2)) return 0;
-			}
-		}
-		int inside = 0, outside = 0;
-		for (i = 0; i < polyCords1.Length - 1; i++)
-		{
-			if (pos_PointOnSidePoly(polyCords1[i], polyCords2)) continue;
-			if (is_pointInPoly(polyCords1[i], polyCords2)) inside++;
-			else outside++;
-		}
-		if (inside > 0 && outside > 0) return 0;
-		if (inside > 0) return 1;
-		if (outside > 0)
-		{
-			for (j = 0; j < polyCords2.Length - 1; j++)
-			{
-				if (!pos_PointOnSidePoly(polyCords2[j], polyCords1) && is_pointInPoly(polyCords2[j], polyCords1)) return 0;
-			}
-			return -1;
-		}
-		// Every vertex lies on the other outline: the middle of the polygon decides.
+		int[] sides = count_sides(polyCords1, polyCords2);
+		if (sides[0] > 0 && sides[1] > 0) return 0;
+		if (sides[0] > 0) return 1;
+		if (sides[1] > 0) return count_sides(polyCords2, polyCords1)[0] > 0 ? 0 : -1;
+		// The whole outline lies on the other one: the middle of the polygon decides.
 		Vector2 middle = Vector2.zero;
-		for (i = 0; i < polyCords1.Length - 1; i++) middle += polyCords1[i];
+		for (int i = 0; i < polyCords1.Length - 1; i++) middle += polyCords1[i];
 		return is_pointInPoly(middle / (polyCords1.Length - 1), polyCords2) ? 1 : -1;
+	}
+	// How many pieces of polyCords1's edges, cut where polyCords2's outline meets them, lie inside
+	// and outside polyCords2; pieces on that outline count as neither.
+	private int[] count_sides(Vector2[] polyCords1, Vector2[] polyCords2)
+	{
+		int[] sides = new int[2];
+		for (int i = 0; i < polyCords1.Length - 1; i++)
+		{
+			Vector2 a = polyCords1[i], b = polyCords1[i + 1];
+			List<float> cuts = new List<float> { 0, 1 };
+			for (int j = 0; j < polyCords2.Length - 1; j++)
+			{
+				Vector2 pr = intersection_segments(a, b, polyCords2[j], polyCords2[j + 1]);
+				if (pr != new Vector2(-1000, -1000)) cuts.Add(Vector2.Distance(a, pr) / Vector2.Distance(a, b));
+				if (point_in_segment(polyCords2[j], a, b)) cuts.Add(Vector2.Distance(a, polyCords2[j]) / Vector2.Distance(a, b));
+			}
+			cuts.Sort();
+			for (int k = 1; k < cuts.Count; k++)
+			{
+				Vector2 m = a + (b - a) * (cuts[k - 1] + cuts[k]) / 2;
+				if (cuts[k] - cuts[k - 1] < 0.00001f || pos_PointOnSidePoly(m, polyCords2)) continue;
+				sides[is_pointInPoly(m, polyCords2) ? 0 : 1]++;
+			}
+		}
+		return sides;
 	}
 	// Outline of the overlap of the tile and the zone (open, in order), traced as in _2D.10.cs
 	// from crossing to crossing along the zone or the tile until the start is reached again.
@@ -269,7 +271,7 @@ public class pp : MonoBehaviour
 		list.Pop();
 	}
 	// The points of list from index num up to the next crossing point, going round.
-	public virtual Array getSegment(int num, Vector2[] list)
+	private Array getSegment(int num, Vector2[] list)
 	{
 		Array seg = new Array();
 		if (num == -1) return seg;
@@ -281,7 +283,7 @@ public class pp : MonoBehaviour
 		}
 		return seg;
 	}
-	public virtual int arrayIndexOf(Vector2[] list, Vector2 point)
+	private int arrayIndexOf(Vector2[] list, Vector2 point)
 	{
 		for (int i = 0; i < list.Length; i++)
 		{
@@ -289,7 +291,7 @@ public class pp : MonoBehaviour
 		}
 		return -1;
 	}
-	public virtual bool point_in_segment(Vector2 point, Vector2 a, Vector2 b)
+	private bool point_in_segment(Vector2 point, Vector2 a, Vector2 b)
 	{
 		Vector2 ab = b - a;
 		Vector2 ap = point - a;
@@ -311,14 +313,6 @@ public class pp : MonoBehaviour
 		foreach (object m_v in list)
 		{
 			if ((Vector2)m_v == point) return true;
-		}
-		return false;
-	}
-	private bool near_vertex(Vector2 point, Vector2[] poly)
-	{
-		foreach (Vector2 m_v in poly)
-		{
-			if (Vector2.Distance(m_v, point) < 0.0001f) return true;
 		}
 		return false;
 	}

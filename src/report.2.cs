@@ -334,7 +334,7 @@ public partial class report : MonoBehaviour {
 			UnityRuntimeServices.Update(removeEnumerator, duplicate);
 		}
 		duplicates.Clear();
-		string script = "<script type='text/javascript' language='javascript'> var totalSum = 0;" + "function myFunction() {    var table = document.getElementById('mytab');  " + "for (var i = 1, row; row = table.rows[i]; i++) {\t  " + "totalSum += row.cells[1].firstChild.nodeValue*row.cells[2].firstChild.value;  }    " + "console.log('итоговая сумма: ' + totalSum);}</script>";
+		string script = "<script type='text/javascript' language='javascript'> var totalSum = 0;" + "function myFunction() {  totalSum = 0;  var table = document.getElementById('mytab');  " + "for (var i = 1, row; row = table.rows[i]; i++) {\t  " + "totalSum += row.cells[1].firstChild.nodeValue*row.cells[2].firstChild.value;  }    " + "console.log('итоговая сумма: ' + totalSum);}</script>";
 		text.Push(script + "<form action='' method='post'  name='form1' id='form1' ><br />" + "<table id='mytab' width='100%' border='1'><tr><td>" + mainObject.help_list[170] + "</td>" + "<td>" + mainObject.help_list[171] + "</td>" + "<td>" + mainObject.help_list[172] + "</td>" + "<td>" + mainObject.help_list[173] + "</td>" + "<td>" + mainObject.help_list[174] + "</td></tr>");
 		Texture texture = null;
 		int textureCount = mainObject.list_texture.length;
@@ -365,7 +365,7 @@ public partial class report : MonoBehaviour {
 			if (textureInfo.length >= 10) {
 				price = float.Parse((string)textureInfo[9]);
 			} else {
-				price = 0;
+				price = tile._iUser.price;
 			}
 			text.Push("<td><input name='" + priceName + "' type='text' value='" + price.ToString("f2") + "' /></td>");
 			text.Push("<td nowrap='nowrap'>" + tileSize + "</td>");

@@ -163,8 +163,8 @@ public partial class report : MonoBehaviour
 		
 		// The ratio is the fact area as a percentage of one tile's area, compared against
 		// thresholds held on _3D. Example: a 0.3 x 0.3 tile has area 0.09, so a fact area of 0.045
-		// gives 50. The result is a step value of 0, 0.25, 0.5 or 1, added per tile to the pack
-		// tally, and never a fractional count in between.
+		// gives 50. The result is a step value of 0, 0.25, 0.5, 0.75 or 1, added per tile to the
+		// pack tally.
 		if(!(((S_fact / S_plitki) * 100) > _3D._0))
 		{
 			value = 0.0f;
@@ -180,6 +180,10 @@ public partial class report : MonoBehaviour
 				if(!(((S_fact / S_plitki) * 100) > _3D._50))
 				{
 					value = 0.5f;
+				}
+				else if(!(((S_fact / S_plitki) * 100) > _3D._75))
+				{
+					value = 0.75f;
 				}
 				else
 				{
@@ -381,7 +385,7 @@ public partial class report : MonoBehaviour
 								else
 								{
 									mainObject.list_texture.Push(plitkaTexture);
-									mainObject.smeta.Push((float)1);
+									mainObject.smeta.Push((float)(need_count(plitkaTexture.name, S_final)));
 								}
 								
 							}
@@ -608,7 +612,7 @@ public partial class report : MonoBehaviour
 								else
 								{
 									mainObject.list_texture.Push(plitkaTexture);
-									mainObject.smeta.Push((float)1);
+									mainObject.smeta.Push((float)(need_count(plitkaTexture.name, S_final)));
 								}
 								
 							}

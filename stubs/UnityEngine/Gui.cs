@@ -228,6 +228,8 @@ namespace UnityEngine
 		internal static bool repaint;
 		internal static string target, hot, focusKey, focusName = "", nextName, focusByName, lastName = "";
 		internal static int controlIds;
+		/// <summary>Ctrl+A in the focused field: the next typed character (or Backspace) replaces the whole text.</summary>
+		static bool selectAll;
 		static List<(Vector2 off, Rect clip)> stack = new List<(Vector2, Rect)>();
 		static Vector2 off; static Rect clip;
 		static List<(int id, Rect rect, WindowFunction f, GUIContent c, GUIStyle s)> windows = new List<(int, Rect, WindowFunction, GUIContent, GUIStyle)>();
@@ -385,11 +387,14 @@ namespace UnityEngine
 			string key = Record(kind, r, new GUIContent(shown), s, shown);
 			var e = Event.current;
 			if (!enabled) return t;
-			if (e.type == EventType.MouseDown && target == key) { focusKey = key; focusName = lastName; e.Use(); }
+			if (e.type == EventType.MouseDown && target == key) { focusKey = key; focusName = lastName; selectAll = false; e.Use(); }
 			else if (e.type == EventType.KeyDown && focusKey == key)
 			{
-				if (e.character == '\b' || e.keyCode == KeyCode.Backspace) { if (t.Length > 0) { t = t.Substring(0, t.Length - 1); changed = true; } e.Use(); }
-				else if (e.character >= ' ' && e.character != '\u007f') { if (max < 0 || t.Length < max) { t += e.character; changed = true; } e.Use(); }
+				if (e.keyCode == KeyCode.A && e.control) { selectAll = true; e.Use(); return t; }
+				if (e.character == '\b' || e.keyCode == KeyCode.Backspace) { if (selectAll) t = ""; else if (t.Length > 0) t = t.Substring(0, t.Length - 1); changed = true; e.Use(); }
+				else if (e.character >= ' ' && e.character != '\u007f') { if (selectAll) t = ""; if (max < 0 || t.Length < max) { t += e.character; changed = true; } e.Use(); }
+				else if (e.keyCode == KeyCode.None || e.keyCode >= KeyCode.LeftShift && e.keyCode <= KeyCode.LeftAlt || e.keyCode == KeyCode.RightShift) return t;
+				selectAll = false;
 			}
 			return t;
 		}

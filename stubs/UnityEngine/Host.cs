@@ -175,13 +175,15 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Destroys every object at once except those named in keepNames (with their children) and those given to
-		/// DontDestroyOnLoad; for a level load. Coroutines of destroyed behaviours stop; GUI focus is cleared.
+		/// DontDestroyOnLoad; for a level load. With no names at all it is a full reset (DontDestroyOnLoad objects go too).
+		/// Coroutines of destroyed behaviours stop; GUI focus is cleared.
 		/// </summary>
 		public static void ClearScene(params string[] keepNames)
 		{
 			var keep = new HashSet<string>(keepNames ?? new string[0]);
+			bool all = keep.Count == 0;
 			foreach (var g in Scene.Live())
-				if (!g.destroyed && g.transform.parent == null && !g.keep && !keep.Contains(g.name)) Scene.Destroy(g, true);
+				if (!g.destroyed && g.transform.parent == null && (all || !g.keep) && !keep.Contains(g.name)) Scene.Destroy(g, true);
 			Scene.toDestroy.Clear();
 			GUI.hot = GUI.focusKey = GUI.target = null; GUI.focusName = "";
 			GUI.last = new List<Control>();

@@ -189,7 +189,9 @@ namespace UnityEngine
 		public Vector3 position { get => par == null ? lp : par.TransformPoint(lp); set => lp = par == null ? value : par.InverseTransformPoint(value); }
 		public Quaternion rotation { get => par == null ? lr : par.rotation * lr; set => lr = par == null ? value : Quaternion.Inverse(par.rotation) * value; }
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 lossyScale { get { Vector3 s = par == null ? Vector3.one : par.lossyScale; return Vector3.Scale(s, ls); } }
+		/// <summary>World length of each local axis (exact for turns by multiples of 90° under non-uniform parents), with the sign of the scales on the way.</summary>
+		public Vector3 lossyScale { get { Vector3 s = Sign(); return new Vector3(TransformVector(Vector3.right).magnitude * s.x, TransformVector(Vector3.up).magnitude * s.y, TransformVector(Vector3.forward).magnitude * s.z); } }
+		Vector3 Sign() { Vector3 s = par == null ? Vector3.one : par.Sign(); return new Vector3(ls.x < 0 ? -s.x : s.x, ls.y < 0 ? -s.y : s.y, ls.z < 0 ? -s.z : s.z); }
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
 		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
@@ -211,15 +213,17 @@ namespace UnityEngine
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == par) return;
-			Vector3 wp = position, ws = lossyScale; Quaternion wr = rotation;
+			Vector3 wp = position; Quaternion wr = rotation;
+			Vector3[] w = { TransformVector(Vector3.right), TransformVector(Vector3.up), TransformVector(Vector3.forward) };
 			par?.children.Remove(this);
 			par = p;
 			p?.children.Add(this);
 			if (worldPositionStays)
 			{
 				position = wp; rotation = wr;
-				Vector3 s = p == null ? Vector3.one : p.lossyScale;
-				ls = new Vector3(s.x != 0 ? ws.x / s.x : 0, s.y != 0 ? ws.y / s.y : 0, s.z != 0 ? ws.z / s.z : 0);
+				// the new local axes must map to the same world axes: scale = length of each world axis in the parent's space
+				Vector3 o = ls;
+				for (int i = 0; i < 3; i++) { float m = (p == null ? w[i] : p.InverseTransformVector(w[i])).magnitude; ls[i] = o[i] < 0 ? -m : m; }
 			}
 		}
 		public void DetachChildren() { foreach (var c in new List<Transform>(children)) c.SetParent(null); }

@@ -66,6 +66,9 @@ namespace UnityScript.Lang
 
 		public System.Array ToBuiltin(Type type) { return InnerList.ToArray(type); }
 
+		// Items may be null, as in UnityScript (CollectionBase would refuse them).
+		protected override void OnValidate(object value) { }
+
 		public override string ToString()
 		{
 			return string.Join(",", InnerList.ToArray());
