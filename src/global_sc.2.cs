@@ -257,6 +257,26 @@ public partial class global_sc
 		yield return www;
 	}
 
+	// реклама: id*картинка*ссылка*место
+	public virtual IEnumerator get_reklama()
+	{
+		WWW www = post(url_base + path_service + "reklama_list");
+		yield return www;
+		if (www.error != null) yield break;
+		reklama.Clear();
+		foreach (string s in lines(www))
+		{
+			string[] f = s.Split('*');
+			ReklamaData r = new ReklamaData();
+			r._iUser.id = f[0]; r._iUser.image_src = f[1]; r._iUser.src = f[2]; r._iUser.where = f[3];
+			WWW w = new WWW(url_base + path_service + f[1]);
+			yield return w;
+			r._iUser.image = w.texture;
+			reklama.Push(r);
+		}
+		reklama_show = reklama.length > 0;
+	}
+
 	// kind: "1" показ, "2" переход
 	public virtual IEnumerator set_reklama(string id, string kind)
 	{

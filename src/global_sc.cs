@@ -289,6 +289,7 @@ public partial class global_sc : MonoBehaviour
 
 	public virtual void Start()
 	{
+		StartCoroutine(get_reklama());
 		forwards_enebled = true;
 	}
 

@@ -178,7 +178,7 @@ public class pp : MonoBehaviour
 		new_plitkaVertices.Clear();
 		result = new Array();
 		// The tracing needs both outlines turned the same way.
-		if (AreaSigned(plitkaVertices) * AreaSigned(zoneVertices) < 0) plitkaVertices = reverse_list(plitkaVertices);
+		if (area_signed(plitkaVertices) * area_signed(zoneVertices) < 0) plitkaVertices = reverse_list(plitkaVertices);
 		for (v_num = 1; v_num < zoneVertices.Length; v_num++)
 		{
 			res_last = zoneVertices[v_num - 1];
@@ -319,7 +319,7 @@ public class pp : MonoBehaviour
 	private bool intersectionVertices_contains(Vector2 point) { return list_contains(point, intersectionVertices); }
 	private bool resultVertices_contains(Vector2 point) { return list_contains(point, result); }
 	// Twice the signed area: positive for a counter-clockwise outline.
-	private float AreaSigned(Vector2[] poly)
+	private float area_signed(Vector2[] poly)
 	{
 		float a = 0;
 		for (int i = 0, j = poly.Length - 1; i < poly.Length; j = i++) a += poly[j].x * poly[i].y - poly[i].x * poly[j].y;
@@ -402,7 +402,7 @@ public class pp : MonoBehaviour
 		int n = m_points.Length;
 		if (n < 3) return indices.ToArray();
 		List<int> V = new List<int>();
-		bool ccw = AreaSigned(m_points) > 0;
+		bool ccw = area_signed(m_points) > 0;
 		for (int v = 0; v < n; v++) V.Add(ccw ? v : n - 1 - v);
 		int count = 2 * V.Count;
 		for (int v = V.Count - 1; V.Count > 2;)
@@ -412,7 +412,7 @@ public class pp : MonoBehaviour
 			int u = v % V.Count;
 			v = (u + 1) % V.Count;
 			int w = (v + 1) % V.Count;
-			if (Snip(V[u], V[v], V[w], V))
+			if (is_ear(V[u], V[v], V[w], V))
 			{
 				indices.Add(V[w]);
 				indices.Add(V[v]);
@@ -424,7 +424,7 @@ public class pp : MonoBehaviour
 		return indices.ToArray();
 	}
 	// a, b, c is an ear: turning left, with no other outline point in it.
-	private bool Snip(int a, int b, int c, List<int> V)
+	private bool is_ear(int a, int b, int c, List<int> V)
 	{
 		Vector2 A = m_points[a], B = m_points[b], C = m_points[c];
 		if ((B.x - A.x) * (C.y - A.y) - (B.y - A.y) * (C.x - A.x) <= 0) return false;

@@ -99,6 +99,8 @@ public static class Service
 
 		app.MapPost("/tile/statistic", (HttpRequest r) => { lock (gate) Log(Path.Combine(data, "statistic.log"), F(r, "code"), F(r, "login")); return "ok"; });
 		app.MapPost("/tile/reklama", (HttpRequest r) => { lock (gate) Log(Path.Combine(data, "reklama.log"), F(r, "id"), F(r, "kind") == "2" ? "click" : "view"); return "ok"; });
+		// adverts: id*picture (under tile/)*link*place
+		app.MapPost("/tile/reklama_list", () => Answer(Lines(Path.Combine(cat, "reklama.txt"))));
 		app.MapPost("/tile/send_email", (HttpRequest r) => { lock (gate) Log(Path.Combine(data, "outbox.txt"), "estimate", F(r, "name"), F(r, "mail"), F(r, "tel"), F(r, "link")); return "ok"; });
 
 		// sign-in stand-in: accounts.txt holds id*login*password*email; answers "ok*id*login*email" or "error*message"
@@ -170,6 +172,10 @@ public static class Service
 			File.WriteAllText(Path.Combine(data, "tile", "models", id + ".unity3d"), "stand-in model " + id);
 		}
 		File.WriteAllText(Path.Combine(cat, "models.txt"), string.Concat(models.Select(m => m + "\n")));
+		// six adverts; the plan shows entries 4 and 5
+		Directory.CreateDirectory(Path.Combine(data, "tile", "reklama"));
+		for (int i = 1; i <= 6; i++) File.WriteAllBytes(Path.Combine(data, "tile", "reklama", "r" + i + ".png"), Png(148, 48, (byte)(40 * i), 120, 200));
+		File.WriteAllText(Path.Combine(cat, "reklama.txt"), string.Concat(Enumerable.Range(1, 6).Select(i => i + "*reklama/r" + i + ".png*http://127.0.0.1/salon" + i + "/*plan\n")));
 		// the example projects of the plan's menu, kept under login "111"
 		Directory.CreateDirectory(Path.Combine(data, "projects", "111"));
 		foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "examples")))

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net.Http;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The tiling scene's jobs as a new user runs them: a 3 x 2.5 m room drawn with clicks in scene "2D", "Перейти к укладке плитки",
+// then the player's input in scene "3D"; the results read from global_sc and the scene.
+[Collection("scene")]
+public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
+{
+	readonly ServiceFixture service;
+	global_sc g;
+
+	public TilingTests(ServiceFixture service) { this.service = service; }
+
+	public void Dispose()
+	{
+		for (GameObject m = GameObject.Find("Main"); m != null; m = GameObject.Find("Main")) UnityEngine.Object.DestroyImmediate(m);
+	}
+
+	static readonly object[] Room = { "frames 20", "click 370 135", "frames 3", "click 910 135", "frames 3", "click 910 585", "frames 3", "click 370 585", "frames 3", "click 370 135", "frames 5", "click \"Перейти к укладке плитки\"", "frames 10" };
+	static readonly object[] Classic = { "click \"Выберите производ\"", "frames 20", "click \"Керамика Юг\"", "frames 20", "click \"Выберите коллекци\"", "frames 20", "click \"Классика\"", "frames 40" };
+	const string White30 = "click 48 197", Beige60 = "click 48 337";
+	static readonly object[] LayFarWall = { "move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Уложить плитку на стену\"", "frames 20" };
+
+	// Player input: a string is a command, a Func<string> gives one when it is reached, an Action runs there.
+	sealed class Script : TextReader
+	{
+		readonly Queue<object> steps;
+		public Script(IEnumerable<object> s) { steps = new Queue<object>(s); }
+		public override string ReadLine()
+		{
+			while (steps.Count > 0)
+			{
+				object s = steps.Dequeue();
+				if (s is Action a) a(); else return s is Func<string> f ? f() : (string)s;
+			}
+			return null;
+		}
+	}
+
+	// Draws the room, goes to tiling and runs the steps; no script may throw in scene "3D".
+	string Play(Action plan, params object[] steps)
+	{
+		Dispose();
+		Host.ClearScene();
+		g = new GameObject("Main").AddComponent<global_sc>();
+		Host.Frame();
+		g.url_base = service.Url;
+		plan?.Invoke();
+		int errors = 0;
+		var all = new List<object>(Room) { (Action)(() => errors = Host.Exceptions) };
+		all.AddRange(steps);
+		var output = new StringWriter();
+		Player.Run(new Script(all), output);
+		Assert.True(errors == Host.Exceptions, output.ToString());
+		return output.ToString();
+	}
+
+	static object[] Times(int n, string cmd) => Array.ConvertAll(new object[n], o => (object)cmd);
+	static object[] Steps(params object[][] parts) { var l = new List<object>(); foreach (object[] p in parts) l.AddRange(p); return l.ToArray(); }
+	static string At(Vector3 p, string cmd)
+	{
+		Vector3 s = Camera.main.WorldToScreenPoint(p);
+		return cmd + " " + s.x.ToString(CultureInfo.InvariantCulture) + " " + (Screen.height - s.y).ToString(CultureInfo.InvariantCulture);
+	}
+	static _3D D => GameObject.Find("Camera").GetComponent<_3D>();
+	static _core C => GameObject.Find("Camera").GetComponent<_core>();
+	static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+	Transform Far() { Transform f = null; foreach (Transform w in g.active_wall_room) if (w.name == "_wall" && (f == null || w.position.z > f.position.z)) f = w; return f; }
+	static List<Transform> Tiles(Transform t) { var l = new List<Transform>(); foreach (Transform c in t) if (c.name == "plitka(Clone)") l.Add(c); else l.AddRange(Tiles(c)); return l; }
+	static int Count(List<Transform> tiles, string texture) => tiles.FindAll(t => t.GetComponent<Renderer>().sharedMaterial.mainTexture.name.StartsWith(texture)).Count;
+	static float Flat(Vector3 a, Vector3 b) => Vector2.Distance(new Vector2(a.x, a.z), new Vector2(b.x, b.z));
+
+	[Fact]
+	public void CameraOrbitsPansZoomsTurnsAndShowsOneWallOrAll()
+	{
+		Transform cam = null;
+		Vector3 p = default;
+		Play(null, Steps(new object[] {
+			(Action)(() => { cam = Camera.main.transform; p = cam.position; }),
+			"press 700 300", "frames 8", "drag 750 300", "drag 800 300", "release 800 300",
+			(Action)(() => { Assert.InRange(cam.eulerAngles.y, 10f, 180f); Assert.Equal(Flat(p, g.center_Room), Flat(cam.position, g.center_Room), 2); p = cam.position; }),
+			(Action)(() => { Host.MouseMove(700, 300); Host.MouseDown(1); }), "frames 8", "drag 760 300", (Action)(() => Host.MouseUp(1)), "frames 1",
+			(Action)(() => { Assert.True(Vector3.Distance(p, cam.position) > 0.5f); Assert.Equal(0f, Vector3.Dot(cam.position - p, cam.forward), 3); }),
+			"click \"Показать помещение целиком\"", "wheel 1",
+			(Action)(() => { Assert.Equal(0f, cam.eulerAngles.y, 3); Assert.Equal(g.center_Room.z - 1.25f - 2f + 0.3f, cam.position.z, 3); }) },
+			Times(30, "wheel -1"),
+			new object[] {
+			(Action)(() => Assert.InRange(Flat(cam.position, g.center_Room), 6.7f, 7.3f)),
+			"click \"Показать помещение целиком\"", "click 1250 581",
+			(Action)(() => { Assert.Equal(15f, cam.eulerAngles.y, 2); Assert.Equal(3.25f, Flat(cam.position, g.center_Room), 2); }),
+			"click \"Показать помещение целиком\"" }, Classic, new object[] { White30, "move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Стена прямо (2D)\"", "frames 2",
+			(Action)(() => { Assert.True(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.Equal(w == Far(), w.gameObject.activeSelf); }),
+			"move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Вернуться в 3D\"", "frames 2",
+			(Action)(() => { Assert.False(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.True(w.gameObject.activeSelf); }) }));
+	}
+}
