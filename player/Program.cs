@@ -77,7 +77,8 @@ public static class Player
 
 	static void Click(float x, float y, int button)
 	{
-		Host.MouseMove(x, y); Host.MouseDown(button); Frame();
+		// a click spans frames: the button stays held one frame between down and up
+		Host.MouseMove(x, y); Host.MouseDown(button); Frame(); Frame();
 		Host.MouseUp(button); Frame();
 	}
 

@@ -32,8 +32,8 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 		Host.ClearScene();
 		Host.QuitRequested = false;
 		g = new GameObject("Main").AddComponent<global_sc>();
-		Host.Frame();
 		g.url_base = service.Url;
+		Host.Frame();
 		var output = new StringWriter();
 		Player.Run(new Script(script), output);
 		log = output.ToString();
@@ -67,12 +67,9 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 		yield return "frames 2";
 	}
 
-	static IEnumerable<string> Retype(Host.Control field, int backspaces, string text)
-	{
-		yield return "click " + Centre(field);
-		for (int i = 0; i < backspaces; i++) yield return "key Backspace";
-		yield return "type \"" + text + "\"";
-	}
+	// Ctrl+A in the field, then the text over it.
+	static IEnumerable<string> Retype(Host.Control field, string text) =>
+		new[] { "click " + Centre(field), "hold LeftControl", "key A", "unhold LeftControl", "type \"" + text + "\"" };
 
 	[Fact]
 	public void WindowIsPlacedDraggedGivenStyleSizeAndSillInItsDialogAndDeleted()
@@ -96,14 +93,15 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 			for (int i = 0; i < 6; i++) yield return "wheel -10";
 			yield return "click " + Centre(Host.Controls.Last(c => c.Kind == "Button" && c.Rect.height == 150));
 			Assert.Equal("window9", ((Texture)g.active_window_1texture[0]).name);
-			// height 100 -> 190, offset from the corner 155 -> 100
-			foreach (string l in Retype(Control("TextField", c => c.Text == "100"), 2, "90")) yield return l;
-			foreach (string l in Retype(Control("TextField", c => c.Text == "155"), 2, "00")) yield return l;
+			// height 265, offset from the corner 100, sill 9
+			foreach (string l in Retype(Control("TextField", c => c.Text == "100"), "265")) yield return l;
+			foreach (string l in Retype(Control("TextField", c => c.Text == "155"), "100")) yield return l;
+			foreach (string l in Retype(Control("TextField", c => c.Text == "85.0"), "9")) yield return l;
 			yield return "click \"Применить\"";
-			Near(new Vector3(0.9f, 1.9f, 0.1f), g.active_window_room[2]);
+			Near(new Vector3(0.9f, 2.65f, 0.1f), g.active_window_room[2]);
 			Assert.Equal(-0.5f + (1f + 0.45f) / 3, V(g.active_window_room[0]).x, 3);
-			// the sill (85) is lowered to 80 so that the window's top stays under the ceiling (270)
-			Assert.Equal(-0.5f + (80 + 95) / 270f, V(g.active_window_room[0]).y, 3);
+			// the sill is lowered to 5 so that the window's top stays under the ceiling (270)
+			Assert.Equal(-0.5f + (5 + 132.5f) / 270, V(g.active_window_room[0]).y, 3);
 			yield return "move " + At(1.45f, 0.03f);
 			yield return "frames 2";
 			yield return "key Delete";
@@ -315,6 +313,14 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 	}
 
 	[Fact]
+	public void AdvertsOfTheServiceShowUnderAnEmptyPlanAndAClickOpensTheirLink()
+	{
+		Play(new[] { "frames 10", "click \"Реклама 6\"", "frames 2" });
+		Assert.Equal("http://127.0.0.1/salon6/", g.gl_MSG);
+		Assert.Contains("OpenURL: http://127.0.0.1/salon6/", log);
+	}
+
+	[Fact]
 	public void ExitAsksToSaveAndTheAnswerYesSavesTheProjectOfTheLoginAndQuits()
 	{
 		string login = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -326,7 +332,7 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 			yield return "click \"Регистрация\"";
 			var fields = Host.Controls.Where(c => c.Kind == "TextField" && c.Rect.width == 220).ToList();
 			foreach (var (field, text) in fields.Zip(new[] { login, "pas1", "i@x.ru" }))
-				foreach (string l in Retype(field, 0, text)) yield return l;
+				foreach (string l in Retype(field, text)) yield return l;
 			yield return "click \"Регистрация\"";
 			yield return "frames 2";
 			Assert.NotEqual("", g.id_account);

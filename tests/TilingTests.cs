@@ -57,7 +57,7 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 		all.AddRange(steps);
 		var output = new StringWriter();
 		Player.Run(new Script(all), output);
-		Assert.True(errors == Host.Exceptions, output.ToString());
+		Assert.True(errors == Host.Exceptions && !output.ToString().Contains("no control"), output.ToString());
 		return output.ToString();
 	}
 
@@ -87,7 +87,7 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			(Action)(() => { Assert.InRange(cam.eulerAngles.y, 10f, 180f); Assert.Equal(Flat(p, g.center_Room), Flat(cam.position, g.center_Room), 2); p = cam.position; }),
 			(Action)(() => { Host.MouseMove(700, 300); Host.MouseDown(1); }), "frames 8", "drag 760 300", (Action)(() => Host.MouseUp(1)), "frames 1",
 			(Action)(() => { Assert.True(Vector3.Distance(p, cam.position) > 0.5f); Assert.Equal(0f, Vector3.Dot(cam.position - p, cam.forward), 3); }),
-			"click \"Показать помещение целиком\"", "wheel 1",
+			"click \"Показать помещение целиком\"", "move 640 360", "wheel 1",
 			(Action)(() => { Assert.Equal(0f, cam.eulerAngles.y, 3); Assert.Equal(g.center_Room.z - 1.25f - 2f + 0.3f, cam.position.z, 3); }) },
 			Times(30, "wheel -1"),
 			new object[] {
@@ -98,5 +98,103 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			(Action)(() => { Assert.True(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.Equal(w == Far(), w.gameObject.activeSelf); }),
 			"move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Вернуться в 3D\"", "frames 2",
 			(Action)(() => { Assert.False(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.True(w.gameObject.activeSelf); }) }));
+	}
+
+	[Fact]
+	public void CatalogueGivesCollectionsPreviewsTilesAndTheTileInHand()
+	{
+		Play(null, "click 125 72", "frames 2", "click \"Выберите производ\"", "frames 20",
+			(Action)(() => Assert.Equal(2, g.list_manufacturer.length)),
+			"click \"Керамика Юг\"", "frames 20", "click \"Выберите коллекци\"", "frames 20", "move 90 172", "frames 2", "click \"превью\"", "frames 3",
+			(Action)(() => { Assert.Contains(Host.Controls, c => c.Kind == "Window" && c.Text == "preview"); Assert.Equal("1", g.num_preview); }),
+			"click \"Классика\"", "frames 40", Beige60, "frames 2",
+			(Action)(() => { Assert.Equal(2, g.list_plitka.length); Assert.Equal(1, F<int>(D, "active_plitka")); Assert.True(D.plitka.transform.localScale == new Vector3(0.3f, 0.6f, 0.009f)); Assert.NotNull(D.mouseTexture); }),
+			"click \"2+\"", "frames 2", White30, "frames 2",
+			(Action)(() => { Assert.Equal(1, (int)D.texture_for_combe[0]); Assert.Equal(0, (int)D.texture_for_combe[1]); Assert.True(D.is_2plus); }));
+	}
+
+	[Fact]
+	public void PatternButtonsBuildTheirCombesAndTheDirectionTurnsThem()
+	{
+		var steps = new List<object>(Classic) { Beige60, "frames 2" };
+		var seen = new List<string>();
+		foreach (string tip in new[] { "Прямая укладка", "Со смещением на 1/2", "Со смещением на 1/3", "Вдоль и поперек", "Плетенка", "Поперечные ряды" })
+			steps.AddRange(new object[] { "click \"" + tip + "\"", (Action)(() => {
+				Assert.DoesNotContain(D.active_num_Combe, seen);
+				seen.Add(D.active_num_Combe);
+				Assert.True(C.myCombeData._iUser.list_Combe.length > 0, tip);
+				Assert.Equal("", g.gl_MSG); }) });
+		steps.AddRange(new object[] { "click \"Прямая укладка\"", "click \"Направление укладки\"", "frames 2",
+			(Action)(() => {
+				TileInCombe t = ((TileInCombeData)C.myCombeData._iUser.list_Combe[0])._iUser;
+				Assert.Equal("вертикальная укладка", g.tip_ukladki);
+				Assert.Equal(1, C.s_u);
+				Assert.Equal(90f, t.R);
+				Assert.Equal(0.6f + g.SHOV / 100f, t._vector[0].x, 4); }),
+			"click \"2+\"", "frames 2", White30, "frames 2", "click \"Две плитки в одном модуле\"",
+			(Action)(() => {
+				Assert.Equal("0_2_1", C.active_Combe);
+				Assert.Equal(2, C.myCombeData._iUser.list_Combe.length);
+				// every pattern of the menu reaches its builder through caseCombe
+				foreach (Menu_Combe mc in g._Menu_Combe)
+				{
+					CombeData before = C.myCombeData;
+					D.caseCombe(mc.num_Combe);
+					Assert.NotSame(before, C.myCombeData);
+				}
+			}) });
+		Play(null, steps.ToArray());
+	}
+
+	[Fact]
+	public void APatternTheTileCannotTakeShowsAMessageAndLaysNothing()
+	{
+		Play(null, Steps(Classic, new object[] { White30, "frames 2", "click \"Плетенка\"", "frames 2",
+			(Action)(() => { Assert.Contains("1:2", g.gl_MSG); Assert.Equal(0, C.myCombeData._iUser.list_Combe.length); }),
+			"click \"Закрыть\"", "frames 2" }, LayFarWall,
+			new object[] { (Action)(() => { Assert.Equal("", g.gl_MSG); Assert.Empty(Tiles(Far())); }) }));
+	}
+
+	[Fact]
+	public void ZoneMovesTurnsResetsFlipsDragsAndGoes()
+	{
+		Item_zone z = null;
+		GameObject zone = null;
+		Vector3 joint = default, shift = default, start = default, strip = default;
+		object[] offsetZone = { White30, "frames 2", "click \"Со смещением на 1/2\"", "frames 2" };
+		object[] selectZone = { "click 90 650", "frames 2", "move 640 300", "frames 2", "click 640 300", "frames 2", "rclick 640 300", "frames 2",
+			(Action)(() => { Assert.True(F<bool>(D, "window_menu_move")); Assert.NotEmpty(F<UnityScript.Lang.Array>(D, "plitks")); z = (Item_zone)F<UnityScript.Lang.Array>(D, "Zone_list")[0]; zone = F<GameObject>(D, "activeZone"); }) };
+		Play(null, Steps(Classic, offsetZone, LayFarWall, selectZone, new object[] {
+			"click \"Сдвинуть влево\"", "frames 5",
+			(Action)(() => { Assert.Equal(0.015f, z.move.x, 4); Assert.NotEmpty(Tiles(zone.transform)); Assert.NotEmpty(F<UnityScript.Lang.Array>(D, "plitks")); }),
+			"click \"Повернуть по часовой\"", "frames 5", (Action)(() => Assert.Equal(15f, z.rotate)),
+			"click \"Сбросить сдвиг\"", "frames 5", (Action)(() => { Assert.Equal(Vector2.zero, z.move); Assert.Equal(0f, z.rotate); }),
+			"click \"Перевернуть на 180\"", "frames 2",
+			(Action)(() => {
+				Assert.All(Tiles(zone.transform), t => Assert.Equal(180f, t.localEulerAngles.z, 2));
+				// the joint right of the tile nearest the zone's centre
+				List<Transform> tiles = Tiles(zone.transform);
+				tiles.Sort((a, b) => a.localPosition.magnitude.CompareTo(b.localPosition.magnitude));
+				Transform A = tiles[0], B = null;
+				foreach (Transform t in tiles) if (Mathf.Abs(t.localPosition.y - A.localPosition.y) < 0.001f && t.localPosition.x > A.localPosition.x && (B == null || t.localPosition.x < B.localPosition.x)) B = t;
+				joint = (A.position + B.position) / 2f;
+				shift = (A.position - B.position).normalized * 0.2f;
+				start = zone.transform.position;
+			}),
+			(Func<string>)(() => At(joint, "move")), "frames 2", (Func<string>)(() => At(joint, "press")), "frames 2",
+			(Func<string>)(() => At(joint + shift / 2f, "drag")), (Func<string>)(() => At(joint + shift, "drag")), (Func<string>)(() => At(joint + shift, "release")), "frames 2",
+			(Action)(() => {
+				Assert.True(Vector3.Distance(start + shift, zone.transform.position) < 0.005f);
+				Assert.Equal(zone.transform.position, z.pos);
+				// the strip of the wall the zone left
+				Bounds w = Far().GetComponent<Renderer>().bounds;
+				strip = new Vector3(shift.x < 0 ? w.max.x - 0.1f : w.min.x + 0.1f, 1.35f, Far().position.z);
+			}),
+			White30, "frames 2", (Func<string>)(() => At(strip, "move")), "frames 2", (Func<string>)(() => At(strip + Vector3.up * 0.01f, "move")), "frames 2", (Func<string>)(() => At(strip, "rclick")), "frames 2",
+			(Action)(() => Assert.True(F<bool>(D, "window_menu_zone"))),
+			"click \"Очистить стену\"", "frames 2",
+			(Action)(() => { Assert.False(F<bool>(D, "window_menu_zone")); Assert.Empty(Tiles(Far())); Assert.Equal(0, F<UnityScript.Lang.Array>(D, "Zone_list").length); }) },
+			offsetZone, LayFarWall, selectZone, new object[] { "click \"Удалить зону\"", "frames 2",
+			(Action)(() => { Assert.Equal(0, F<UnityScript.Lang.Array>(D, "Zone_list").length); Assert.True(zone == null); Assert.Empty(Tiles(Far())); }) }));
 	}
 }

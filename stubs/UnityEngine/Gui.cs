@@ -472,10 +472,13 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect r, WindowFunction f, GUIContent c) => Window(id, r, f, c, skin.window);
 		public static Rect Window(int id, Rect r, WindowFunction f, string t, GUIStyle s) => Window(id, r, f, GUIContent.Of(t), s);
 		public static Rect Window(int id, Rect r, WindowFunction f, Texture t, GUIStyle s) => Window(id, r, f, GUIContent.Of(t), s);
-		/// <summary>Windows are drawn after the OnGUI that declares them (on top), with their content offset by the window position.</summary>
+		/// <summary>Windows are drawn after the OnGUI that declares them (on top), with their content offset by the window position.
+		/// Ids are unique: a later call with the same id in the same OnGUI takes that window over.</summary>
 		public static Rect Window(int id, Rect r, WindowFunction f, GUIContent c, GUIStyle s)
 		{
-			windows.Add((id, ToScreen(r), f, c, s ?? GUIStyle.none));
+			var w = (id, ToScreen(r), f, c, s ?? GUIStyle.none);
+			int i = windows.FindIndex(x => x.id == id);
+			if (i >= 0) windows[i] = w; else windows.Add(w);
 			return r;
 		}
 		public static Rect ModalWindow(int id, Rect r, WindowFunction f, string t) => Window(id, r, f, t);
