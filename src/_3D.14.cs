@@ -312,7 +312,7 @@ public partial class _3D : MonoBehaviour
                 zoneWidth = owner.myZone._iUser.maxX - owner.myZone._iUser.minX;
                 zoneHeight = owner.myZone._iUser.maxY - owner.myZone._iUser.minY;
                 // The zone's collider (for _3D_zone's drag) covers it, thicker than the wall, thinner than the tiles.
-                wall.GetComponent<BoxCollider>().size = new Vector3(zoneWidth / wall.transform.parent.localScale.x, zoneHeight / wall.transform.parent.localScale.y, 1.5f);
+                owner.activeZone.GetComponent<BoxCollider>().size = new Vector3(zoneWidth, zoneHeight, 0.0015f);
                 contour = new Vector2[owner.myZone._iUser.kontur.length];
                 pointIndex = 0;
                 foreach (object item in owner.myZone._iUser.kontur)
@@ -549,6 +549,8 @@ public partial class _3D : MonoBehaviour
                         yo = (Transform)za.mainObject.active_wall_room[UnityBuiltins.parseInt(yn.x)];
                         yj.transform.parent = yo;
                         yj.transform.localPosition = (Vector3)za.mainObject.active_window_room[yi - 3];
+                        // 0.51 is the height of a window never set in the plan's dialog, which shows it as 0 (centred).
+                        if (yj.transform.localPosition.y == 0.51f) yj.transform.localPosition = new Vector3(yj.transform.localPosition.x, 0f, yj.transform.localPosition.z);
                         yp = (Vector3)za.mainObject.active_window_room[yi - 1];
                         yj.transform.localScale = new Vector3(yp.x / yo.localScale.x, yp.y / yo.localScale.y, 5);
                         yj.transform.localPosition = new Vector3(yj.transform.localPosition.x, yj.transform.localPosition.y, -4);

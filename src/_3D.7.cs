@@ -85,7 +85,7 @@ public partial class _3D : MonoBehaviour
 				need_save_Undo = true;
 				_time1 = 0f;
 				_time2 = 0f;
-				window_menu_wall = false;
+				window_menu_zone = false;
 			}
 		}
 		if (active_ObjectHit.gameObject.name == "pol")

@@ -450,7 +450,8 @@ public virtual void create_pol() {
 }
 
 // The furniture of the plan: per triple of active_model_room (base position, rotation, size) a box "model" with its origin at the base;
-// the boxes of active_korob_room (centre, rotation, size): "_korob" with four sides ("_wall") and a top ("pol") to tile.
+// the boxes of active_korob_room (centre, rotation, size): "_korob" with six sides to tile ("_wall": four round, the top, the bottom),
+// put in active_wall_room after the room's walls and floor.
 public virtual void create_models() {
     for (int i = 0; i + 2 < mainObject.active_model_room.length; i += 3) {
         GameObject m = GameObject.CreatePrimitive(PrimitiveType.Cube);
@@ -475,16 +476,17 @@ public virtual void create_models() {
         korob.transform.parent = room.transform;
         korob.transform.position = new Vector3(p.x, p.y - s.y / 2f, p.z);
         korob.transform.rotation = Quaternion.Euler((Vector3)mainObject.active_korob_room[i + 1]);
-        for (int k = 0; k < 5; k++) {
+        for (int k = 0; k < 6; k++) {
             GameObject side = GameObject.CreatePrimitive(PrimitiveType.Cube);
             change_mesh_tile(side, new Vector2[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) }, true);
-            side.name = k < 4 ? "_wall" : "pol";
+            side.name = "_wall";
             side.transform.parent = korob.transform;
-            side.transform.localRotation = k < 4 ? Quaternion.Euler(0f, 90f * k, 0f) : Quaternion.Euler(90f, 0f, 0f);
-            side.transform.localPosition = k < 4 ? side.transform.localRotation * new Vector3(0f, s.y / 2f, -(k % 2 == 0 ? s.z : s.x) / 2f) : new Vector3(0f, s.y, 0f);
+            side.transform.localRotation = k < 4 ? Quaternion.Euler(0f, 90f * k, 0f) : Quaternion.Euler(k == 4 ? 90f : -90f, 0f, 0f);
+            side.transform.localPosition = k < 4 ? side.transform.localRotation * new Vector3(0f, s.y / 2f, -(k % 2 == 0 ? s.z : s.x) / 2f) : new Vector3(0f, k == 4 ? s.y : 0f, 0f);
             side.transform.localScale = k < 4 ? new Vector3(k % 2 == 0 ? s.x : s.z, s.y, 0.001f) : new Vector3(s.x, s.z, 0.001f);
             side.GetComponent<Renderer>().material.shader = mainObject._shader_1;
             side.GetComponent<Renderer>().material.color = mainObject.SHOV_Color;
+            mainObject.active_wall_room.Push(side.transform);
         }
     }
 }
@@ -797,7 +799,8 @@ public virtual void create_zone(GameObject wall) {
     activeZone.name = "_zone";
     activeZone.transform.parent = wall.transform;
     activeZone.transform.localRotation = Quaternion.Euler(0, 0, 0);
-    activeZone.transform.localScale = new Vector3(1f, 1f, 1f);
+    // World scale 1, as the zones _core.move_childs makes: the zone's tiles are sized in m.
+    activeZone.transform.localScale = new Vector3(1f / wall.transform.localScale.x, 1f / wall.transform.localScale.y, 1f / wall.transform.localScale.z);
     activeZone.transform.localPosition = new Vector3(0f, 0f, 0f);
     activeZone.AddComponent<BoxCollider>();
     activeZone.AddComponent<_3D_zone>();
@@ -894,7 +897,7 @@ public virtual void getZone(GameObject wall, Vector3 point) {
     minX = -0.5f; maxX = 0.5f; minY = -0.5f; maxY = 0.5f;
     foreach (Transform c in wall.transform) {
         if (c.name == "plitka(Clone)" || c.name == "door" || c.name == "_window") zone_bound(p, c.localPosition, c.localScale, c.gameObject.tag);
-        if (c.name == "_zone") foreach (Transform t in c) zone_bound(p, c.localPosition + t.localPosition, t.localScale, t.gameObject.tag);
+        if (c.name == "_zone") foreach (Transform t in c) zone_bound(p, c.localPosition + Vector3.Scale(t.localPosition, c.localScale), Vector3.Scale(t.localScale, c.localScale), t.gameObject.tag);
     }
 }
 void zone_bound(Vector3 p, Vector3 c, Vector3 s, string tag) {
@@ -938,6 +941,8 @@ public virtual void tile_zone(GameObject wall, float angle, Vector2 offset) {
 public virtual IEnumerator save_Undo() {
     is_save_Undo = true;
     need_save_Undo = false;
+    // Marked at once: the save button clears the mark right after starting this.
+    mainObject.is_change_project = true;
     yield return null;
     CurrentPlay play = new CurrentPlay();
     play._my3D = new My3D();
@@ -959,7 +964,6 @@ public virtual IEnumerator save_Undo() {
     mainObject.UNDO.Push(play);
     mainObject.current_UNDO = mainObject.UNDO.length - 1;
     mainObject.is_Tile = play._my3D._tile.length > 0 || play._my3D._zone.length > 0;
-    mainObject.is_change_project = true;
     is_save_Undo = false;
 }
 

@@ -265,7 +265,7 @@ public partial class _core : MonoBehaviour
                 Vector2 pos_with_wuv = new Vector2(0, 0);
                 pos_with_wuv = pos_with_wuv + tileCombe._iUser.start;
                 UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
-                pos_with_wuv = pos_with_wuv + delta_move;
+                pos_with_wuv = pos_with_wuv + sdvig_V2;
                 int start_v = 0;
                 int start_s = 0;
                 int end_v = 0;

@@ -293,6 +293,13 @@ public partial class global_sc : MonoBehaviour
 		forwards_enebled = true;
 	}
 
+	// A screenshot hides the plan's overlays for the frame it is taken in (the web build's
+	// save_sceenshotWWW clears the flag itself after the capture).
+	public virtual void LateUpdate()
+	{
+		is_create_screenshot = false;
+	}
+
 	public virtual string settings_path()
 	{
 		string path = Environment.GetEnvironmentVariable("TILE_SETTINGS");

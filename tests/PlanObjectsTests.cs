@@ -9,8 +9,9 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Issue 9, jobs 8-14 of the plan: the player runs scene "2D" against the service stand-in; the scripts
-// are read one line at a time, so a line can aim at a point of the plan after the lines before it ran.
+// Issue 9, jobs 8-14 of the plan and the main menu's adverts and screenshot: the player runs scene "2D"
+// against the service stand-in; a script is read one line at a time, so a line can aim at a point of
+// the plan after the lines before it ran.
 [Collection("scene")]
 public class PlanObjectsTests : IClassFixture<ServiceFixture>
 {
@@ -91,6 +92,7 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 			yield return "click \"Сменить окно\"";
 			yield return "move 80 200";
 			for (int i = 0; i < 6; i++) yield return "wheel -10";
+			// the ninth style, scrolled into view
 			yield return "click " + Centre(Host.Controls.Last(c => c.Kind == "Button" && c.Rect.height == 150));
 			Assert.Equal("window9", ((Texture)g.active_window_1texture[0]).name);
 			// height 265, offset from the corner 100, sill 9
@@ -209,6 +211,7 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 			// the drop point is the model's min-x, max-z corner; the bath is 1.7 x 0.75 m
 			Assert.Equal("m1", ((ModelData)g.active_models_room[0]).id);
 			Near(new Vector3(1.35f, 0, 1.625f), g.active_model_room[0]);
+			// the furniture list is closed (its close button has no text) to free the plan
 			yield return "click " + Centre(Control("Button", c => c.Rect.x == 150 && c.Rect.y == 61));
 			yield return "move " + At(1.35f, 1.625f);
 			yield return "click " + At(1.35f, 1.625f);
@@ -321,6 +324,14 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 	}
 
 	[Fact]
+	public void ScreenshotIsSavedAndTheNavigationPetalsComeBackAfterIt()
+	{
+		Play(new[] { "frames 3", "click \"Снимок экрана. Папка SC.\"", "frames 1" });
+		Assert.StartsWith("Скриншот сохранен", g.gl_MSG);
+		Assert.Contains(Host.Controls, c => c.Tooltip == g.help_list[18]);
+	}
+
+	[Fact]
 	public void ExitAsksToSaveAndTheAnswerYesSavesTheProjectOfTheLoginAndQuits()
 	{
 		string login = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -343,13 +354,13 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 			yield return "click \"Да\"";
 			yield return "frames 2";
 		}
-		File.Copy(Path.Combine(Application.dataPath, "settings.txt"), settings, true);
 		Environment.SetEnvironmentVariable("TILE_SETTINGS", settings);
 		try
 		{
 			Play(script());
 			Assert.True(Host.QuitRequested);
-			Assert.Contains("url_base=", File.ReadAllText(settings));
+			// the settings are written on the way out
+			Assert.Contains("url_base=" + service.Url, File.ReadAllText(settings));
 		}
 		finally
 		{

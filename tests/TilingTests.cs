@@ -74,6 +74,7 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 	Transform Far() { Transform f = null; foreach (Transform w in g.active_wall_room) if (w.name == "_wall" && (f == null || w.position.z > f.position.z)) f = w; return f; }
 	static List<Transform> Tiles(Transform t) { var l = new List<Transform>(); foreach (Transform c in t) if (c.name == "plitka(Clone)") l.Add(c); else l.AddRange(Tiles(c)); return l; }
 	static int Count(List<Transform> tiles, string texture) => tiles.FindAll(t => t.GetComponent<Renderer>().sharedMaterial.mainTexture.name.StartsWith(texture)).Count;
+	static Transform Middle(Transform zone) { List<Transform> l = Tiles(zone); l.Sort((a, b) => a.localPosition.magnitude.CompareTo(b.localPosition.magnitude)); return l[0]; }
 	static float Flat(Vector3 a, Vector3 b) => Vector2.Distance(new Vector2(a.x, a.z), new Vector2(b.x, b.z));
 
 	[Fact]
@@ -165,18 +166,17 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 		object[] selectZone = { "click 90 650", "frames 2", "move 640 300", "frames 2", "click 640 300", "frames 2", "rclick 640 300", "frames 2",
 			(Action)(() => { Assert.True(F<bool>(D, "window_menu_move")); Assert.NotEmpty(F<UnityScript.Lang.Array>(D, "plitks")); z = (Item_zone)F<UnityScript.Lang.Array>(D, "Zone_list")[0]; zone = F<GameObject>(D, "activeZone"); }) };
 		Play(null, Steps(Classic, offsetZone, LayFarWall, selectZone, new object[] {
+			(Action)(() => start = Middle(zone.transform).position + Far().right * 0.015f),
 			"click \"Сдвинуть влево\"", "frames 5",
-			(Action)(() => { Assert.Equal(0.015f, z.move.x, 4); Assert.NotEmpty(Tiles(zone.transform)); Assert.NotEmpty(F<UnityScript.Lang.Array>(D, "plitks")); }),
-			"click \"Повернуть по часовой\"", "frames 5", (Action)(() => Assert.Equal(15f, z.rotate)),
+			(Action)(() => { Assert.Equal(0.015f, z.move.x, 4); Assert.Contains(Tiles(zone.transform), t => Vector3.Distance(t.position, start) < 0.002f); Assert.NotEmpty(F<UnityScript.Lang.Array>(D, "plitks")); }),
+			"click \"Повернуть по часовой\"", "frames 5", (Action)(() => { Assert.Equal(15f, z.rotate); float a = Middle(zone.transform).localEulerAngles.z; Assert.Equal(15f, Mathf.Min(a, 360f - a), 1); }),
 			"click \"Сбросить сдвиг\"", "frames 5", (Action)(() => { Assert.Equal(Vector2.zero, z.move); Assert.Equal(0f, z.rotate); }),
 			"click \"Перевернуть на 180\"", "frames 2",
 			(Action)(() => {
 				Assert.All(Tiles(zone.transform), t => Assert.Equal(180f, t.localEulerAngles.z, 2));
 				// the joint right of the tile nearest the zone's centre
-				List<Transform> tiles = Tiles(zone.transform);
-				tiles.Sort((a, b) => a.localPosition.magnitude.CompareTo(b.localPosition.magnitude));
-				Transform A = tiles[0], B = null;
-				foreach (Transform t in tiles) if (Mathf.Abs(t.localPosition.y - A.localPosition.y) < 0.001f && t.localPosition.x > A.localPosition.x && (B == null || t.localPosition.x < B.localPosition.x)) B = t;
+				Transform A = Middle(zone.transform), B = null;
+				foreach (Transform t in Tiles(zone.transform)) if (Mathf.Abs(t.localPosition.y - A.localPosition.y) < 0.001f && t.localPosition.x > A.localPosition.x && (B == null || t.localPosition.x < B.localPosition.x)) B = t;
 				joint = (A.position + B.position) / 2f;
 				shift = (A.position - B.position).normalized * 0.2f;
 				start = zone.transform.position;
@@ -196,5 +196,107 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			(Action)(() => { Assert.False(F<bool>(D, "window_menu_zone")); Assert.Empty(Tiles(Far())); Assert.Equal(0, F<UnityScript.Lang.Array>(D, "Zone_list").length); }) },
 			offsetZone, LayFarWall, selectZone, new object[] { "click \"Удалить зону\"", "frames 2",
 			(Action)(() => { Assert.Equal(0, F<UnityScript.Lang.Array>(D, "Zone_list").length); Assert.True(zone == null); Assert.Empty(Tiles(Far())); }) }));
+	}
+
+	[Fact]
+	public void ReplacingTakesTilesOfTheSameSizeOneRowColumnWallRoomAndBorders()
+	{
+		// a second 30 x 30 tile, in the service's catalogue
+		string tiles = Path.Combine(F<string>(service, "data"), "catalogue", "tiles.txt");
+		if (!File.ReadAllText(tiles).Contains("Серая")) File.AppendAllText(tiles, "7*Северная плитка*Новинки*k1.png*Серая 30x30*30*30*0.8*0*0*0*0*0*0*0.5*normal.png*1300\n");
+		List<Transform> far = null, all = null;
+		Transform hit = null;
+		int grey = 0, row = 0;
+		void Read() { far = Tiles(Far()); all = Tiles(GameObject.Find("room").transform); hit = D.active_ObjectHit; grey = far.Count - Count(far, "0*0.3*0.3*0*"); }
+		Play(null, Steps(Classic, new object[] { White30, "frames 2", "move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Уложить плитку на все стены\"", "frames 30",
+			Beige60, "frames 2", "move 640 300", "frames 2", "click 640 300", "frames 2",
+			(Action)(() => { Read(); Assert.Equal("Заменить можно только плиткой\nтого же размера!", g.gl_MSG); Assert.Equal(far.Count, Count(far, "0*0.3*0.3*0*")); Assert.True(all.Count > far.Count); }),
+			"click \"Закрыть\"", "frames 2", "click \"Керамика Юг\"", "frames 20", "click \"Северная плитка\"", "frames 20", "click \"Выберите коллекци\"", "frames 20", "click \"Новинки\"", "frames 40",
+			White30, "frames 2", "move 640 300", "frames 2", "click 640 300", "frames 2",
+			(Action)(() => { Read(); Assert.Equal(1, grey); Assert.Equal("", g.gl_MSG); row = far.FindAll(t => Mathf.Abs(t.localPosition.y - hit.localPosition.y) < 0.001f).Count; }),
+			"rclick 640 300", "frames 2", "click \"Заменить ряд на стене\"", "frames 2", (Action)(() => { Read(); Assert.Equal(row, grey); }),
+			"rclick 640 450", "frames 2", "click \"Заменить столбец на стене\"", "frames 2",
+			(Action)(() => { int column = far.FindAll(t => Mathf.Abs(t.localPosition.x - hit.localPosition.x) < 0.001f).Count; Read(); Assert.Equal(row + column - 1, grey); }),
+			"rclick 640 300", "frames 2", "click \"Ряд снизу на стене\"", "frames 60",
+			(Action)(() => {
+				float y = D.active_ObjectHit.localPosition.y - (0.3f + g.SHOV / 100f) / Far().localScale.y;
+				Read();
+				List<Transform> border = far.FindAll(t => Mathf.Abs(t.localPosition.y - y) < 0.001f);
+				Assert.Equal(row, border.Count);
+				Assert.Equal(0, Count(border, "0*0.3*0.3*0*"));
+				Assert.All(far, t => Assert.True(t.localPosition.y - t.localScale.y / 2f > -0.5f));
+			}),
+			"rclick 640 300", "frames 2", "click \"Заменить такие плитки на стене\"", "frames 2", (Action)(() => { Read(); Assert.Equal(far.Count, grey); Assert.NotEqual(0, Count(all, "0*0.3*0.3*0*")); }),
+			"rclick 640 300", "frames 2", "click \"Заменить такие плитки на всех стенах\"", "frames 2", (Action)(() => { Read(); Assert.Equal(0, Count(all, "0*0.3*0.3*0*")); }),
+ }));
+	}
+
+	[Fact]
+	public void JointWidthSpacesTheTilesAndItsColourPaintsTheWalls()
+	{
+		Play(null, Steps(new object[] { "click \"Установки параметров\"", "frames 2", "click 689.67 328", "frames 2", "click \"Установки параметров\"", "frames 2",
+			(Action)(() => Assert.Equal(0.5f, g.SHOV)) }, Classic, new object[] { White30, "frames 2",
+			(Action)(() => Assert.Equal(0.305f, ((TileInCombeData)C.myCombeData._iUser.list_Combe[0])._iUser._vector[0].x, 4)) }, LayFarWall, new object[] {
+			(Action)(() => {
+				List<Transform> row = Tiles(Far()).FindAll(t => Mathf.Abs(t.position.y - 1.35f) < 0.16f);
+				row.Sort((a, b) => a.position.x.CompareTo(b.position.x));
+				Assert.Equal(0.305f, row[2].position.x - row[1].position.x, 3);
+			}),
+			"click \"Установки параметров\"", "frames 2", (Action)(() => Assert.DoesNotContain(Host.Controls, c => c.Kind == "Slider")), "click \"Установки параметров\"", "frames 2",
+			"click \"Цвет шва\"", "frames 2", "click \"Черный\"", "frames 2",
+			(Action)(() => { Assert.Equal(Color.black, g.SHOV_Color); foreach (Transform w in g.active_wall_room) Assert.Equal(Color.black, w.GetComponent<Renderer>().material.color); }) }));
+	}
+
+	[Fact]
+	public void FurnitureIsPickedMovedByItsGizmoDeletedAndHiddenWithTheBoxes()
+	{
+		GameObject model = null;
+		Vector3 handle = default, at = default;
+		Play(() => {
+			g.active_model_room.Push(new Vector3(10f, 0f, 10.5f)); g.active_model_room.Push(Vector3.zero); g.active_model_room.Push(new Vector3(0.6f, 0.85f, 0.45f));
+			g.active_models_room.Push(new ModelData { name = "Раковина", scale = new Vector3(0.6f, 0.85f, 0.45f) });
+			g.active_korob_room.Push(new Vector3(11.2f, 1.35f, 11f)); g.active_korob_room.Push(Vector3.zero); g.active_korob_room.Push(new Vector3(0.4f, 2.7f, 0.4f));
+			g.list_contur_korobs.Push((object)new[] { new[] { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) } });
+		}, "click \"Скрыть модели\"", "click \"Скрыть короба\"", "frames 2",
+			(Action)(() => {
+				model = GameObject.Find("model");
+				Assert.False(model.GetComponent<Renderer>().enabled || model.GetComponent<Collider>().enabled);
+				Assert.Null(GameObject.Find("_korob"));
+			}),
+			"click \"Показать модели\"", "click \"Показать короба\"", "frames 2",
+			(Action)(() => { Assert.True(model.GetComponent<Collider>().enabled); Assert.Equal(6, GameObject.Find("_korob").transform.childCount); at = model.transform.position; }),
+			(Func<string>)(() => At(at + new Vector3(0, 0.7f, -0.225f), "move")), "frames 2", (Func<string>)(() => At(at + new Vector3(0, 0.7f, -0.225f), "click")), "frames 2",
+			(Action)(() => { Assert.Equal(0, D.activeIDmodel); Assert.Equal(Color.red, model.GetComponent<Renderer>().material.color); Assert.True(D.rulka.activeSelf); handle = D.rulka.transform.Find("x").position; }),
+			(Func<string>)(() => At(handle, "move")), "frames 2", (Func<string>)(() => At(handle, "press")), "frames 10",
+			(Func<string>)(() => At(handle + new Vector3(0.1f, 0, 0), "drag")), (Func<string>)(() => At(handle + new Vector3(0.2f, 0, 0), "drag")), (Func<string>)(() => At(handle + new Vector3(0.2f, 0, 0), "release")), "frames 2",
+			(Action)(() => { Assert.Equal(at.x + 0.2f, model.transform.position.x, 2); Assert.Equal(model.transform.position, (Vector3)g.active_model_room[0]); Assert.Equal(0, D.activeIDmodel); }),
+			"key Delete", "frames 2",
+			(Action)(() => { Assert.True(model == null); Assert.Equal(0, g.active_model_room.length); Assert.Equal(0, g.active_models_room.length); }));
+	}
+
+	static string Post(string url, params string[] kv)
+	{
+		var form = new Dictionary<string, string>();
+		for (int i = 0; i < kv.Length; i += 2) form[kv[i]] = kv[i + 1];
+		using (var http = new HttpClient()) return http.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+	}
+
+	[Fact]
+	public void UndoRedoSaveThePlanAndBackKeepTheRoomAndClearingEmptiesIt()
+	{
+		int laid = 0;
+		string login = "tiler" + Guid.NewGuid().ToString("N").Substring(0, 6);
+		Play(() => Post(service.Url + "tile/account", "act", "create", "login", login, "password", "pw", "email", login + "@example.org"), Steps(Classic, new object[] { White30, "frames 2" }, LayFarWall, new object[] {
+			(Action)(() => { laid = Tiles(Far()).Count; Assert.True(laid > 0); Assert.True(g.current_UNDO > 0); }),
+			"click \"Отменить\"", "frames 5", (Action)(() => Assert.Empty(Tiles(Far()))),
+			"click \"Повторить\"", "frames 5", (Action)(() => Assert.Equal(laid, Tiles(Far()).Count)),
+			"click \"Меню. Работа\"", "frames 2", "click 575 354", "type \"" + login + "\"", "click 734 354", "type \"pw\"", "click \"Войти\"", "frames 20", "click \"Меню. Работа\"", "frames 2",
+			(Action)(() => { Assert.NotEqual("", g.id_account); Assert.True(g.is_change_project); }),
+			"click \"Сохранить проект\"", "frames 20",
+			(Action)(() => { Assert.Contains("project", Post(service.Url + "tile/all_project", "login", login)); Assert.False(g.is_change_project); }),
+			"click \"Перейти к планировке\"", "frames 10", (Action)(() => { Assert.Equal("2D", Host.LevelName); Assert.Equal(5, g.active_room3.length); }),
+			"click \"Перейти к укладке плитки\"", "frames 40", (Action)(() => { Assert.Equal("3D", Host.LevelName); Assert.Equal(laid, Tiles(Far()).Count); }),
+			"click \"Очистить все стены\"", "frames 3",
+			(Action)(() => { Assert.Empty(Tiles(GameObject.Find("room").transform)); Assert.Equal(0, g.ListUseTile.length); Assert.Null(D.mouseTexture); }) }));
 	}
 }
