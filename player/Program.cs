@@ -82,17 +82,22 @@ public static class Player
 		Host.MouseUp(button); Frame();
 	}
 
-	/// <summary>The last frame's control whose text or tooltip holds the text; buttons, toggles and fields first.</summary>
+	/// <summary>The last frame's control whose text or tooltip holds the text; buttons, toggles and fields first,
+	/// one whose text or tooltip is the whole text before them (click "3" is the button "3", not a wall's "350").</summary>
 	static Host.Control Find(string text)
 	{
-		Host.Control any = null;
+		Host.Control any = null, part = null;
 		foreach (Host.Control c in Host.Controls)
 			if ((c.Text ?? "").Contains(text) || (c.Tooltip ?? "").Contains(text))
 			{
-				if (c.Kind == "Button" || c.Kind == "Toggle" || c.Kind == "TextField") return c;
+				if (c.Kind == "Button" || c.Kind == "Toggle" || c.Kind == "TextField")
+				{
+					if (c.Text == text || c.Tooltip == text) return c;
+					part = part ?? c;
+				}
 				any = any ?? c;
 			}
-		return any;
+		return part ?? any;
 	}
 
 	static void Frame()
@@ -142,6 +147,8 @@ public static class Player
 			light.AddComponent<Light>();
 			light.transform.rotation = Quaternion.Euler(50, -30, 0);
 			Add(camera, "_3D", "_core", "report", "pp");
+			// _core's test field (a Plane with a collider at c_zone) is set in the scene file away from the rooms, as "kub" in "2D".
+			camera.GetComponent<_core>().c_zone = new Vector3(-1000, -100, -1000);
 		}
 	}
 

@@ -773,7 +773,7 @@ else if(mainObject.help && mainObject.tooltip!="" && window_color_range) GUI.too
 	}
 	else if(mainObject.help && mainObject.is_new_designed && GUI.tooltip!="")
 	{
-	str1 = _pp.checkText(GUI.tooltip, 300, mainObject.myStyle_tips);
+	string str1 = _pp.checkText(GUI.tooltip, 300, mainObject.myStyle_tips);
 	Vector2 _tipsSize = mainObject.myStyle_tips.CalcSize(new GUIContent(str1));
 	screenPointStart = Input.mousePosition;
 	if(screenPointStart.x+300+20+20>Screen.width){screenPointStart.x=Screen.width-300-20-20;}

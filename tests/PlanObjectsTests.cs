@@ -316,6 +316,16 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 	}
 
 	[Fact]
+	public void ExampleProjectsLoadOneAfterAnotherFromTheMainMenu()
+	{
+		// the L-shaped example 2 (its walls show "350", "150"...), then the 2.4 x 1.8 m example 3 with its box
+		Play(Example(2).Concat(Example(3)));
+		Assert.Equal(5, g.active_room3.length);
+		Near(new Vector3(2.4f, 1, 1.8f), g.active_room3[2]);
+		Assert.Equal(3, g.active_korob_room.length);
+	}
+
+	[Fact]
 	public void AdvertsOfTheServiceShowUnderAnEmptyPlanAndAClickOpensTheirLink()
 	{
 		Play(new[] { "frames 10", "click \"Реклама 6\"", "frames 2" });

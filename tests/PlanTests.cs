@@ -40,6 +40,9 @@ public class PlanTests : IDisposable
 		// The hint over the empty floor.
 		Assert.Contains("Label (x:640.00, y:380.00", text);
 		Assert.Contains("Поставьте первую точку контура", text);
+		// Once the first point is placed the hint goes for good, the mouse resting elsewhere.
+		text = Play("move 640 360\nframes 2\nclick 461 539\nmove 700 400\nframes 60");
+		Assert.DoesNotContain("Поставьте первую точку контура", text);
 	}
 
 	[Fact]

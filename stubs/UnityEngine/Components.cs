@@ -1,22 +1,13 @@
 // Stand-in for the Unity engine: camera, light, renderers, colliders and ray casts.
-using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	public sealed class Camera : Behaviour
 	{
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		/// <summary>Viewport rect, normalized (0..1).</summary>
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 		public Rect pixelRect
@@ -24,8 +15,6 @@ namespace UnityEngine
 			get => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
 			set => rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height);
 		}
-		public float pixelWidth => pixelRect.width;
-		public float pixelHeight => pixelRect.height;
 		public float aspect => pixelRect.height > 0 ? pixelRect.width / pixelRect.height : 1f;
 
 		/// <summary>The camera on the object tagged "MainCamera", else the first enabled camera.</summary>
@@ -45,7 +34,6 @@ namespace UnityEngine
 				return first;
 			}
 		}
-		public static Camera[] allCameras { get { var l = new List<Camera>(); foreach (var g in Scene.Live()) { var c = g.GetComponent<Camera>(); if (c != null && c.enabled && g.activeInHierarchy) l.Add(c); } return l.ToArray(); } }
 
 		float HalfH => Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 		Vector2 ToNdc(Vector3 s) { Rect r = pixelRect; return new Vector2((s.x - r.x) / r.width * 2f - 1f, (s.y - r.y) / r.height * 2f - 1f); }
@@ -74,42 +62,20 @@ namespace UnityEngine
 			Vector3 p = ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane));
 			return new Ray(p, p - transform.position);
 		}
-		public Vector3 ViewportToWorldPoint(Vector3 v) { Rect r = pixelRect; return ScreenToWorldPoint(new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z)); }
-		public Vector3 WorldToViewportPoint(Vector3 w) { Rect r = pixelRect; Vector3 s = WorldToScreenPoint(w); return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
-		public Vector3 ScreenToViewportPoint(Vector3 s) { Rect r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
-		public Ray ViewportPointToRay(Vector3 v) { Rect r = pixelRect; return ScreenPointToRay(new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, 0)); }
-		public void Render() { }
 	}
 
-	public enum LightType { Spot, Directional, Point }
 	public sealed class Light : Behaviour
 	{
 		public float intensity { get; set; } = 1f;
-		public float range { get; set; } = 10f;
-		public float spotAngle { get; set; } = 30f;
-		public Color color { get; set; } = Color.white;
-		public LightType type { get; set; } = LightType.Point;
 	}
 
-	public sealed class ReflectionProbe : Behaviour
-	{
-		public float intensity { get; set; } = 1f;
-		public int RenderProbe() => 0;
-	}
-
-	public static class RenderSettings
-	{
-		public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f);
-		public static float ambientIntensity { get; set; } = 1f;
-	}
+	public sealed class ReflectionProbe : Behaviour { }
 
 	public class Renderer : Component
 	{
 		Material mat;
 		internal bool ownMaterial;
 		public bool enabled { get; set; } = true;
-		public bool castShadows { get; set; } = true;
-		public bool receiveShadows { get; set; } = true;
 		public Material sharedMaterial { get => mat; set { mat = value; ownMaterial = false; } }
 		/// <summary>As in the engine: the first access makes this renderer's own copy of the shared material.</summary>
 		public Material material
@@ -117,8 +83,6 @@ namespace UnityEngine
 			get { if (!ownMaterial && mat != null) { mat = new Material(mat); ownMaterial = true; } return mat; }
 			set { mat = value; ownMaterial = true; }
 		}
-		public Material[] materials { get => new[] { material }; set => material = value.Length > 0 ? value[0] : null; }
-		public Material[] sharedMaterials { get => new[] { mat }; set => sharedMaterial = value.Length > 0 ? value[0] : null; }
 		public Bounds bounds
 		{
 			get
@@ -131,15 +95,12 @@ namespace UnityEngine
 				return b;
 			}
 		}
-		public bool isVisible => enabled && go.activeInHierarchy;
 	}
 	public sealed class MeshRenderer : Renderer { }
 
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
-		public Bounds bounds => GetComponent<Renderer>()?.bounds ?? new Bounds(transform.position, Vector3.zero);
 		/// <summary>Ray in world space; nearest hit distance along it (world units), or false.</summary>
 		internal virtual bool Hit(Ray ray, out float dist, out Vector3 point) { dist = 0; point = Vector3.zero; return false; }
 
@@ -200,7 +161,6 @@ namespace UnityEngine
 	public sealed class MeshCollider : Collider
 	{
 		public Mesh sharedMesh { get; set; }
-		public bool convex { get; set; }
 		/// <summary>Front faces only (clockwise winding, as the engine), nearest triangle.</summary>
 		internal override bool Hit(Ray ray, out float dist, out Vector3 point)
 		{
@@ -236,22 +196,13 @@ namespace UnityEngine
 		public Vector3 point { get; set; }
 		public float distance { get; set; }
 		public Collider collider { get; set; }
-		public Vector3 normal { get; set; }
 		public Transform transform => collider?.transform;
-		public Rigidbody rigidbody => null;
 	}
-	public sealed class Rigidbody : Component { public bool isKinematic { get; set; } public bool useGravity { get; set; } }
 
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = -5;
-		public static bool Raycast(Ray ray) => Raycast(ray, out _, float.PositiveInfinity, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray, float maxDistance) => Raycast(ray, out _, maxDistance, DefaultRaycastLayers);
 		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 dir, out RaycastHit hit) => Raycast(new Ray(origin, dir), out hit, float.PositiveInfinity, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 dir, out RaycastHit hit, float maxDistance) => Raycast(new Ray(origin, dir), out hit, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 dir, float maxDistance) => Raycast(new Ray(origin, dir), out _, maxDistance, DefaultRaycastLayers);
 		/// <summary>Nearest enabled collider of an active object hit by the ray (world space).</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
 		{
@@ -268,15 +219,6 @@ namespace UnityEngine
 				}
 			}
 			return any;
-		}
-		public static RaycastHit[] RaycastAll(Ray ray)
-		{
-			var l = new List<RaycastHit>();
-			foreach (var g in Scene.Live())
-				if (g.activeInHierarchy)
-					foreach (var c in g.components)
-						if (c is Collider col && col.enabled && !col.destroyed && col.Hit(ray, out float d, out Vector3 p)) l.Add(new RaycastHit { point = p, distance = d, collider = col });
-			return l.ToArray();
 		}
 	}
 }

@@ -5,19 +5,8 @@ using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
-	public enum TextClipping { Overflow, Clip }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Ignore = 11, Used = 12 }
-	public enum EventModifiers { None = 0, Shift = 1, Control = 2, Alt = 4, Command = 8 }
-
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
-	}
-	public sealed class Font : Object { public Font() { } public Font(string name) { this.name = name; } }
+	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Used = 12 }
+	public enum EventModifiers { Control = 2 }
 
 	public sealed class RectOffset
 	{
@@ -28,55 +17,16 @@ namespace UnityEngine
 		public int vertical => top + bottom;
 	}
 
-	public sealed class GUIStyleState
-	{
-		public Texture2D background { get; set; }
-		public Color textColor { get; set; } = Color.black;
-	}
-
 	public sealed class GUIStyle
 	{
 		public string name { get; set; } = "";
 		public int fontSize { get; set; }
 		public bool richText { get; set; }
 		public bool wordWrap { get; set; }
-		public Font font { get; set; }
-		public FontStyle fontStyle { get; set; }
-		public TextAnchor alignment { get; set; }
-		public TextClipping clipping { get; set; }
-		public ImagePosition imagePosition { get; set; }
-		public Vector2 contentOffset { get; set; }
 		public float fixedWidth { get; set; }
 		public float fixedHeight { get; set; }
-		public bool stretchWidth { get; set; } = true;
-		public bool stretchHeight { get; set; }
 		public RectOffset padding { get; set; } = new RectOffset();
-		public RectOffset margin { get; set; } = new RectOffset();
-		public RectOffset border { get; set; } = new RectOffset();
-		public RectOffset overflow { get; set; } = new RectOffset();
-		public GUIStyleState normal { get; set; } = new GUIStyleState();
-		public GUIStyleState hover { get; set; } = new GUIStyleState();
-		public GUIStyleState active { get; set; } = new GUIStyleState();
-		public GUIStyleState focused { get; set; } = new GUIStyleState();
-		public GUIStyleState onNormal { get; set; } = new GUIStyleState();
-		public GUIStyleState onHover { get; set; } = new GUIStyleState();
-		public GUIStyleState onActive { get; set; } = new GUIStyleState();
-		public GUIStyleState onFocused { get; set; } = new GUIStyleState();
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle o)
-		{
-			name = o.name; fontSize = o.fontSize; richText = o.richText; wordWrap = o.wordWrap; font = o.font; fontStyle = o.fontStyle; alignment = o.alignment;
-			clipping = o.clipping; imagePosition = o.imagePosition; contentOffset = o.contentOffset; fixedWidth = o.fixedWidth; fixedHeight = o.fixedHeight;
-			stretchWidth = o.stretchWidth; stretchHeight = o.stretchHeight;
-			padding = new RectOffset(o.padding.left, o.padding.right, o.padding.top, o.padding.bottom);
-			margin = new RectOffset(o.margin.left, o.margin.right, o.margin.top, o.margin.bottom);
-			border = new RectOffset(o.border.left, o.border.right, o.border.top, o.border.bottom);
-			normal = new GUIStyleState { background = o.normal.background, textColor = o.normal.textColor };
-			hover = new GUIStyleState { background = o.hover.background, textColor = o.hover.textColor };
-			active = new GUIStyleState { background = o.active.background, textColor = o.active.textColor };
-			onNormal = new GUIStyleState { background = o.onNormal.background, textColor = o.onNormal.textColor };
-		}
-		public static implicit operator GUIStyle(string name) => GUI.skin.GetStyle(name);
 		public static GUIStyle none => new GUIStyle { name = "none" };
 
 		internal static readonly Regex Tags = new Regex("</?(size|color|b|i|material|quad)(=[^>]*)?>");
@@ -86,7 +36,6 @@ namespace UnityEngine
 			if (richText && text != null) { var m = Regex.Match(text, "<size=(\\d+)>"); if (m.Success) fs = float.Parse(m.Groups[1].Value); }
 			return fs;
 		}
-		public float lineHeight => Mathf.Round((fontSize > 0 ? fontSize : 14) * 1.2f);
 		/// <summary>Deterministic text metrics: 0.55*fontSize per character, 1.2*fontSize per line, plus padding.</summary>
 		public Vector2 CalcSize(GUIContent c)
 		{
@@ -113,8 +62,6 @@ namespace UnityEngine
 			foreach (var l in t.Split('\n')) n += Math.Max(1, (int)Math.Ceiling(l.Length / perLine));
 			return n * Mathf.Round(fs * 1.2f) + padding.vertical;
 		}
-		public void CalcMinMaxWidth(GUIContent c, out float min, out float max) { min = max = CalcSize(c).x; }
-		public void Draw(Rect r, GUIContent c, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => GUI.Record("Draw", r, c, this);
 		public override string ToString() => "GUIStyle '" + name + "'";
 	}
 
@@ -128,9 +75,6 @@ namespace UnityEngine
 		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
 		public GUIContent(Texture image) { this.image = image; }
 		public GUIContent(Texture image, string tooltip) { this.image = image; this.tooltip = tooltip; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
-		public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
-		public GUIContent(GUIContent o) { text = o.text; image = o.image; tooltip = o.tooltip; }
 		public static GUIContent none => new GUIContent();
 		internal static GUIContent Of(string s) => new GUIContent(s);
 		internal static GUIContent Of(Texture t) => new GUIContent(t);
@@ -139,39 +83,20 @@ namespace UnityEngine
 	public sealed class GUISettings
 	{
 		public Color cursorColor { get; set; } = Color.black;
-		public Color selectionColor { get; set; } = new Color(0.5f, 0.5f, 1f);
-		public float cursorFlashSpeed { get; set; } = 1f;
-		public bool doubleClickSelectsWord { get; set; } = true;
-		public bool tripleClickSelectsLine { get; set; } = true;
 	}
 
-	public sealed class GUISkin : ScriptableObject
+	public sealed class GUISkin : Object
 	{
-		public Font font { get; set; }
 		public GUIStyle box { get; set; } = new GUIStyle { name = "box" };
 		public GUIStyle label { get; set; } = new GUIStyle { name = "label" };
 		public GUIStyle button { get; set; } = new GUIStyle { name = "button" };
 		public GUIStyle toggle { get; set; } = new GUIStyle { name = "toggle" };
 		public GUIStyle textField { get; set; } = new GUIStyle { name = "textfield" };
-		public GUIStyle textArea { get; set; } = new GUIStyle { name = "textarea", wordWrap = true };
 		public GUIStyle window { get; set; } = new GUIStyle { name = "window", padding = new RectOffset(8, 8, 20, 8) };
 		public GUIStyle horizontalSlider { get; set; } = new GUIStyle { name = "horizontalslider" };
 		public GUIStyle horizontalSliderThumb { get; set; } = new GUIStyle { name = "horizontalsliderthumb" };
-		public GUIStyle verticalSlider { get; set; } = new GUIStyle { name = "verticalslider" };
-		public GUIStyle verticalSliderThumb { get; set; } = new GUIStyle { name = "verticalsliderthumb" };
-		public GUIStyle horizontalScrollbar { get; set; } = new GUIStyle { name = "horizontalscrollbar" };
-		public GUIStyle verticalScrollbar { get; set; } = new GUIStyle { name = "verticalscrollbar" };
 		public GUIStyle scrollView { get; set; } = new GUIStyle { name = "scrollview" };
-		public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
 		public GUISettings settings { get; } = new GUISettings();
-		public GUIStyle FindStyle(string n)
-		{
-			foreach (var s in new[] { box, label, button, toggle, textField, textArea, window, horizontalSlider, horizontalSliderThumb, verticalScrollbar, scrollView })
-				if (string.Equals(s.name, n, StringComparison.OrdinalIgnoreCase)) return s;
-			foreach (var s in customStyles) if (s != null && s.name == n) return s;
-			return null;
-		}
-		public GUIStyle GetStyle(string n) => FindStyle(n) ?? GUIStyle.none;
 	}
 
 	public sealed class GUILayoutOption
@@ -188,36 +113,21 @@ namespace UnityEngine
 		/// <summary>Top-left origin, relative to the current group/window/scroll view.</summary>
 		public Vector2 mousePosition { get => rawMouse - GUI.Offset; set => rawMouse = value + GUI.Offset; }
 		public Vector2 delta { get; set; }
-		public int button { get; set; }
-		public int clickCount { get; set; } = 1;
 		public KeyCode keyCode { get; set; }
 		public char character { get; set; }
 		public EventModifiers modifiers { get; set; }
-		public bool shift => (modifiers & EventModifiers.Shift) != 0;
 		public bool control => (modifiers & EventModifiers.Control) != 0;
-		public bool alt => (modifiers & EventModifiers.Alt) != 0;
-		public bool command => (modifiers & EventModifiers.Command) != 0;
 		public bool isKey => rawType == EventType.KeyDown || rawType == EventType.KeyUp;
-		public bool isMouse => rawType == EventType.MouseDown || rawType == EventType.MouseUp || rawType == EventType.MouseDrag || rawType == EventType.MouseMove;
 		public void Use() { type = EventType.Used; }
 		public static Event current { get; set; } = new Event();
 		public Event() { }
 		internal Event(EventType t) { type = rawType = t; }
-		internal Event Fresh() { var e = (Event)MemberwiseClone(); e.type = rawType; return e; }
 	}
 
 	public static class GUIUtility
 	{
-		public static int hotControl { get; set; }
-		public static int keyboardControl { get => GUI.focusKey == null ? 0 : 1; set { if (value == 0) { GUI.focusKey = null; GUI.focusName = ""; } } }
-		public static int GetControlID(FocusType f) => ++GUI.controlIds;
-		public static int GetControlID(int hint, FocusType f) => ++GUI.controlIds;
 		public static void RotateAroundPivot(float angle, Vector2 pivot) { }
-		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot) { }
-		public static Vector2 GUIToScreenPoint(Vector2 p) => p + GUI.Offset;
-		public static Vector2 ScreenToGUIPoint(Vector2 p) => p - GUI.Offset;
 	}
-	public enum FocusType { Native, Keyboard, Passive }
 
 	public static class GUI
 	{
@@ -226,8 +136,7 @@ namespace UnityEngine
 		// ---- state of the current pass ----
 		internal static List<Host.Control> records = new List<Host.Control>(), last = new List<Host.Control>();
 		internal static bool repaint;
-		internal static string target, hot, focusKey, focusName = "", nextName, focusByName, lastName = "";
-		internal static int controlIds;
+		internal static string target, hot, focusKey, focusName = "", nextName, lastName = "";
 		/// <summary>Ctrl+A in the focused field: the next typed character (or Backspace) replaces the whole text.</summary>
 		static bool selectAll;
 		static List<(Vector2 off, Rect clip)> stack = new List<(Vector2, Rect)>();
@@ -248,7 +157,6 @@ namespace UnityEngine
 		public static bool changed { get; set; }
 		public static int depth { get; set; }
 		public static string tooltip { get; set; } = "";
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
 		/// <summary>Runs one pass (an input event or the repaint) over the behaviours that have OnGUI.</summary>
 		internal static void Pass(Event e, List<MonoBehaviour> guis)
@@ -277,7 +185,7 @@ namespace UnityEngine
 			for (int i = last.Count - 1; i >= 0; i--)
 			{
 				var c = last[i];
-				if (c.Kind == "Box" || c.Kind == "Label" || c.Kind == "Texture" || c.Kind == "ScrollView" || c.Kind == "Draw") continue;
+				if (c.Kind == "Box" || c.Kind == "Label" || c.Kind == "Texture" || c.Kind == "ScrollView") continue;
 				if (c.Rect.Contains(p) && c.clip.Contains(p)) return c.key;
 			}
 			return null;
@@ -312,14 +220,13 @@ namespace UnityEngine
 			Rect sr = ToScreen(r);
 			string key = Key(kind, sr), name = nextName ?? "";
 			nextName = null; lastName = name;
-			if (focusByName != null && name == focusByName && kind == "TextField") { focusKey = key; focusByName = null; }
 			if (key == focusKey) focusName = name;
 			if (c != null && !string.IsNullOrEmpty(c.tooltip) && Hover(sr)) tooltip = c.tooltip;
 			if (repaint)
 			{
 				string text = c?.text ?? "";
 				if (text.IndexOf('<') >= 0) text = GUIStyle.Tags.Replace(text, "");
-				records.Add(new Host.Control { Kind = kind, Rect = sr, Text = text, Tooltip = c?.tooltip ?? "", Name = name, Image = c?.image?.name, Value = value, Enabled = enabled, key = key, clip = clip });
+				records.Add(new Host.Control { Kind = kind, Rect = sr, Text = text, Tooltip = c?.tooltip ?? "", Name = name, Value = value, key = key, clip = clip });
 			}
 			return key;
 		}
@@ -335,56 +242,31 @@ namespace UnityEngine
 		}
 
 		public static bool Button(Rect r, string t) => Button(r, GUIContent.Of(t), skin.button);
-		public static bool Button(Rect r, Texture t) => Button(r, GUIContent.Of(t), skin.button);
-		public static bool Button(Rect r, GUIContent c) => Button(r, c, skin.button);
 		public static bool Button(Rect r, string t, GUIStyle s) => Button(r, GUIContent.Of(t), s);
 		public static bool Button(Rect r, Texture t, GUIStyle s) => Button(r, GUIContent.Of(t), s);
 		public static bool Button(Rect r, GUIContent c, GUIStyle s) => Clicked(Record("Button", r, c, s), ToScreen(r));
-		public static bool RepeatButton(Rect r, string t) => Button(r, t);
-		public static bool RepeatButton(Rect r, GUIContent c, GUIStyle s) => Button(r, c, s);
 
 		public static bool Toggle(Rect r, bool v, string t) => Toggle(r, v, GUIContent.Of(t), skin.toggle);
-		public static bool Toggle(Rect r, bool v, Texture t) => Toggle(r, v, GUIContent.Of(t), skin.toggle);
-		public static bool Toggle(Rect r, bool v, GUIContent c) => Toggle(r, v, c, skin.toggle);
-		public static bool Toggle(Rect r, bool v, string t, GUIStyle s) => Toggle(r, v, GUIContent.Of(t), s);
-		public static bool Toggle(Rect r, bool v, Texture t, GUIStyle s) => Toggle(r, v, GUIContent.Of(t), s);
 		public static bool Toggle(Rect r, bool v, GUIContent c, GUIStyle s) => Clicked(Record("Toggle", r, c, s, v ? "on" : "off"), ToScreen(r)) ? !v : v;
 
 		public static void Label(Rect r, string t) => Label(r, GUIContent.Of(t), skin.label);
 		public static void Label(Rect r, Texture t) => Label(r, GUIContent.Of(t), skin.label);
-		public static void Label(Rect r, GUIContent c) => Label(r, c, skin.label);
 		public static void Label(Rect r, string t, GUIStyle s) => Label(r, GUIContent.Of(t), s);
 		public static void Label(Rect r, Texture t, GUIStyle s) => Label(r, GUIContent.Of(t), s);
 		public static void Label(Rect r, GUIContent c, GUIStyle s) => Record("Label", r, c, s);
-		public static void Box(Rect r, string t) => Box(r, GUIContent.Of(t), skin.box);
 		public static void Box(Rect r, Texture t) => Box(r, GUIContent.Of(t), skin.box);
-		public static void Box(Rect r, GUIContent c) => Box(r, c, skin.box);
 		public static void Box(Rect r, string t, GUIStyle s) => Box(r, GUIContent.Of(t), s);
 		public static void Box(Rect r, Texture t, GUIStyle s) => Box(r, GUIContent.Of(t), s);
 		public static void Box(Rect r, GUIContent c, GUIStyle s) => Record("Box", r, c, s);
 		public static void DrawTexture(Rect r, Texture t) => Record("Texture", r, GUIContent.Of(t), GUIStyle.none);
-		public static void DrawTexture(Rect r, Texture t, ScaleMode m) => DrawTexture(r, t);
-		public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alpha) => DrawTexture(r, t);
-		public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alpha, float aspect) => DrawTexture(r, t);
-		public static void DrawTextureWithTexCoords(Rect r, Texture t, Rect uv) => DrawTexture(r, t);
 
-		public static string TextField(Rect r, string t) => TextField(r, t, -1, skin.textField);
 		public static string TextField(Rect r, string t, int max) => TextField(r, t, max, skin.textField);
-		public static string TextField(Rect r, string t, GUIStyle s) => TextField(r, t, -1, s);
 		/// <summary>A press focuses the field; typed characters (and Backspace) from the host go to the focused field.</summary>
 		public static string TextField(Rect r, string t, int max, GUIStyle s) => Edit("TextField", r, t ?? "", max, s);
-		public static string TextArea(Rect r, string t) => Edit("TextField", r, t ?? "", -1, skin.textArea);
-		public static string TextArea(Rect r, string t, int max, GUIStyle s) => Edit("TextField", r, t ?? "", max, s);
-		public static string TextArea(Rect r, string t, GUIStyle s) => Edit("TextField", r, t ?? "", -1, s);
-		public static string PasswordField(Rect r, string t, char mask) => PasswordField(r, t, mask, -1, skin.textField);
-		public static string PasswordField(Rect r, string t, char mask, int max) => PasswordField(r, t, mask, max, skin.textField);
-		public static string PasswordField(Rect r, string t, char mask, GUIStyle s) => PasswordField(r, t, mask, -1, s);
-		public static string PasswordField(Rect r, string t, char mask, int max, GUIStyle s) => Edit("TextField", r, t ?? "", max, s, mask);
 
-		static string Edit(string kind, Rect r, string t, int max, GUIStyle s, char mask = '\0')
+		static string Edit(string kind, Rect r, string t, int max, GUIStyle s)
 		{
-			string shown = mask == '\0' ? t : new string(mask, t.Length);
-			string key = Record(kind, r, new GUIContent(shown), s, shown);
+			string key = Record(kind, r, new GUIContent(t), s, t);
 			var e = Event.current;
 			if (!enabled) return t;
 			if (e.type == EventType.MouseDown && target == key) { focusKey = key; focusName = lastName; selectAll = false; e.Use(); }
@@ -393,7 +275,7 @@ namespace UnityEngine
 				if (e.keyCode == KeyCode.A && e.control) { selectAll = true; e.Use(); return t; }
 				if (e.character == '\b' || e.keyCode == KeyCode.Backspace) { if (selectAll) t = ""; else if (t.Length > 0) t = t.Substring(0, t.Length - 1); changed = true; e.Use(); }
 				else if (e.character >= ' ' && e.character != '\u007f') { if (selectAll) t = ""; if (max < 0 || t.Length < max) { t += e.character; changed = true; } e.Use(); }
-				else if (e.keyCode == KeyCode.None || e.keyCode >= KeyCode.LeftShift && e.keyCode <= KeyCode.LeftAlt || e.keyCode == KeyCode.RightShift) return t;
+				else if (e.keyCode == KeyCode.None || e.keyCode == KeyCode.LeftShift || e.keyCode == KeyCode.LeftControl) return t;
 				selectAll = false;
 			}
 			return t;
@@ -419,24 +301,14 @@ namespace UnityEngine
 			}
 			return v;
 		}
-		public static float VerticalSlider(Rect r, float v, float top, float bottom) => v;
 
 		public static void BeginGroup(Rect r) => BeginGroup(r, GUIContent.none, GUIStyle.none);
-		public static void BeginGroup(Rect r, GUIStyle s) => BeginGroup(r, GUIContent.none, s);
-		public static void BeginGroup(Rect r, string t) => BeginGroup(r, GUIContent.Of(t), GUIStyle.none);
-		public static void BeginGroup(Rect r, string t, GUIStyle s) => BeginGroup(r, GUIContent.Of(t), s);
-		public static void BeginGroup(Rect r, Texture t) => BeginGroup(r, GUIContent.Of(t), GUIStyle.none);
 		public static void BeginGroup(Rect r, GUIContent c, GUIStyle s)
 		{
 			if (!string.IsNullOrEmpty(c.text) || c.image != null) Record("Box", r, c, s);
 			Push(r.position, ToScreen(r));
 		}
 		public static void EndGroup() => Pop();
-
-		public static Vector2 BeginScrollView(Rect r, Vector2 pos, Rect view) => BeginScrollView(r, pos, view, false, false);
-		public static Vector2 BeginScrollView(Rect r, Vector2 pos, Rect view, bool alwaysH, bool alwaysV) => Scroll(r, pos, view.height);
-		public static void EndScrollView() => EndScroll(-1f);
-		public static void EndScrollView(bool handleScrollWheel) => EndScroll(-1f);
 
 		/// <summary>Scroll view: content offset by the scroll position; the wheel over it scrolls (20 px per unit of Event.delta.y).</summary>
 		internal static Vector2 Scroll(Rect r, Vector2 pos, float contentH)
@@ -468,10 +340,6 @@ namespace UnityEngine
 		static bool IsIn(string key, Vector2 p) { var s = key.Split('|'); return new Rect(float.Parse(s[1]), float.Parse(s[2]), float.Parse(s[3]), float.Parse(s[4])).Contains(p) && clip.Contains(p); }
 
 		public static Rect Window(int id, Rect r, WindowFunction f, string t) => Window(id, r, f, GUIContent.Of(t), skin.window);
-		public static Rect Window(int id, Rect r, WindowFunction f, Texture t) => Window(id, r, f, GUIContent.Of(t), skin.window);
-		public static Rect Window(int id, Rect r, WindowFunction f, GUIContent c) => Window(id, r, f, c, skin.window);
-		public static Rect Window(int id, Rect r, WindowFunction f, string t, GUIStyle s) => Window(id, r, f, GUIContent.Of(t), s);
-		public static Rect Window(int id, Rect r, WindowFunction f, Texture t, GUIStyle s) => Window(id, r, f, GUIContent.Of(t), s);
 		/// <summary>Windows are drawn after the OnGUI that declares them (on top), with their content offset by the window position.
 		/// Ids are unique: a later call with the same id in the same OnGUI takes that window over.</summary>
 		public static Rect Window(int id, Rect r, WindowFunction f, GUIContent c, GUIStyle s)
@@ -481,92 +349,35 @@ namespace UnityEngine
 			if (i >= 0) windows[i] = w; else windows.Add(w);
 			return r;
 		}
-		public static Rect ModalWindow(int id, Rect r, WindowFunction f, string t) => Window(id, r, f, t);
-		public static void DragWindow() { }
-		public static void DragWindow(Rect r) { }
-		public static void BringWindowToFront(int id) { }
-		public static void BringWindowToBack(int id) { }
-		public static void FocusWindow(int id) { }
-		public static void UnfocusWindow() { }
 
 		public static void SetNextControlName(string name) { nextName = name; }
 		public static string GetNameOfFocusedControl() => focusKey == null ? "" : focusName ?? "";
-		public static void FocusControl(string name) { if (string.IsNullOrEmpty(name)) { focusKey = null; focusName = ""; } else focusByName = name; }
 	}
 
 	public static class GUILayout
 	{
-		sealed class Group { public Rect area; public float y, x, maxY; public bool horizontal; public float lineH; }
+		sealed class Group { public Rect area; public float y, maxY; }
 		static List<Group> groups = new List<Group>();
 		static Group Cur => groups[groups.Count - 1];
 		internal static void Reset(Rect area) { groups.Clear(); groups.Add(new Group { area = area }); }
 
 		public static GUILayoutOption Width(float w) => new GUILayoutOption(0, w);
 		public static GUILayoutOption Height(float h) => new GUILayoutOption(1, h);
-		public static GUILayoutOption MinWidth(float w) => new GUILayoutOption(2, w);
-		public static GUILayoutOption MinHeight(float h) => new GUILayoutOption(3, h);
-		public static GUILayoutOption MaxWidth(float w) => new GUILayoutOption(4, w);
-		public static GUILayoutOption MaxHeight(float h) => new GUILayoutOption(5, h);
-		public static GUILayoutOption ExpandWidth(bool e) => new GUILayoutOption(6, e ? 1 : 0);
-		public static GUILayoutOption ExpandHeight(bool e) => new GUILayoutOption(7, e ? 1 : 0);
 
-		/// <summary>Next rect of the current layout group: Width/Height options, else the text size (full width in vertical groups).</summary>
+		/// <summary>Next rect of the current layout group: Width/Height options, else the full width and the text height.</summary>
 		static Rect Next(GUIContent c, GUIStyle s, GUILayoutOption[] o)
 		{
 			var g = Cur;
 			float? w = null, h = null;
 			foreach (var op in o ?? new GUILayoutOption[0]) { if (op.kind == 0) w = op.value; else if (op.kind == 1) h = op.value; }
-			Vector2 size = c != null ? s.CalcSize(c) : Vector2.zero;
-			float ww = w ?? (g.horizontal ? size.x : Mathf.Max(0, g.area.width));
+			float ww = w ?? Mathf.Max(0, g.area.width);
 			float hh = h ?? (c != null ? s.CalcHeight(c, ww) : 0);
-			Rect r;
-			if (g.horizontal) { r = new Rect(g.area.x + g.x, g.area.y + g.y, ww, hh); g.x += ww + 4; g.lineH = Mathf.Max(g.lineH, hh); g.maxY = Mathf.Max(g.maxY, g.y + g.lineH); }
-			else { r = new Rect(g.area.x, g.area.y + g.y, ww, hh); g.y += hh + 2; g.maxY = Mathf.Max(g.maxY, g.y); }
+			Rect r = new Rect(g.area.x, g.area.y + g.y, ww, hh); g.y += hh + 2; g.maxY = Mathf.Max(g.maxY, g.y);
 			return r;
 		}
-		public static Rect GetRect(float w, float h) => Next(null, GUIStyle.none, new[] { Width(w), Height(h) });
-		public static Rect GetRect(GUIContent c, GUIStyle s, params GUILayoutOption[] o) => Next(c, s, o);
 
 		public static void Label(string t, params GUILayoutOption[] o) => Label(GUIContent.Of(t), GUI.skin.label, o);
-		public static void Label(Texture t, params GUILayoutOption[] o) => Label(GUIContent.Of(t), GUI.skin.label, o);
-		public static void Label(string t, GUIStyle s, params GUILayoutOption[] o) => Label(GUIContent.Of(t), s, o);
 		public static void Label(GUIContent c, GUIStyle s, params GUILayoutOption[] o) => GUI.Label(Next(c, s, o), c, s);
-		public static void Box(string t, params GUILayoutOption[] o) => GUI.Box(Next(GUIContent.Of(t), GUI.skin.box, o), t);
-		public static bool Button(string t, params GUILayoutOption[] o) => GUI.Button(Next(GUIContent.Of(t), GUI.skin.button, o), t);
-		public static bool Button(string t, GUIStyle s, params GUILayoutOption[] o) => GUI.Button(Next(GUIContent.Of(t), s, o), t, s);
-		public static bool Button(Texture t, GUIStyle s, params GUILayoutOption[] o) => GUI.Button(Next(GUIContent.Of(t), s, o), t, s);
-		public static bool Toggle(bool v, string t, params GUILayoutOption[] o) => GUI.Toggle(Next(GUIContent.Of(t), GUI.skin.toggle, o), v, t);
-		public static string TextField(string t, params GUILayoutOption[] o) => GUI.TextField(Next(GUIContent.Of(t), GUI.skin.textField, o), t);
-		public static void Space(float px) { if (Cur.horizontal) Cur.x += px; else { Cur.y += px; Cur.maxY = Mathf.Max(Cur.maxY, Cur.y); } }
-		public static void FlexibleSpace() { }
-
-		public static void BeginHorizontal(params GUILayoutOption[] o) => Begin(true, o);
-		public static void BeginHorizontal(GUIStyle s, params GUILayoutOption[] o) => Begin(true, o);
-		public static void EndHorizontal() => End();
-		public static void BeginVertical(params GUILayoutOption[] o) => Begin(false, o);
-		public static void BeginVertical(GUIStyle s, params GUILayoutOption[] o) => Begin(false, o);
-		public static void EndVertical() => End();
-		static void Begin(bool horizontal, GUILayoutOption[] o)
-		{
-			var p = Cur;
-			float w = p.horizontal ? 0 : p.area.width;
-			foreach (var op in o) if (op.kind == 0) w = op.value;
-			groups.Add(new Group { area = new Rect(p.area.x + (p.horizontal ? p.x : 0), p.area.y + p.y, w, 0), horizontal = horizontal });
-		}
-		static void End()
-		{
-			if (groups.Count < 2) return;
-			var g = Cur; groups.RemoveAt(groups.Count - 1);
-			var p = Cur;
-			float h = g.horizontal ? g.lineH : g.maxY, w = g.horizontal ? g.x : g.area.width;
-			if (p.horizontal) { p.x += w + 4; p.lineH = Mathf.Max(p.lineH, h); p.maxY = Mathf.Max(p.maxY, p.y + p.lineH); }
-			else { p.y += h + 2; p.maxY = Mathf.Max(p.maxY, p.y); }
-		}
-
-		public static void BeginArea(Rect r) { GUI.BeginGroup(r); groups.Add(new Group { area = new Rect(0, 0, r.width, r.height) }); }
-		public static void BeginArea(Rect r, GUIStyle s) => BeginArea(r);
-		public static void BeginArea(Rect r, string t, GUIStyle s) => BeginArea(r);
-		public static void EndArea() { if (groups.Count > 1) groups.RemoveAt(groups.Count - 1); GUI.EndGroup(); }
 
 		public static Vector2 BeginScrollView(Vector2 pos, params GUILayoutOption[] o) => BeginScrollView(pos, GUI.skin.scrollView, o);
 		public static Vector2 BeginScrollView(Vector2 pos, GUIStyle s, params GUILayoutOption[] o)
@@ -589,5 +400,5 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
 	/// <summary>The UI text component (only the namespace is imported by the scripts).</summary>
-	public class Text : Behaviour { public string text { get; set; } = ""; }
+	public class Text : Behaviour { }
 }

@@ -6,18 +6,10 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
-		Plus = 43, Comma = 44, Minus = 45, Period = 46, Slash = 47,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		Equals = 61,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		None = 0, Backspace = 8, Return = 13,
+		A = 97, D = 100, E = 101, G = 103, I = 105, K = 107, O = 111, R = 114, S = 115, W = 119, Z = 122,
 		Delete = 127,
-		Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
-		KeypadPeriod = 266, KeypadDivide, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter, KeypadEquals,
-		UpArrow = 273, DownArrow, RightArrow, LeftArrow, Insert, Home, End, PageUp, PageDown,
-		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-		RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-		Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6
+		LeftShift = 304, LeftControl = 306
 	}
 
 	/// <summary>Input as the scripts read it, fed by <see cref="Host"/>. mousePosition has a bottom-left origin.</summary>
@@ -27,31 +19,15 @@ namespace UnityEngine
 		internal static Vector2 mouseDelta;
 		internal static float wheel;
 		internal static HashSet<int> held = new HashSet<int>(), down = new HashSet<int>(), up = new HashSet<int>();
-		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
-		internal static string typed = "";
+		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition => new Vector3(mouse.x, Screen.height - mouse.y, 0f);
-		public static Vector2 mouseScrollDelta => new Vector2(0, wheel * 10f);
-		public static bool mousePresent => true;
 		public static bool GetMouseButton(int b) => held.Contains(b);
 		public static bool GetMouseButtonDown(int b) => down.Contains(b);
 		public static bool GetMouseButtonUp(int b) => up.Contains(b);
 		public static bool GetKey(KeyCode k) => keys.Contains(k);
 		public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
-		public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
-		public static bool GetKey(string k) => GetKey(Parse(k));
-		public static bool GetKeyDown(string k) => GetKeyDown(Parse(k));
-		public static bool GetKeyUp(string k) => GetKeyUp(Parse(k));
-		public static bool anyKey => keys.Count > 0 || held.Count > 0;
-		public static bool anyKeyDown => keysDown.Count > 0 || down.Count > 0;
-		public static string inputString => typed;
-		public static int touchCount => 0;
-		public static bool multiTouchEnabled { get; set; }
-		public static bool GetButton(string n) => false;
-		public static bool GetButtonDown(string n) => false;
-		public static bool GetButtonUp(string n) => false;
-		public static float GetAxisRaw(string n) => GetAxis(n);
-		/// <summary>"Mouse ScrollWheel" (wheel units), "Mouse X"/"Mouse Y" (0.1 per pixel, y up), "Horizontal"/"Vertical" (arrows, WASD).</summary>
+		/// <summary>"Mouse ScrollWheel" (wheel units), "Mouse X"/"Mouse Y" (0.1 per pixel, y up).</summary>
 		public static float GetAxis(string n)
 		{
 			switch (n)
@@ -59,16 +35,8 @@ namespace UnityEngine
 				case "Mouse ScrollWheel": return wheel;
 				case "Mouse X": return mouseDelta.x * 0.1f;
 				case "Mouse Y": return -mouseDelta.y * 0.1f;
-				case "Horizontal": return (GetKey(KeyCode.RightArrow) || GetKey(KeyCode.D) ? 1f : 0f) - (GetKey(KeyCode.LeftArrow) || GetKey(KeyCode.A) ? 1f : 0f);
-				case "Vertical": return (GetKey(KeyCode.UpArrow) || GetKey(KeyCode.W) ? 1f : 0f) - (GetKey(KeyCode.DownArrow) || GetKey(KeyCode.S) ? 1f : 0f);
 				default: return 0f;
 			}
-		}
-		static KeyCode Parse(string k)
-		{
-			string s = k.Replace(" ", "");
-			if (s == "enter") return KeyCode.Return;
-			return Enum.TryParse(s, true, out KeyCode c) ? c : KeyCode.None;
 		}
 	}
 
@@ -86,17 +54,13 @@ namespace UnityEngine
 			public string Kind;
 			/// <summary>Screen rect in GUI coordinates (top-left origin), after group, window and scroll offsets.</summary>
 			public Rect Rect;
-			/// <summary>Text of the content, rich-text tags removed (a password field shows its mask).</summary>
+			/// <summary>Text of the content, rich-text tags removed.</summary>
 			public string Text;
 			public string Tooltip;
 			/// <summary>Name given by GUI.SetNextControlName, or "".</summary>
 			public string Name;
-			/// <summary>Name of the content's texture, or null.</summary>
-			public string Image;
 			/// <summary>Toggle: "on"/"off"; Slider: its value; TextField: its text; else null.</summary>
 			public string Value;
-			/// <summary>GUI.enabled when drawn.</summary>
-			public bool Enabled;
 			internal string key; internal Rect clip;
 			public override string ToString() => Kind + " " + Rect + " \"" + Text + "\"" + (Tooltip != "" ? " tip=\"" + Tooltip + "\"" : "") + (Name != "" ? " name=" + Name : "") + (Value != null ? " value=" + Value : "");
 		}
@@ -119,10 +83,6 @@ namespace UnityEngine
 		public static IReadOnlyList<GameObject> Objects => Scene.Live();
 		/// <summary>Number of script exceptions caught (each is logged through Log, and the frame goes on).</summary>
 		public static int Exceptions;
-		/// <summary>Number of frames run.</summary>
-		public static int FrameCount => Time.frameCount;
-		/// <summary>Name of the focused text field (GUI.GetNameOfFocusedControl).</summary>
-		public static string FocusedControl => GUI.GetNameOfFocusedControl();
 
 		static readonly List<(EventType type, int button, KeyCode key, char ch, float x, float y)> queue = new List<(EventType, int, KeyCode, char, float, float)>();
 		static GameObject over, pressed;
@@ -169,8 +129,8 @@ namespace UnityEngine
 			Scene.RunCoroutines(true);
 			Scene.FlushDestroyed();
 			Time.now += TimeStep; Time.real += TimeStep;
-			Input.down.Clear(); Input.up.Clear(); Input.keysDown.Clear(); Input.keysUp.Clear();
-			Input.wheel = 0; Input.mouseDelta = Vector2.zero; Input.typed = "";
+			Input.down.Clear(); Input.up.Clear(); Input.keysDown.Clear();
+			Input.wheel = 0; Input.mouseDelta = Vector2.zero;
 		}
 
 		/// <summary>
@@ -202,9 +162,7 @@ namespace UnityEngine
 		static List<Event> ApplyInput()
 		{
 			var events = new List<Event>();
-			EventModifiers Mods() => (Input.keys.Contains(KeyCode.LeftShift) || Input.keys.Contains(KeyCode.RightShift) ? EventModifiers.Shift : 0)
-				| (Input.keys.Contains(KeyCode.LeftControl) || Input.keys.Contains(KeyCode.RightControl) ? EventModifiers.Control : 0)
-				| (Input.keys.Contains(KeyCode.LeftAlt) || Input.keys.Contains(KeyCode.RightAlt) ? EventModifiers.Alt : 0);
+			EventModifiers Mods() => Input.keys.Contains(KeyCode.LeftControl) ? EventModifiers.Control : 0;
 			foreach (var q in queue)
 			{
 				Event e = null;
@@ -213,28 +171,27 @@ namespace UnityEngine
 					case EventType.MouseMove:
 						var p = new Vector2(q.x, q.y);
 						Input.mouseDelta += p - Input.mouse;
-						if (Input.held.Count > 0) { int b = 0; foreach (int h in Input.held) { b = h; break; } e = new Event(EventType.MouseDrag) { button = b, delta = p - Input.mouse }; }
+						if (Input.held.Count > 0) e = new Event(EventType.MouseDrag) { delta = p - Input.mouse };
 						Input.mouse = p;
 						break;
 					case EventType.MouseDown:
 						Input.held.Add(q.button); Input.down.Add(q.button);
-						e = new Event(EventType.MouseDown) { button = q.button };
+						e = new Event(EventType.MouseDown);
 						break;
 					case EventType.MouseUp:
 						Input.held.Remove(q.button); Input.up.Add(q.button);
-						e = new Event(EventType.MouseUp) { button = q.button };
+						e = new Event(EventType.MouseUp);
 						break;
 					case EventType.ScrollWheel:
 						Input.wheel += q.x;
 						e = new Event(EventType.ScrollWheel) { delta = new Vector2(0, -q.x * 30f) };
 						break;
 					case EventType.KeyDown:
-						if (q.button == -1) Input.typed += q.ch;
-						else { Input.keys.Add(q.key); Input.keysDown.Add(q.key); }
+						if (q.button != -1) { Input.keys.Add(q.key); Input.keysDown.Add(q.key); }
 						e = new Event(EventType.KeyDown) { keyCode = q.key, character = q.ch };
 						break;
 					case EventType.KeyUp:
-						Input.keys.Remove(q.key); Input.keysUp.Add(q.key);
+						Input.keys.Remove(q.key);
 						e = new Event(EventType.KeyUp) { keyCode = q.key };
 						break;
 				}

@@ -8,24 +8,16 @@ namespace UnityEngine
 	public sealed class Mesh : Object
 	{
 		Vector3[] v = new Vector3[0], n = new Vector3[0];
-		Vector2[] uv_ = new Vector2[0], uv2_ = new Vector2[0];
-		Color[] col = new Color[0];
+		Vector2[] uv_ = new Vector2[0];
 		int[] tri = new int[0];
 		public Mesh() { name = ""; }
 		public Vector3[] vertices { get => (Vector3[])v.Clone(); set { v = (Vector3[])value.Clone(); RecalculateBounds(); } }
 		public Vector3[] normals { get => (Vector3[])n.Clone(); set => n = (Vector3[])value.Clone(); }
 		public Vector2[] uv { get => (Vector2[])uv_.Clone(); set => uv_ = (Vector2[])value.Clone(); }
-		public Vector2[] uv2 { get => (Vector2[])uv2_.Clone(); set => uv2_ = (Vector2[])value.Clone(); }
-		public Color[] colors { get => (Color[])col.Clone(); set => col = (Color[])value.Clone(); }
-		public Vector4[] tangents { get; set; } = new Vector4[0];
 		public int[] triangles { get => (int[])tri.Clone(); set => tri = (int[])value.Clone(); }
-		public int vertexCount => v.Length;
-		public int subMeshCount { get => 1; set { } }
 		public Bounds bounds { get; set; }
-		public int[] GetTriangles(int sub) => triangles;
-		public void SetTriangles(int[] t, int sub) => triangles = t;
 		public void Clear() => Clear(true);
-		public void Clear(bool keepVertexLayout) { v = new Vector3[0]; n = new Vector3[0]; uv_ = new Vector2[0]; uv2_ = new Vector2[0]; col = new Color[0]; tri = new int[0]; }
+		public void Clear(bool keepVertexLayout) { v = new Vector3[0]; n = new Vector3[0]; uv_ = new Vector2[0]; tri = new int[0]; }
 		public void RecalculateBounds()
 		{
 			if (v.Length == 0) { bounds = new Bounds(); return; }
@@ -44,9 +36,7 @@ namespace UnityEngine
 			for (int i = 0; i < nn.Length; i++) nn[i] = nn[i].normalized;
 			n = nn;
 		}
-		public void Optimize() { }
-		public void MarkDynamic() { }
-		internal override Object CloneAsset() { var m = new Mesh { name = name }; m.v = v; m.n = n; m.uv_ = uv_; m.uv2_ = uv2_; m.col = col; m.tri = tri; m.bounds = bounds; return m; }
+		internal override Object CloneAsset() { var m = new Mesh { name = name }; m.v = v; m.n = n; m.uv_ = uv_; m.tri = tri; m.bounds = bounds; return m; }
 
 		/// <summary>Combines meshes; with useMatrices the vertices are put through each instance's transform.</summary>
 		public void CombineMeshes(CombineInstance[] parts, bool mergeSubMeshes = true, bool useMatrices = true)
@@ -100,19 +90,18 @@ namespace UnityEngine
 			}
 			else
 			{
-				bool quad = type == PrimitiveType.Quad;
-				int cells = quad ? 1 : 10; float size = quad ? 1f : 10f;
+				int cells = 10; float size = 10f;
 				for (int i = 0; i <= cells; i++)
 					for (int j = 0; j <= cells; j++)
 					{
 						float x = size / 2 - size * j / cells, z = size / 2 - size * i / cells;
-						vs.Add(quad ? new Vector3(-x, -z, 0) : new Vector3(x, 0, z)); ns.Add(quad ? Vector3.back : Vector3.up); us.Add(new Vector2((float)j / cells, (float)i / cells));
+						vs.Add(new Vector3(x, 0, z)); ns.Add(Vector3.up); us.Add(new Vector2((float)j / cells, (float)i / cells));
 					}
 				for (int i = 0; i < cells; i++)
 					for (int j = 0; j < cells; j++)
 					{
 						int a = i * (cells + 1) + j, b = a + cells + 1;
-						ts.AddRange(quad ? new[] { a, b + 1, a + 1, a, b, b + 1 } : new[] { a, b, a + 1, a + 1, b, b + 1 });
+						ts.AddRange(new[] { a, b, a + 1, a + 1, b, b + 1 });
 					}
 			}
 			var m = new Mesh { name = type.ToString() };
@@ -124,22 +113,15 @@ namespace UnityEngine
 
 	public struct Matrix4x4
 	{
-		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
-		public static Matrix4x4 identity => new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 };
-		public static Matrix4x4 TRS(Vector3 p, Quaternion q, Vector3 s)
-		{
-			Vector3 x = q * new Vector3(s.x, 0, 0), y = q * new Vector3(0, s.y, 0), z = q * new Vector3(0, 0, s.z);
-			return new Matrix4x4 { m00 = x.x, m10 = x.y, m20 = x.z, m01 = y.x, m11 = y.y, m21 = y.z, m02 = z.x, m12 = z.y, m22 = z.z, m03 = p.x, m13 = p.y, m23 = p.z, m33 = 1 };
-		}
+		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23;
+		public static Matrix4x4 identity => new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1 };
 		public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03, m10 * p.x + m11 * p.y + m12 * p.z + m13, m20 * p.x + m21 * p.y + m22 * p.z + m23);
-		public Vector3 MultiplyPoint(Vector3 p) => MultiplyPoint3x4(p);
 		public Vector3 MultiplyVector(Vector3 p) => new Vector3(m00 * p.x + m01 * p.y + m02 * p.z, m10 * p.x + m11 * p.y + m12 * p.z, m20 * p.x + m21 * p.y + m22 * p.z);
 	}
 
 	public struct CombineInstance
 	{
 		public Mesh mesh { get; set; }
-		public int subMeshIndex { get; set; }
 		/// <summary>Defaults to identity when never set.</summary>
 		public Matrix4x4 transform { get => m_set ? m_t : Matrix4x4.identity; set { m_t = value; m_set = true; } }
 		Matrix4x4 m_t; bool m_set;
@@ -171,36 +153,19 @@ namespace UnityEngine
 		public Texture mainTexture { get; set; }
 		public Vector2 mainTextureScale { get; set; } = Vector2.one;
 		public Vector2 mainTextureOffset { get; set; } = Vector2.zero;
-		public int renderQueue { get; set; } = 2000;
 		public Material(Shader s) { shader = s; name = s?.name ?? ""; }
 		public Material(Material m) { shader = m.shader; color = m.color; mainTexture = m.mainTexture; mainTextureScale = m.mainTextureScale; mainTextureOffset = m.mainTextureOffset; props = new Dictionary<string, object>(m.props); name = m.name; }
-		public Material(string contents) { shader = Shader.Find(contents); }
-		public void SetColor(string p, Color c) { if (p == "_Color") color = c; else props[p] = c; }
-		public Color GetColor(string p) => p == "_Color" ? color : props.TryGetValue(p, out var v) ? (Color)v : Color.black;
 		public void SetTexture(string p, Texture t) { if (p == "_MainTex") mainTexture = t; else props[p] = t; }
-		public Texture GetTexture(string p) => p == "_MainTex" ? mainTexture : props.TryGetValue(p, out var v) ? (Texture)v : null;
 		public void SetFloat(string p, float f) => props[p] = f;
-		public float GetFloat(string p) => props.TryGetValue(p, out var v) ? (float)v : 0f;
-		public void SetTextureScale(string p, Vector2 s) { if (p == "_MainTex") mainTextureScale = s; else props[p + "_ST"] = s; }
-		public Vector2 GetTextureScale(string p) => p == "_MainTex" ? mainTextureScale : props.TryGetValue(p + "_ST", out var v) ? (Vector2)v : Vector2.one;
-		public void SetTextureOffset(string p, Vector2 o) { if (p == "_MainTex") mainTextureOffset = o; else props[p + "_OF"] = o; }
-		public bool HasProperty(string p) => true;
-		public void EnableKeyword(string k) { }
-		public void DisableKeyword(string k) { }
 		internal override Object CloneAsset() => new Material(this);
 	}
 
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, DXT1 = 10, DXT5 = 12 }
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
 
 	public class Texture : Object
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; } = 1;
 	}
 
 	/// <summary>Pixels are kept bottom row first, as in the engine.</summary>
@@ -213,24 +178,13 @@ namespace UnityEngine
 		public override int width { get => base.width; set { } }
 		public override int height { get => base.height; set { } }
 		public bool Resize(int w, int h) { base.width = w; base.height = h; px = new Color[Math.Max(0, w * h)]; for (int i = 0; i < px.Length; i++) px[i] = new Color(0, 0, 0, 1); return true; }
-		public bool Resize(int w, int h, TextureFormat f, bool mip) => Resize(w, h);
-		public Color GetPixel(int x, int y) { x = Mathf.Clamp(x, 0, width - 1); y = Mathf.Clamp(y, 0, height - 1); return px.Length == 0 ? Color.clear : px[y * width + x]; }
-		public Color GetPixelBilinear(float u, float v) => GetPixel((int)(u * width), (int)(v * height));
 		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) px[y * width + x] = c; }
-		public Color[] GetPixels() => (Color[])px.Clone();
-		public void SetPixels(Color[] c) { Array.Copy(c, px, Math.Min(c.Length, px.Length)); }
-		public Color32[] GetPixels32() { var a = new Color32[px.Length]; for (int i = 0; i < a.Length; i++) a[i] = px[i]; return a; }
-		public void SetPixels32(Color32[] c) { for (int i = 0; i < Math.Min(c.Length, px.Length); i++) px[i] = c[i]; }
 		public void Apply() { }
-		public void Apply(bool mip) { }
-		public void Apply(bool mip, bool noLongerReadable) { }
-		public void Compress(bool hq) { }
 		/// <summary>No renderer: the screen reads as blank (black) pixels.</summary>
 		public void ReadPixels(Rect src, int dx, int dy)
 		{
 			for (int y = 0; y < (int)src.height; y++) for (int x = 0; x < (int)src.width; x++) SetPixel(dx + x, dy + y, new Color(0, 0, 0, 1));
 		}
-		public void ReadPixels(Rect src, int dx, int dy, bool mip) => ReadPixels(src, dx, dy);
 
 		public byte[] EncodeToPNG()
 		{
@@ -244,15 +198,6 @@ namespace UnityEngine
 				}
 			using var ms = new MemoryStream();
 			new StbImageWriteSharp.ImageWriter().WritePng(data, width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, ms);
-			return ms.ToArray();
-		}
-		public byte[] EncodeToJPG() => EncodeToJPG(75);
-		public byte[] EncodeToJPG(int quality)
-		{
-			var data = new byte[width * height * 4];
-			for (int y = 0; y < height; y++) for (int x = 0; x < width; x++) { Color32 c = px[(height - 1 - y) * width + x]; int i = (y * width + x) * 4; data[i] = c.r; data[i + 1] = c.g; data[i + 2] = c.b; data[i + 3] = c.a; }
-			using var ms = new MemoryStream();
-			new StbImageWriteSharp.ImageWriter().WriteJpg(data, width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, ms, quality);
 			return ms.ToArray();
 		}
 
@@ -272,13 +217,6 @@ namespace UnityEngine
 				}
 			return true;
 		}
-		public bool LoadImage(byte[] bytes, bool markNonReadable) => LoadImage(bytes);
 		internal override Object CloneAsset() { var t = new Texture2D(width, height, format, false) { name = name }; t.px = (Color[])px.Clone(); return t; }
-	}
-
-	public sealed class RenderTexture : Texture
-	{
-		public static RenderTexture active { get; set; }
-		public RenderTexture(int w, int h, int depth) { width = w; height = h; }
 	}
 }

@@ -12,12 +12,7 @@ namespace UnityEngine
 	{
 		internal List<(string name, string value)> fields = new List<(string, string)>();
 		internal List<(string name, byte[] data, string file, string mime)> files = new List<(string, byte[], string, string)>();
-		public Dictionary<string, string> headers { get; } = new Dictionary<string, string>();
 		public void AddField(string name, string value) => fields.Add((name, value ?? ""));
-		public void AddField(string name, string value, Encoding e) => AddField(name, value);
-		public void AddField(string name, int value) => AddField(name, value.ToString());
-		public void AddBinaryData(string name, byte[] data) => AddBinaryData(name, data, "file.dat", "application/octet-stream");
-		public void AddBinaryData(string name, byte[] data, string fileName) => AddBinaryData(name, data, fileName, "application/octet-stream");
 		public void AddBinaryData(string name, byte[] data, string fileName, string mimeType) => files.Add((name, data ?? new byte[0], fileName ?? "file.dat", mimeType ?? "application/octet-stream"));
 		/// <summary>multipart/form-data when binary data was added, else application/x-www-form-urlencoded.</summary>
 		internal HttpContent Content()
@@ -38,35 +33,21 @@ namespace UnityEngine
 			}
 			return mp;
 		}
-		public byte[] data { get { using var c = Content(); return c.ReadAsByteArrayAsync().Result; } }
 	}
 
 	/// <summary>A request started at construction; every result member waits for it (runs stay deterministic).</summary>
-	public sealed class WWW : IDisposable
+	public sealed class WWW
 	{
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
 		readonly Task task;
 		byte[] body = new byte[0];
 		string err;
-		Texture2D tex;
 		AssetBundle bundle;
 		public string url { get; }
 		public Dictionary<string, string> responseHeaders { get; } = new Dictionary<string, string>();
 
 		public WWW(string url) : this(url, (WWWForm)null) { }
 		public WWW(string url, WWWForm form) { this.url = url; task = Run(form?.Content(), form != null); }
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
-		{
-			this.url = url;
-			HttpContent c = null;
-			if (postData != null)
-			{
-				c = new ByteArrayContent(postData);
-				if (headers != null) foreach (var kv in headers) c.Headers.TryAddWithoutValidation(kv.Key, kv.Value);
-			}
-			task = Run(c, postData != null);
-		}
 
 		async Task Run(HttpContent content, bool post)
 		{
@@ -83,23 +64,13 @@ namespace UnityEngine
 		}
 
 		internal void Wait() { try { task.Wait(); } catch (Exception) { } }
-		public bool isDone { get { Wait(); return true; } }
-		public float progress { get { Wait(); return 1f; } }
-		public float uploadProgress { get { Wait(); return 1f; } }
 		/// <summary>Null when the request succeeded; the message when unreachable or the status is 400 or more.</summary>
 		public string error { get { Wait(); return err; } }
-		public byte[] bytes { get { Wait(); return body; } }
-		public int bytesDownloaded => bytes.Length;
 		public string text { get { Wait(); return Encoding.UTF8.GetString(body); } }
 		/// <summary>A new texture decoded from the answer (a 2x2 texture when it is not an image).</summary>
 		public Texture2D texture { get { Wait(); var t = new Texture2D(2, 2) { name = Path.GetFileName(url) }; t.LoadImage(body); return t; } }
-		public Texture2D textureNonReadable => texture;
-		public void LoadImageIntoTexture(Texture2D t) { Wait(); t.LoadImage(body); }
 		public AssetBundle assetBundle { get { Wait(); if (err != null) return null; return bundle ??= new AssetBundle(Path.GetFileNameWithoutExtension(new Uri(url, UriKind.RelativeOrAbsolute).IsAbsoluteUri ? new Uri(url).AbsolutePath : url)); } }
-		public void Dispose() { }
 		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
-		public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
 	}
 
 	/// <summary>No real bundles: every asset is a placeholder cube object (not in the scene; Instantiate puts a copy in it).</summary>
@@ -108,14 +79,5 @@ namespace UnityEngine
 		Object main;
 		internal AssetBundle(string name) { this.name = name; }
 		public Object mainAsset => main ??= Scene.Primitive(PrimitiveType.Cube, name, false);
-		public Object Load(string n) => n == name ? mainAsset : Scene.Primitive(PrimitiveType.Cube, n, false);
-		public Object Load(string n, Type t) => Load(n);
-		public Object LoadAsset(string n) => Load(n);
-		public T LoadAsset<T>(string n) where T : Object => Load(n) as T;
-		public Object[] LoadAll() => new[] { mainAsset };
-		public bool Contains(string n) => true;
-		public void Unload(bool all) { }
-		public static AssetBundle LoadFromMemory(byte[] b) => new AssetBundle("bundle");
-		public static AssetBundle CreateFromMemoryImmediate(byte[] b) => new AssetBundle("bundle");
 	}
 }

@@ -6,10 +6,8 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-	public enum Space { World, Self }
+	public enum PrimitiveType { Sphere, Cube, Plane }
+	public enum Space { Self }
 
 	public class Object
 	{
@@ -18,7 +16,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		string m_name = "";
 		public virtual string name { get => m_name; set => m_name = value; }
-		public int GetInstanceID() => id;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 		public override bool Equals(object o) => o is Object x ? this == x : (o == null && destroyed);
 		public override int GetHashCode() => id;
@@ -26,18 +23,12 @@ namespace UnityEngine
 		static bool Dead(Object o) => (object)o == null || o.destroyed;
 		public static bool operator ==(Object a, Object b) => Dead(a) && Dead(b) || (object)a == (object)b && !Dead(a);
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object o) => !Dead(o);
 
 		public static void Destroy(Object o) => Scene.Destroy(o, false);
-		public static void Destroy(Object o, float t) => Scene.Destroy(o, false);
 		public static void DestroyImmediate(Object o) => Scene.Destroy(o, true);
-		public static void DestroyImmediate(Object o, bool allowAssets) => Scene.Destroy(o, true);
 		public static void DontDestroyOnLoad(Object o) { GameObject g = o as GameObject ?? (o as Component)?.gameObject; if (g != null) g.transform.root.gameObject.keep = true; }
-		public static Object Instantiate(Object o) => Scene.Clone(o, null, null);
-		public static Object Instantiate(Object o, Vector3 pos, Quaternion rot) => Scene.Clone(o, pos, rot);
 		public static T Instantiate<T>(T o) where T : Object => (T)Scene.Clone(o, null, null);
 		public static T Instantiate<T>(T o, Vector3 pos, Quaternion rot) where T : Object => (T)Scene.Clone(o, pos, rot);
-		public static T FindObjectOfType<T>() where T : Object { foreach (var g in Scene.Live()) { var c = g.GetComponent(typeof(T)); if (c != null) return (T)(object)c; } return null; }
 		/// <summary>Copy for Instantiate of non-scene objects (materials, meshes, textures).</summary>
 		internal virtual Object CloneAsset() { var o = (Object)MemberwiseClone(); return o; }
 	}
@@ -52,7 +43,6 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public bool activeSelf => activeSelf_;
 		public bool activeInHierarchy { get { for (Transform t = transform; t != null; t = t.parent) if (!t.gameObject.activeSelf_) return false; return !destroyed; } }
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types) : this(name, true) { foreach (Type t in types) AddComponent(t); }
@@ -66,7 +56,6 @@ namespace UnityEngine
 		}
 
 		public void SetActive(bool v) { activeSelf_ = v; }
-		public bool CompareTag(string t) => tag == t;
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type t)
 		{
@@ -88,25 +77,12 @@ namespace UnityEngine
 			return null;
 		}
 		public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in components) if (!c.destroyed && c is T x) l.Add(x); return l.ToArray(); }
-		public T GetComponentInChildren<T>() { var a = GetComponentsInChildren<T>(); return a.Length > 0 ? a[0] : default(T); }
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			var l = new List<T>();
-			void Walk(Transform t) { if (!includeInactive && !t.gameObject.activeSelf_) return; l.AddRange(t.gameObject.GetComponents<T>()); foreach (var ch in t.children) Walk(ch); }
-			Walk(transform);
-			return l.ToArray();
-		}
-		public void SendMessage(string method) => Scene.Send(this, method, null);
-		public void SendMessage(string method, object arg) => Scene.Send(this, method, arg);
 
 		public static GameObject Find(string name)
 		{
 			foreach (var g in Scene.Live()) if (g.name == name && g.activeInHierarchy) return g;
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { var a = FindGameObjectsWithTag(tag); return a.Length > 0 ? a[0] : null; }
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			var l = new List<GameObject>();
@@ -122,30 +98,19 @@ namespace UnityEngine
 		public GameObject gameObject => go;
 		public Transform transform => go?.transform;
 		public override string name { get => go.name; set => go.name = value; }
-		public string tag { get => go.tag; set => go.tag = value; }
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type t) => go.GetComponent(t);
 		public Component GetComponent(string t) => go.GetComponent(t);
-		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
-		public T[] GetComponentsInChildren<T>(bool inactive) => go.GetComponentsInChildren<T>(inactive);
-		public bool CompareTag(string t) => go.tag == t;
-		public void SendMessage(string method) => Scene.Send(go, method, null);
-		public void SendMessage(string method, object arg) => Scene.Send(go, method, arg);
 	}
 
 	public class Behaviour : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isActiveAndEnabled => enabled && go != null && go.activeInHierarchy;
 	}
 
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public class AsyncOperation : YieldInstruction { public bool isDone => true; public float progress => 1f; public bool allowSceneActivation { get; set; } = true; }
+	public class AsyncOperation : YieldInstruction { }
 
 	/// <summary>A running coroutine: a stack of enumerators (nested ones run first).</summary>
 	public sealed class Coroutine : YieldInstruction
@@ -162,16 +127,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		public bool useGUILayout { get; set; } = true;
 		public Coroutine StartCoroutine(IEnumerator routine) => Scene.StartCoroutine(this, routine);
-		public Coroutine StartCoroutine(string method) => Scene.StartCoroutine(this, (IEnumerator)Scene.FindMethod(GetType(), method)?.Invoke(this, null));
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-		public void StopAllCoroutines() { foreach (var c in Scene.coroutines) if (c.owner == this) c.done = true; }
-		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-		public void Invoke(string method, float time) => StartCoroutine(Scene.Delayed(this, method, time));
-		public bool IsInvoking(string method) => false;
-		public void CancelInvoke() { }
-		public static void print(object m) => Debug.Log(m);
 	}
 
 	public sealed class Transform : Component, IEnumerable
@@ -194,20 +150,17 @@ namespace UnityEngine
 		Vector3 Sign() { Vector3 s = par == null ? Vector3.one : par.Sign(); return new Vector3(ls.x < 0 ? -s.x : s.x, ls.y < 0 ? -s.y : s.y, ls.z < 0 ? -s.z : s.z); }
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
 		public Transform parent { get => par; set => SetParent(value, true); }
 		public Transform root { get { Transform t = this; while (t.par != null) t = t.par; return t; } }
 		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
-		public int GetSiblingIndex() => par == null ? 0 : par.children.IndexOf(this);
 		public Transform Find(string n)
 		{
 			Transform t = this;
 			foreach (string part in n.Split('/')) { Transform f = null; foreach (var c in t.children) if (c.name == part) { f = c; break; } if (f == null) return null; t = f; }
 			return t;
 		}
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.par) if (t == p) return true; return false; }
 
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -226,10 +179,8 @@ namespace UnityEngine
 				for (int i = 0; i < 3; i++) { float m = (p == null ? w[i] : p.InverseTransformVector(w[i])).magnitude; ls[i] = o[i] < 0 ? -m : m; }
 			}
 		}
-		public void DetachChildren() { foreach (var c in new List<Transform>(children)) c.SetParent(null); }
 
 		public Vector3 TransformPoint(Vector3 p) { Vector3 v = lp + lr * Vector3.Scale(ls, p); return par == null ? v : par.TransformPoint(v); }
-		public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 v = par == null ? p : par.InverseTransformPoint(p);
@@ -237,96 +188,51 @@ namespace UnityEngine
 			return new Vector3(ls.x != 0 ? v.x / ls.x : 0, ls.y != 0 ? v.y / ls.y : 0, ls.z != 0 ? v.z / ls.z : 0);
 		}
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 		public Vector3 TransformVector(Vector3 d) => TransformPoint(d) - TransformPoint(Vector3.zero);
 		public Vector3 InverseTransformVector(Vector3 d) => InverseTransformPoint(d) - InverseTransformPoint(Vector3.zero);
 
 		public void Translate(Vector3 d) => Translate(d, Space.Self);
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
 		public void Translate(Vector3 d, Space s) => position = position + (s == Space.Self ? TransformDirection(d) : d);
-		public void Translate(Vector3 d, Transform relativeTo) => position = position + (relativeTo != null ? relativeTo.TransformDirection(d) : d);
-		public void Rotate(Vector3 e) => Rotate(e, Space.Self);
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-		public void Rotate(float x, float y, float z, Space s) => Rotate(new Vector3(x, y, z), s);
-		public void Rotate(Vector3 e, Space s)
-		{
-			Quaternion q = Quaternion.Euler(e);
-			if (s == Space.Self) lr = lr * q; else rotation = q * rotation;
-		}
-		public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
-		public void Rotate(Vector3 axis, float angle, Space s)
-		{
-			if (s == Space.Self) lr = lr * Quaternion.AngleAxis(angle, axis); else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
-		public void LookAt(Transform t) => LookAt(t.position, Vector3.up);
-		public void LookAt(Vector3 p) => LookAt(p, Vector3.up);
-		public void LookAt(Vector3 p, Vector3 up) { Vector3 d = p - position; if (d.sqrMagnitude > 1E-12f) rotation = Quaternion.LookRotation(d, up); }
 	}
 
 	public static class Time
 	{
 		internal static float now, real;
 		public static float deltaTime => Host.TimeStep;
-		public static float fixedDeltaTime => Host.TimeStep;
-		public static float smoothDeltaTime => Host.TimeStep;
-		public static float time => now;
-		public static float timeSinceLevelLoad => now;
 		public static float realtimeSinceStartup => real;
 		public static int frameCount { get; internal set; }
-		public static float timeScale { get; set; } = 1f;
 	}
 
 	public static class Debug
 	{
 		public static void Log(object m) => Host.Log("" + m);
-		public static void Log(object m, Object ctx) => Log(m);
-		public static void LogWarning(object m) => Log(m);
-		public static void LogError(object m) => Log(m);
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
 	}
 
 	public static class Screen
 	{
 		public static int width => Host.ScreenWidth;
 		public static int height => Host.ScreenHeight;
-		public static bool fullScreen { get; set; }
-		public static float dpi => 96f;
 	}
 
 	public static class Cursor
 	{
 		public static bool visible { get; set; } = true;
-		public static void SetCursor(Texture2D t, Vector2 hot, CursorMode m) { }
 	}
-	public enum CursorMode { Auto, ForceSoftware }
-	public enum RuntimePlatform { WindowsPlayer, WebGLPlayer, WindowsEditor, LinuxPlayer }
 
 	public static class Application
 	{
 		public static string dataPath => System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
-		public static string persistentDataPath => System.IO.Path.GetTempPath();
-		public static string absoluteURL => "";
-		public static bool isEditor => false;
-		public static bool isWebPlayer => false;
-		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 		public static string loadedLevelName { get; internal set; } = "";
-		public static int targetFrameRate { get; set; }
-		public static bool runInBackground { get; set; }
 		public static void LoadLevel(string name) { Host.RequestedLevel = name; }
-		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
 		public static void Quit() { Host.QuitRequested = true; }
 		public static void OpenURL(string url) => Host.Log("OpenURL: " + url);
 		public static void ExternalEval(string script) => Host.Log("ExternalEval: " + script);
-		public static void ExternalCall(string f, params object[] args) => Host.Log("ExternalCall: " + f + "(" + string.Join(", ", args) + ")");
 		public static void CaptureScreenshot(string file) => CaptureScreenshot(file, 1);
 		public static void CaptureScreenshot(string file, int superSize)
 		{
@@ -340,8 +246,6 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static Object Load(string name) => new Texture2D(2, 2) { name = name };
-		public static Object Load(string name, Type t) => Load(name);
-		public static T Load<T>(string name) where T : Object => Load(name) as T;
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
 	}
 
@@ -470,7 +374,7 @@ namespace UnityEngine
 			return g.transform;
 		}
 
-		/// <summary>Engine components: every field copied. Scripts: the fields the engine would serialize (public or [SerializeField]).</summary>
+		/// <summary>Engine components: every field copied. Scripts: the fields the engine would serialize (public ones).</summary>
 		static void CopyFields(Component s, Component d, Dictionary<object, object> map)
 		{
 			bool script = s is MonoBehaviour;
@@ -478,7 +382,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (t == typeof(MonoBehaviour) || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute))) continue;
-					if (script && t.Assembly != typeof(Object).Assembly && (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !Serializable(f.FieldType))) continue;
+					if (script && t.Assembly != typeof(Object).Assembly && (!f.IsPublic || !Serializable(f.FieldType))) continue;
 					object v = f.GetValue(s);
 					if (v != null && map.TryGetValue(v, out var m)) v = m;
 					else if (v is Array a && script) { var b = (Array)a.Clone(); for (int i = 0; i < b.Length; i++) { var e = b.GetValue(i); if (e != null && map.TryGetValue(e, out var me)) b.SetValue(me, i); } v = b; }
@@ -505,12 +409,6 @@ namespace UnityEngine
 			coroutines.Add(c);
 			Step(c);
 			return c;
-		}
-
-		internal static IEnumerator Delayed(MonoBehaviour b, string method, float t)
-		{
-			yield return new WaitForSeconds(t);
-			Call(b, method);
 		}
 
 		/// <summary>Runs the coroutine until it waits for something.</summary>

@@ -5,10 +5,7 @@ using System.Collections.Generic;
 
 namespace Boo.Lang
 {
-	public interface ICallable
-	{
-		object Call(object[] args);
-	}
+	public interface ICallable { }
 
 	[Serializable]
 	public abstract class GenericGenerator<T> : IEnumerable<T>
