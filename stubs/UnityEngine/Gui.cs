@@ -141,6 +141,8 @@ namespace UnityEngine
 		static bool selectAll;
 		static List<(Vector2 off, Rect clip)> stack = new List<(Vector2, Rect)>();
 		static Vector2 off; static Rect clip;
+		/// <summary>Key prefix of the window being run ("" outside windows): each window's controls have their own keys.</summary>
+		static string win = "";
 		static List<(int id, Rect rect, WindowFunction f, GUIContent c, GUIStyle s)> windows = new List<(int, Rect, WindowFunction, GUIContent, GUIStyle)>();
 		static Dictionary<string, float> scrollAdjust = new Dictionary<string, float>(), contentHeight = new Dictionary<string, float>();
 		static List<string> scrollKeys = new List<string>();
@@ -195,10 +197,10 @@ namespace UnityEngine
 		{
 			Record("Window", w.rect, w.c, w.s);
 			Push(w.rect.position, w.rect);
-			string outer = tooltip; tooltip = "";
+			string outer = tooltip, outerWin = win; tooltip = ""; win = w.id + ":";
 			GUILayout.Reset(new Rect(w.s.padding.left, w.s.padding.top, w.rect.width - w.s.padding.horizontal, w.rect.height - w.s.padding.vertical));
 			try { w.f(w.id); } catch (Exception x) { Scene.Report(x); }
-			tooltip = outer;
+			tooltip = outer; win = outerWin;
 			Pop();
 		}
 
@@ -211,7 +213,7 @@ namespace UnityEngine
 		}
 		static void Pop() { if (stack.Count == 0) return; (off, clip) = stack[stack.Count - 1]; stack.RemoveAt(stack.Count - 1); }
 		static Rect ToScreen(Rect r) => new Rect(r.x + off.x, r.y + off.y, r.width, r.height);
-		static string Key(string kind, Rect s) => kind + "|" + Math.Round(s.x, 1) + "|" + Math.Round(s.y, 1) + "|" + Math.Round(s.width, 1) + "|" + Math.Round(s.height, 1);
+		static string Key(string kind, Rect s) => win + kind + "|" + Math.Round(s.x, 1) + "|" + Math.Round(s.y, 1) + "|" + Math.Round(s.width, 1) + "|" + Math.Round(s.height, 1);
 		static bool Hover(Rect s) => s.Contains(Event.current.rawMouse) && clip.Contains(Event.current.rawMouse);
 
 		/// <summary>Records a control (repaint pass only), sets the tooltip when hovered; returns its key.</summary>

@@ -104,8 +104,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Runs one frame: input → Start of new behaviours → mouse messages (OnMouseEnter/Over/Exit/Down/Drag/Up) →
-		/// Update → coroutines → OnGUI (one pass per queued input event, then the repaint pass that records the controls) →
-		/// end-of-frame coroutines → destroyed objects removed → clock advanced.
+		/// Update → coroutines → LateUpdate → destroyed objects removed → OnGUI (one pass per queued input event, then the repaint
+		/// pass that records the controls) → end-of-frame coroutines → destroyed objects removed → clock advanced.
 		/// </summary>
 		public static void Frame()
 		{
@@ -119,6 +119,7 @@ namespace UnityEngine
 			foreach (var b in Behaviours()) if (b.started && b.enabled && Alive(b)) Scene.Call(b, "Update");
 			Scene.RunCoroutines(false);
 			foreach (var b in Behaviours()) if (b.started && b.enabled && Alive(b)) Scene.Call(b, "LateUpdate");
+			Scene.FlushDestroyed();
 
 			var guis = new List<MonoBehaviour>();
 			foreach (var b in Behaviours()) if (b.started && Scene.FindMethod(b.GetType(), "OnGUI") != null) guis.Add(b);
