@@ -98,7 +98,9 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			"click \"Показать помещение целиком\"" }, Classic, new object[] { White30, "move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Стена прямо (2D)\"", "frames 2",
 			(Action)(() => { Assert.True(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.Equal(w == Far(), w.gameObject.activeSelf); }),
 			"move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Вернуться в 3D\"", "frames 2",
-			(Action)(() => { Assert.False(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.True(w.gameObject.activeSelf); }) }));
+			(Action)(() => { Assert.False(Camera.main.orthographic); foreach (Transform w in g.active_wall_room) Assert.True(w.gameObject.activeSelf); }),
+			// the light window opens over the catalogue (a new window comes in front) and closes
+			"click \"Настройка освещения\"", "click \"закрыть\"", (Action)(() => Assert.False(D.window_light_enebled)) }));
 	}
 
 	[Fact]
@@ -265,7 +267,8 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			}),
 			"click \"Показать модели\"", "click \"Показать короба\"", "frames 2",
 			(Action)(() => { Assert.True(model.GetComponent<Collider>().enabled); Assert.Equal(6, GameObject.Find("_korob").transform.childCount); at = model.transform.position; }),
-			(Func<string>)(() => At(at + new Vector3(0, 0.7f, -0.225f), "move")), "frames 2", (Func<string>)(() => At(at + new Vector3(0, 0.7f, -0.225f), "click")), "frames 2",
+			// low on its front: the ray passes over the room's centre (10, 0, 10) below 0.5 m
+			(Func<string>)(() => At(at + new Vector3(0, 0.3f, -0.225f), "move")), "frames 2", (Func<string>)(() => At(at + new Vector3(0, 0.3f, -0.225f), "click")), "frames 2",
 			(Action)(() => { Assert.Equal(0, D.activeIDmodel); Assert.Equal(Color.red, model.GetComponent<Renderer>().material.color); Assert.True(D.rulka.activeSelf); handle = D.rulka.transform.Find("x").position; }),
 			(Func<string>)(() => At(handle, "move")), "frames 2", (Func<string>)(() => At(handle, "press")), "frames 10",
 			(Func<string>)(() => At(handle + new Vector3(0.1f, 0, 0), "drag")), (Func<string>)(() => At(handle + new Vector3(0.2f, 0, 0), "drag")), (Func<string>)(() => At(handle + new Vector3(0.2f, 0, 0), "release")), "frames 2",

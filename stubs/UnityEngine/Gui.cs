@@ -144,6 +144,9 @@ namespace UnityEngine
 		/// <summary>Key prefix of the window being run ("" outside windows): each window's controls have their own keys.</summary>
 		static string win = "";
 		static List<(int id, Rect rect, WindowFunction f, GUIContent c, GUIStyle s)> windows = new List<(int, Rect, WindowFunction, GUIContent, GUIStyle)>();
+		/// <summary>Window ids back to front (the engine's window depth), and the windows of the last repaint.</summary>
+		static List<int> order = new List<int>();
+		static List<(int id, Rect rect)> shown = new List<(int, Rect)>();
 		static Dictionary<string, float> scrollAdjust = new Dictionary<string, float>(), contentHeight = new Dictionary<string, float>();
 		static List<string> scrollKeys = new List<string>();
 		static GUISkin defaultSkin = new GUISkin();
@@ -167,6 +170,9 @@ namespace UnityEngine
 			repaint = e.type == EventType.Repaint;
 			if (repaint) records = new List<Host.Control>();
 			if (e.type == EventType.MouseDown || e.type == EventType.ScrollWheel || e.type == EventType.MouseMove) target = Topmost(e.rawMouse);
+			// click-to-focus: a press in a window brings it to the front
+			if (e.type == EventType.MouseDown) { int f = shown.FindLastIndex(w => w.rect.Contains(e.rawMouse)); if (f >= 0) { order.Remove(shown[f].id); order.Add(shown[f].id); } }
+			if (repaint) shown.Clear();
 			foreach (var b in guis)
 			{
 				if (b.destroyed || !b.enabled || !b.gameObject.activeInHierarchy) continue;
@@ -176,10 +182,14 @@ namespace UnityEngine
 				windows.Clear();
 				Scene.Call(b, "OnGUI");
 				stack.Clear(); off = Vector2.zero; clip = new Rect(0, 0, Screen.width, Screen.height);
+				// windows are drawn back to front; a window new since the last repaint comes in front
+				foreach (var w in windows) if (!order.Contains(w.id)) order.Add(w.id);
+				windows.Sort((a, c) => order.IndexOf(a.id) - order.IndexOf(c.id));
+				if (repaint) foreach (var w in windows) shown.Add((w.id, w.rect));
 				for (int i = 0; i < windows.Count; i++) DoWindow(windows[i]);
 			}
 			if (e.type == EventType.MouseUp) hot = null;
-			if (repaint) last = records;
+			if (repaint) { last = records; order.RemoveAll(id => !shown.Exists(w => w.id == id)); }
 		}
 
 		static string Topmost(Vector2 p)
