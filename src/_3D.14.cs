@@ -220,7 +220,7 @@ public partial class _3D : MonoBehaviour
                 // otherwise a separate zone object is created to hold the pattern.
                 IEnumerator lay;
                 if (owner._core.active_Combe == "0_1_0" || owner._core.active_Combe == string.Empty)
-                    lay = (owner._core.create_list_centers2(wall, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 1, owner._core.s_u, zoneCenter));
+                    lay = owner._core.create_list_centers2(wall, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 1, owner._core.s_u, zoneCenter);
                 else
                 {
                     owner.create_zone(wall);
@@ -228,11 +228,11 @@ public partial class _3D : MonoBehaviour
                     owner.activeZone.transform.localPosition = zoneCenter;
                     owner._core.add_ListUseCombe(owner._core.myCombeData);
                     owner.get_zone_square_border(wall, zoneWidth, zoneHeight);
-                    lay = (owner._core.create_list_centers2(owner.activeZone, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 0, owner._core.s_u, Vector2.zero));
+                    lay = owner._core.create_list_centers2(owner.activeZone, 0f, new Vector2(0f, 0f), owner._core.myCombeData, owner._core.meshInSize(owner._core.mesh_square, zoneWidth, zoneHeight, -owner.mainObject.SHOV / 100f), zoneWidth - 2f * owner.mainObject.SHOV / 100f, zoneHeight - 2f * owner.mainObject.SHOV / 100f, 0, owner._core.s_u, Vector2.zero);
                     owner.is_offset = true;
                 }
                 owner.StartCoroutine(owner.clear_active_objectHit());
-                // Lays the tiles step by step before cut_wall trims them to the wall.
+                // Waits for the tile generation before cut_wall trims tiles to the wall.
                 while (lay.MoveNext()) yield return default(hu);
                 owner._core.cut_wall(wall);
                 yield return default(hu);
@@ -322,13 +322,12 @@ public partial class _3D : MonoBehaviour
                 }
                 // number_listUseCombe -1 means the zone uses the current combination; any other
                 // value picks a stored one from the used list.
-                // The layout runs here step by step, so the zone is made active once its tiles are on it;
-                // the tiles go round the zone's own origin (the zone stands at its centre on the wall).
+                // The tiles go round the zone's own origin (the zone stands at its centre on the wall).
                 IEnumerator lay;
-                if (owner.myZone._iUser.number_listUseCombe == -1) lay = (owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, owner._core.myCombeData, owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero));
+                if (owner.myZone._iUser.number_listUseCombe == -1) lay = owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, owner._core.myCombeData, owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero);
                 else
                 {
-                    lay = (owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, (CombeData)owner._core.get_UseCombe(owner.myZone._iUser.number_listUseCombe), owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero));
+                    lay = owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, (CombeData)owner._core.get_UseCombe(owner.myZone._iUser.number_listUseCombe), owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero);
                 }
                 while (lay.MoveNext()) yield return default(hu);
                 // Zone is made active again only after its tiles are rebuilt.

@@ -386,8 +386,7 @@ public virtual IEnumerator Start() {
      zone_tile.name = "zone_tile";
      zone_tile.GetComponent<Collider>().enabled = false;
      zone_tile.SetActive(false);
-     rulka = new GameObject();
-     rulka.name = "rulka";
+     rulka = new GameObject("rulka");
      // The model gizmo's handles: move along x, y, z, turn in xz.
      string[] axis = { "x", "y", "z", "xz" };
      Color[] axis_color = { new Color32(0, 190, 10, 255), new Color32(0, 20, 255, 255), new Color32(255, 10, 10, 255), new Color32(125, 0, 10, 45) };
@@ -688,7 +687,7 @@ public virtual void view_wall() {
         Transform w = (Transform)mainObject.active_wall_room[i];
         Vector3 a = transform.position - w.position;
         Vector3 b = ((Transform)mainObject.wall_back[i]).position - w.position;
-        w.gameObject.SetActive(a.x * b.x + a.y * b.y + a.z * b.z > 0);
+        w.gameObject.SetActive(Vector3.Dot(a, b) > 0);
     }
 }
 
@@ -889,11 +888,7 @@ public virtual void add_changeTile_in_Zone(GameObject tile, string tex_name, int
 
 // The free part of the wall around point (wall-local bounds in minX..maxY), up to the tiles, zones, doors and windows on it.
 public virtual void getZone(GameObject wall, Vector3 point) {
-    GameObject probe = new GameObject();
-    probe.transform.position = point;
-    probe.transform.parent = wall.transform;
-    Vector3 p = probe.transform.localPosition;
-    DestroyImmediate(probe);
+    Vector3 p = wall.transform.InverseTransformPoint(point);
     minX = -0.5f; maxX = 0.5f; minY = -0.5f; maxY = 0.5f;
     foreach (Transform c in wall.transform) {
         if (c.name == "plitka(Clone)" || c.name == "door" || c.name == "_window") zone_bound(p, c.localPosition, c.localScale, c.gameObject.tag);

@@ -88,8 +88,8 @@ public partial class global_sc
 		list_normalmap.Clear();
 		for (int i = 0; i < list_plitka.length; i++)
 		{
-			string[] p = ((string)list_plitka[i]).Split('*');
-			string[] f = string.Join("*", p, 4, p.Length - 4).Split('*');
+			string rec = ((string)list_plitka[i]).Split(new char[] { '*' }, 5)[4];
+			string[] f = rec.Split('*');
 			_progress = (i + 1) + "/" + list_plitka.length + " ";
 			WWW www = new WWW(url_base + path_tile + "textures/" + f[3]);
 			yield return www;
@@ -115,7 +115,7 @@ public partial class global_sc
 				break;
 			}
 			Texture2D tex = www.texture;
-			tex.name = string.Join("*", f);
+			tex.name = rec;
 			list_texture_menu_item.Push(tex);
 			list_normalmap.Push(www_n.texture);
 		}

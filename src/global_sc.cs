@@ -346,13 +346,6 @@ public partial class global_sc : MonoBehaviour
 		return null;
 	}
 
-	public virtual UnityScript.Lang.Array toArray(string s, string separator)
-	{
-		UnityScript.Lang.Array rez = new UnityScript.Lang.Array(s.Split(new string[] { separator }, StringSplitOptions.None));
-		if ((string)rez[rez.length - 1] == string.Empty) rez.Pop();
-		return rez;
-	}
-
 	public virtual void preporation_From_UNDO(bool save)
 	{
 		JsonObject data = new JsonObject();

@@ -104,8 +104,7 @@ public partial class report : MonoBehaviour
 		// The scene's light and reflection probe (set in the editor before).
 		_Light = GameObject.Find("Directional Light");
 		d_Light = _Light.GetComponent<Light>();
-		_ReflectionProbe = new GameObject();
-		_ReflectionProbe.name = "ReflectionProbe";
+		_ReflectionProbe = new GameObject("ReflectionProbe");
 	}
 	
 	//определение номера типа плиток в сметном списке по его мешу
@@ -1094,19 +1093,15 @@ public partial class report : MonoBehaviour
 	//прямоугольник стены на экране (доли экрана)
 	public virtual Rect rect_wall_screen(GameObject wall)
 	{
-		GameObject probe = new GameObject();
-		probe.transform.parent = wall.transform;
 		float x1 = Screen.width, y1 = Screen.height, x2 = 0, y2 = 0;
 		foreach (Vector2 corner in new Vector2[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) })
 		{
-			probe.transform.localPosition = corner;
-			Vector3 p = GetComponent<Camera>().WorldToScreenPoint(probe.transform.position);
+			Vector3 p = GetComponent<Camera>().WorldToScreenPoint(wall.transform.TransformPoint(corner));
 			x1 = Mathf.Max(0, Mathf.Min(x1, p.x));
 			y1 = Mathf.Max(0, Mathf.Min(y1, p.y));
 			x2 = Mathf.Min(Screen.width, Mathf.Max(x2, p.x));
 			y2 = Mathf.Min(Screen.height, Mathf.Max(y2, p.y));
 		}
-		DestroyImmediate(probe);
 		return new Rect(x1 / Screen.width, y1 / Screen.height, (x2 - x1) / Screen.width, (y2 - y1) / Screen.height);
 	}
 	

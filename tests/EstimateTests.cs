@@ -169,7 +169,7 @@ public class EstimateTests : IClassFixture<ServiceFixture>, IDisposable
 	{
 		string login = Account();
 		Room();
-		string outbox = Path.Combine((string)typeof(ServiceFixture).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service), "outbox.txt");
+		string outbox = Path.Combine(service.Data, "outbox.txt");
 		string screen = Play(LogIn(login) + "click \"Сделать\"\nclick \"Не спрашивать\"\nframes 300\n"
 			+ "click 1104 120\ntype \"Иван\"\nclick 1104 248\ntype \"ivan@example.ru\"\nclick \"OK\"\n"
 			+ "click 1104 184\ntype \"+7 900 1234567\"\nclick \"OK\"\nframes 30\n");

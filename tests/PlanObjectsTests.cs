@@ -31,7 +31,6 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 	void Play(IEnumerable<string> script)
 	{
 		Host.ClearScene();
-		Host.QuitRequested = false;
 		g = new GameObject("Main").AddComponent<global_sc>();
 		g.url_base = service.Url;
 		Host.Frame();

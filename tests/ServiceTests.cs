@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -10,7 +11,7 @@ using Xunit;
 public sealed class ServiceFixture : IDisposable
 {
 	public readonly string Url;
-	readonly string data = Path.Combine(Path.GetTempPath(), "svc-test-" + Guid.NewGuid().ToString("N"));
+	public readonly string Data = Path.Combine(Path.GetTempPath(), "svc-test-" + Guid.NewGuid().ToString("N"));
 	readonly Microsoft.AspNetCore.Builder.WebApplication app;
 
 	public ServiceFixture()
@@ -19,7 +20,7 @@ public sealed class ServiceFixture : IDisposable
 		l.Start();
 		int port = ((IPEndPoint)l.LocalEndpoint).Port;
 		l.Stop();
-		app = Service.Create(new[] { "--service_port", port.ToString(), "--service_data", data });
+		app = Service.Create(new[] { "--service_port", port.ToString(), "--service_data", Data });
 		app.StartAsync().Wait();
 		Url = "http://127.0.0.1:" + port + "/";
 	}
@@ -27,7 +28,7 @@ public sealed class ServiceFixture : IDisposable
 	public void Dispose()
 	{
 		app.StopAsync().Wait();
-		Directory.Delete(data, true);
+		Directory.Delete(Data, true);
 	}
 }
 
@@ -58,12 +59,7 @@ public class ServiceTests : IClassFixture<ServiceFixture>
 		Run(routine, () => ++frames > 20);
 	}
 
-	static string Join(IEnumerable list)
-	{
-		string s = null;
-		foreach (object o in list) s = s == null ? (string)o : s + "|" + o;
-		return s;
-	}
+	static string Join(IEnumerable list) => string.Join("|", list.Cast<object>());
 
 	[Fact]
 	public void CatalogueReachesMenuTexturesWithTheFieldsCreateMenuParses()

@@ -204,7 +204,7 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 	public void ReplacingTakesTilesOfTheSameSizeOneRowColumnWallRoomAndBorders()
 	{
 		// a second 30 x 30 tile, in the service's catalogue
-		string tiles = Path.Combine(F<string>(service, "data"), "catalogue", "tiles.txt");
+		string tiles = Path.Combine(service.Data, "catalogue", "tiles.txt");
 		if (!File.ReadAllText(tiles).Contains("Серая")) File.AppendAllText(tiles, "7*Северная плитка*Новинки*k1.png*Серая 30x30*30*30*0.8*0*0*0*0*0*0*0.5*normal.png*1300\n");
 		List<Transform> far = null, all = null;
 		Transform hit = null;

@@ -58,9 +58,8 @@ namespace UnityEngine
 		}
 		public Ray ScreenPointToRay(Vector3 s)
 		{
-			if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane)), transform.forward);
 			Vector3 p = ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane));
-			return new Ray(p, p - transform.position);
+			return new Ray(p, orthographic ? transform.forward : p - transform.position);
 		}
 	}
 

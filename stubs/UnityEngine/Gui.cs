@@ -148,7 +148,7 @@ namespace UnityEngine
 		static List<int> order = new List<int>();
 		static List<(int id, Rect rect)> shown = new List<(int, Rect)>();
 		static Dictionary<string, float> scrollAdjust = new Dictionary<string, float>(), contentHeight = new Dictionary<string, float>();
-		static List<string> scrollKeys = new List<string>();
+		static List<(string key, Rect rect)> scrolls = new List<(string, Rect)>();
 		static GUISkin defaultSkin = new GUISkin();
 		internal static Vector2 Offset => off;
 
@@ -323,33 +323,32 @@ namespace UnityEngine
 		public static void EndGroup() => Pop();
 
 		/// <summary>Scroll view: content offset by the scroll position; the wheel over it scrolls (20 px per unit of Event.delta.y).</summary>
-		internal static Vector2 Scroll(Rect r, Vector2 pos, float contentH)
+		internal static Vector2 Scroll(Rect r, Vector2 pos)
 		{
 			Rect sr = ToScreen(r);
 			string key = Record("ScrollView", r, null, GUIStyle.none);
-			if (contentH < 0) contentHeight.TryGetValue(key, out contentH);
+			contentHeight.TryGetValue(key, out float contentH);
 			if (scrollAdjust.TryGetValue(key, out float a)) { pos.y += a; scrollAdjust.Remove(key); }
 			pos.y = Mathf.Clamp(pos.y, 0, Mathf.Max(0, contentH - r.height));
 			pos.x = Mathf.Max(0, pos.x);
-			scrollKeys.Add(key);
+			scrolls.Add((key, sr));
 			Push(r.position - pos, sr);
 			return pos;
 		}
 		internal static void EndScroll(float measured)
 		{
 			Pop();
-			if (scrollKeys.Count == 0) return;
-			string key = scrollKeys[scrollKeys.Count - 1];
-			scrollKeys.RemoveAt(scrollKeys.Count - 1);
-			if (measured >= 0) contentHeight[key] = measured;
+			if (scrolls.Count == 0) return;
+			var (key, sr) = scrolls[scrolls.Count - 1];
+			scrolls.RemoveAt(scrolls.Count - 1);
+			contentHeight[key] = measured;
 			var e = Event.current;
-			if (e.type == EventType.ScrollWheel && IsIn(key, e.rawMouse))
+			if (e.type == EventType.ScrollWheel && Hover(sr))
 			{
 				scrollAdjust[key] = (scrollAdjust.TryGetValue(key, out float a) ? a : 0) + e.delta.y * 20f;
 				e.Use();
 			}
 		}
-		static bool IsIn(string key, Vector2 p) { var s = key.Split('|'); return new Rect(float.Parse(s[1]), float.Parse(s[2]), float.Parse(s[3]), float.Parse(s[4])).Contains(p) && clip.Contains(p); }
 
 		public static Rect Window(int id, Rect r, WindowFunction f, string t) => Window(id, r, f, GUIContent.Of(t), skin.window);
 		/// <summary>Windows are drawn after the OnGUI that declares them (on top), with their content offset by the window position.
@@ -396,7 +395,7 @@ namespace UnityEngine
 		{
 			Rect r = Next(null, GUIStyle.none, o);
 			if (r.height == 0) r.height = Mathf.Max(0, Cur.area.height - r.y);
-			pos = GUI.Scroll(r, pos, -1f);
+			pos = GUI.Scroll(r, pos);
 			groups.Add(new Group { area = new Rect(0, 0, r.width, 0) });
 			return pos;
 		}

@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T o) where T : Object => (T)Scene.Clone(o, null, null);
 		public static T Instantiate<T>(T o, Vector3 pos, Quaternion rot) where T : Object => (T)Scene.Clone(o, pos, rot);
 		/// <summary>Copy for Instantiate of non-scene objects (materials, meshes, textures).</summary>
-		internal virtual Object CloneAsset() { var o = (Object)MemberwiseClone(); return o; }
+		internal virtual Object CloneAsset() => (Object)MemberwiseClone();
 	}
 
 	public sealed class GameObject : Object

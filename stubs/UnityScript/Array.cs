@@ -61,7 +61,7 @@ namespace UnityScript.Lang
 
 		public void sort(Comparison<object> comparison)
 		{
-			InnerList.Sort(Comparer.Create(comparison));
+			InnerList.Sort(System.Collections.Generic.Comparer<object>.Create(comparison));
 		}
 
 		public System.Array ToBuiltin(Type type) { return InnerList.ToArray(type); }
@@ -72,13 +72,6 @@ namespace UnityScript.Lang
 		public override string ToString()
 		{
 			return string.Join(",", InnerList.ToArray());
-		}
-
-		sealed class Comparer : IComparer
-		{
-			Comparison<object> comparison;
-			public static Comparer Create(Comparison<object> c) { return new Comparer { comparison = c }; }
-			public int Compare(object a, object b) { return comparison(a, b); }
 		}
 	}
 }

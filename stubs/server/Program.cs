@@ -1,9 +1,7 @@
 // Stand-in for the product's web service: tile catalogue, furniture models, projects, reports, uploads, statistics, adverts, e-mail outbox and accounts, kept in files.
 using System;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -184,26 +182,10 @@ public static class Service
 
 	static byte[] Png(int w, int h, byte r, byte g, byte b)
 	{
-		var raw = new MemoryStream();
-		using (var z = new ZLibStream(raw, CompressionLevel.Optimal, true))
-		{
-			var row = new byte[1 + w * 3];
-			for (int x = 0; x < w; x++) { row[1 + x * 3] = r; row[2 + x * 3] = g; row[3 + x * 3] = b; }
-			for (int y = 0; y < h; y++) z.Write(row, 0, row.Length);
-		}
+		var px = new byte[w * h * 3];
+		for (int i = 0; i < px.Length; i += 3) { px[i] = r; px[i + 1] = g; px[i + 2] = b; }
 		var png = new MemoryStream();
-		png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-		Chunk(png, "IHDR", BE(w).Concat(BE(h)).Concat(new byte[] { 8, 2, 0, 0, 0 }).ToArray());
-		Chunk(png, "IDAT", raw.ToArray());
-		Chunk(png, "IEND", new byte[0]);
+		new StbImageWriteSharp.ImageWriter().WritePng(px, w, h, StbImageWriteSharp.ColorComponents.RedGreenBlue, png);
 		return png.ToArray();
-	}
-	static byte[] BE(long v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
-	static void Chunk(Stream s, string type, byte[] data)
-	{
-		byte[] td = Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
-		uint c = 0xFFFFFFFF;
-		foreach (byte x in td) { c ^= x; for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1; }
-		s.Write(BE(data.Length)); s.Write(td); s.Write(BE(~c));
 	}
 }
