@@ -439,7 +439,7 @@ public partial class _2D : MonoBehaviour
 
  /// <summary>
  /// Runs as a coroutine: the synchronous setup happens on the first frame, then it waits for
- /// mainObject.forwards_enebled before clearing the loading flag and registering adverts.
+ /// mainObject.forwards_enebled and the adverts before clearing the loading flag and registering adverts.
  /// </summary>
  public IEnumerator Start()
  {
@@ -484,7 +484,7 @@ public partial class _2D : MonoBehaviour
 
 	        
 
-		    while (!mainObject.forwards_enebled) yield return null;
+		    while (!mainObject.forwards_enebled || !mainObject.reklama_show) yield return null;
 			mainObject.loading = false;
 				
 			// Entries 4 and 5 are used, so at least six adverts are required.

@@ -257,6 +257,17 @@ public partial class global_sc
 		yield return www;
 	}
 
+	// последняя версия программы: версия*дата
+	public virtual IEnumerator get_version()
+	{
+		WWW www = post(url_base + path_service + "version");
+		yield return www;
+		if (www.error != null) yield break;
+		string[] f = www.text.Trim().Split('*');
+		last_version = float.Parse(f[0], System.Globalization.CultureInfo.InvariantCulture);
+		last_version_date = f[1];
+	}
+
 	// реклама: id*картинка*ссылка*место
 	public virtual IEnumerator get_reklama()
 	{

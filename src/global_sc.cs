@@ -290,6 +290,7 @@ public partial class global_sc : MonoBehaviour
 	public virtual void Start()
 	{
 		StartCoroutine(get_reklama());
+		StartCoroutine(get_version());
 		forwards_enebled = true;
 	}
 

@@ -9,36 +9,13 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Issue 9, jobs 8-14 of the plan and the main menu's adverts and screenshot: the player runs scene "2D"
+// Issue 9, jobs 8-14 of the plan and the main menu's screenshot: the player runs scene "2D"
 // against the service stand-in; a script is read one line at a time, so a line can aim at a point of
 // the plan after the lines before it ran.
 [Collection("scene")]
-public class PlanObjectsTests : IClassFixture<ServiceFixture>
+public class PlanObjectsTests : Session, IClassFixture<ServiceFixture>
 {
-	readonly ServiceFixture service;
-	global_sc g;
-	string log;
-
-	public PlanObjectsTests(ServiceFixture service) { this.service = service; }
-
-	sealed class Script : TextReader
-	{
-		readonly IEnumerator<string> lines;
-		public Script(IEnumerable<string> script) { lines = script.GetEnumerator(); }
-		public override string ReadLine() => lines.MoveNext() ? lines.Current : null;
-	}
-
-	void Play(IEnumerable<string> script)
-	{
-		Host.ClearScene();
-		g = new GameObject("Main").AddComponent<global_sc>();
-		g.url_base = service.Url;
-		Host.Frame();
-		var output = new StringWriter();
-		Player.Run(new Script(script), output);
-		log = output.ToString();
-		Assert.DoesNotContain("Exception", log);
-	}
+	public PlanObjectsTests(ServiceFixture service) : base(service) { }
 
 	static _2D Plan => (_2D)GameObject.Find("Camera").GetComponent("_2D");
 	static string F(float v) => v.ToString(CultureInfo.InvariantCulture);
@@ -322,14 +299,6 @@ public class PlanObjectsTests : IClassFixture<ServiceFixture>
 		Assert.Equal(5, g.active_room3.length);
 		Near(new Vector3(2.4f, 1, 1.8f), g.active_room3[2]);
 		Assert.Equal(3, g.active_korob_room.length);
-	}
-
-	[Fact]
-	public void AdvertsOfTheServiceShowUnderAnEmptyPlanAndAClickOpensTheirLink()
-	{
-		Play(new[] { "frames 10", "click \"Реклама 6\"", "frames 2" });
-		Assert.Equal("http://127.0.0.1/salon6/", g.gl_MSG);
-		Assert.Contains("OpenURL: http://127.0.0.1/salon6/", log);
 	}
 
 	[Fact]

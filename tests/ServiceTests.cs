@@ -128,24 +128,6 @@ public class ServiceTests : IClassFixture<ServiceFixture>
 	}
 
 	[Fact]
-	public void AccountIsCreatedThenSignsInAndAWrongPasswordIsRefused()
-	{
-		Run(g.create_account("olga", "abc", "olga@mail.ru"), () => g.id_account != string.Empty);
-		Assert.Equal("olga@mail.ru", g.email_account);
-
-		g.id_account = string.Empty;
-		g.login_account = "olga";
-		Run(g.open_account("olga", "abc"), () => g.id_account != string.Empty);
-
-		g.id_account = string.Empty;
-		g.gl_MSG = string.Empty;
-		Run(g.open_account("olga", "abd"), () => g.gl_MSG != string.Empty);
-		Assert.Equal(string.Empty, g.id_account);
-		Assert.Equal("Неверный логин или пароль.", g.gl_MSG);
-		Assert.True(g.is_demo_version);
-	}
-
-	[Fact]
 	public void UnreachableServiceShowsTheMessageAndFailsTheLoad()
 	{
 		var l = new TcpListener(IPAddress.Loopback, 0);

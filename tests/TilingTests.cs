@@ -27,22 +27,6 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 	const string White30 = "click 48 197", Beige60 = "click 48 337";
 	static readonly object[] LayFarWall = { "move 640 300", "frames 2", "click 640 300", "frames 2", "click \"Уложить плитку на стену\"", "frames 20" };
 
-	// Player input: a string is a command, a Func<string> gives one when it is reached, an Action runs there.
-	sealed class Script : TextReader
-	{
-		readonly Queue<object> steps;
-		public Script(IEnumerable<object> s) { steps = new Queue<object>(s); }
-		public override string ReadLine()
-		{
-			while (steps.Count > 0)
-			{
-				object s = steps.Dequeue();
-				if (s is Action a) a(); else return s is Func<string> f ? f() : (string)s;
-			}
-			return null;
-		}
-	}
-
 	// Draws the room, goes to tiling and runs the steps; no script may throw in scene "3D".
 	string Play(Action plan, params object[] steps)
 	{

@@ -99,6 +99,8 @@ public static class Service
 		app.MapPost("/tile/reklama", (HttpRequest r) => { lock (gate) Log(Path.Combine(data, "reklama.log"), F(r, "id"), F(r, "kind") == "2" ? "click" : "view"); return "ok"; });
 		// adverts: id*picture (under tile/)*link*place
 		app.MapPost("/tile/reklama_list", () => Answer(Lines(Path.Combine(cat, "reklama.txt"))));
+		// the program's last version: version*date (catalogue/version.txt, else the shipped 1)
+		app.MapPost("/tile/version", () => Answer(Lines(Path.Combine(cat, "version.txt")).DefaultIfEmpty("1*")));
 		app.MapPost("/tile/send_email", (HttpRequest r) => { lock (gate) Log(Path.Combine(data, "outbox.txt"), "estimate", F(r, "name"), F(r, "mail"), F(r, "tel"), F(r, "link")); return "ok"; });
 
 		// sign-in stand-in: accounts.txt holds id*login*password*email; answers "ok*id*login*email" or "error*message"
