@@ -259,6 +259,8 @@ public partial class _core : MonoBehaviour
                 UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
                 Vector2 nex_str = tileCombe._iUser._vector[1];
                 UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
+                // Some patterns give the row step first: the walks below need a column step with x and a row step with y.
+                if (next_ver.x == 0 || nex_str.y == 0) { Vector2 row = next_ver; next_ver = nex_str; nex_str = row; }
                 Vector2 step = default(Vector2);
                 Vector2 pos = tileCombe._iUser.start;
                 UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
@@ -272,10 +274,11 @@ public partial class _core : MonoBehaviour
                 int start_vb = 0;
                 int end_sb = 0;
                 // Walks the start point left one column step at a time until it passes the left
-                // edge of the zone. end_v counts the columns stepped, as a negative number.
+                // edge of the zone. end_v counts the columns stepped, as a negative number. As with
+                // the rows below, the step is taken as positive whichever way the column vector points.
                 while (pos_with_wuv.x > -_w_zone / 2)
                 {
-                    pos_with_wuv.x = pos_with_wuv.x - next_ver.x;
+                    pos_with_wuv.x = pos_with_wuv.x - Mathf.Abs(next_ver.x);
                     end_v--;
                 }
                 // The row step is used as a positive value here, so the walk always goes up until

@@ -133,6 +133,19 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 		Play(null, steps.ToArray());
 	}
 
+	// The walk that counts a layout's rows and columns takes the steps in either order and either sign: the six
+	// trapezoids give the row step first, pairs laid upright a column step pointing left.
+	[Theory]
+	[InlineData("Шесть трапеций по кругу", false)]
+	[InlineData("Трапеции парами", true)]
+	public void TrapezoidPatternsWhoseStepsRunTheOtherWayAreLaid(string pattern, bool upright)
+	{
+		Play(null, Steps(new object[] { "click \"Выберите производ\"", "frames 20", "click \"Керамика Юг\"", "frames 20", "click \"Выберите коллекци\"", "frames 20",
+			"click \"Соты\"", "frames 40", "click 38 280", "frames 5" }, upright ? new object[] { "click \"Направление укладки\"", "frames 2" } : new object[0],
+			new object[] { "click \"" + pattern + "\"", "frames 2" }, LayFarWall,
+			new object[] { (Action)(() => Assert.True(Tiles(Far()).Count > 300, pattern)) }));
+	}
+
 	[Fact]
 	public void APatternTheTileCannotTakeShowsAMessageAndLaysNothing()
 	{
