@@ -22,23 +22,27 @@ public partial class global_sc
 		return new WWW(url, form);
 	}
 
+	// строки ответа в list; false - нет связи
+	bool fill(WWW www, UnityScript.Lang.Array list)
+	{
+		if (www.error != null) { gl_MSG = no_service; return false; }
+		list.Clear();
+		foreach (string s in lines(www)) list.Push(s);
+		return true;
+	}
+
 	public virtual IEnumerator get_MySQL_manufacturer(string url)
 	{
 		WWW www = new WWW(url + "manufacturer");
 		yield return www;
-		if (www.error != null) { gl_MSG = no_service; yield break; }
-		list_manufacturer.Clear();
-		foreach (string s in lines(www)) list_manufacturer.Push(s);
+		fill(www, list_manufacturer);
 	}
 
 	public virtual IEnumerator get_MySQL_collection(string url, string manufacturer)
 	{
 		WWW www = post(url + "collection", "manufacturer", manufacturer);
 		yield return www;
-		if (www.error != null) { gl_MSG = no_service; yield break; }
-		list_collection.Clear();
-		foreach (string s in lines(www)) list_collection.Push(s);
-		if (!is_preview) yield break;
+		if (!fill(www, list_collection) || !is_preview) yield break;
 		//превью коллекций, по номеру в list_collection
 		is_load_preview = true;
 		list_preview.Clear();
@@ -135,9 +139,7 @@ public partial class global_sc
 	{
 		WWW www = post(url_base + path_tile + "tip_models", "domain", domain, "group", group);
 		yield return www;
-		if (www.error != null) { gl_MSG = no_service; yield break; }
-		list_tip_models.Clear();
-		foreach (string s in lines(www)) list_tip_models.Push(s);
+		if (!fill(www, list_tip_models)) yield break;
 		//в группе нет подгрупп - показываем ее модели
 		if (group != string.Empty && list_tip_models.length == 0) go_getMySQL_list_id_models = true;
 	}
@@ -198,9 +200,7 @@ public partial class global_sc
 	{
 		WWW www = post(url_base + path_service + "all_project", "login", login);
 		yield return www;
-		if (www.error != null) { gl_MSG = no_service; yield break; }
-		list_project.Clear();
-		foreach (string s in lines(www)) list_project.Push(s);
+		fill(www, list_project);
 	}
 
 	public virtual IEnumerator Save_MySQL(string login, string project_name, string data)
@@ -223,9 +223,7 @@ public partial class global_sc
 	{
 		WWW www = post(url_base + path_service + "all_report", "login", login);
 		yield return www;
-		if (www.error != null) { gl_MSG = no_service; yield break; }
-		list_report.Clear();
-		foreach (string s in lines(www)) list_report.Push(s);
+		fill(www, list_report);
 	}
 
 	// снимок области экрана, загружается в url_base + path
