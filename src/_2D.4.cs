@@ -294,17 +294,19 @@ public partial class _2D : MonoBehaviour {
         mainObject.active_room3[g] = asdtr.position;
 
         // The contour is closed only while its first and last points are equal. If moving a point
-        // broke that, the "_point" marker at the old first position is destroyed. The last point
-        // is then copied into slot 0 of both lists.
+        // (slot 0 or the last slot) broke that, the other slot of the pair, o, takes its place: the
+        // "_point" marker at o's old position is destroyed and the moved point is copied into slot o
+        // of both lists.
+        int o = g == 0 ? mainObject.active_room3.length - 1 : 0;
         if ((Vector3)mainObject.active_room3[0] != (Vector3)mainObject.active_room3[mainObject.active_room3.length-1]) {
             foreach (Transform child in room.transform) {
-                if (child.gameObject.name == "_point" && child.position == (Vector3)mainObject.active_room3[0]) {
+                if (child.gameObject.name == "_point" && child.position == (Vector3)mainObject.active_room3[o]) {
                     GameObject.Destroy(child.gameObject);
                 }
             }
 
-            mainObject.active_room3[0] = mainObject.active_room3[mainObject.active_room3.length - 1];
-            active_room[0] = active_room[active_room.length - 1];
+            mainObject.active_room3[o] = mainObject.active_room3[g];
+            active_room[o] = active_room[g];
         }
 
         // The room is rebuilt from the edited point list.

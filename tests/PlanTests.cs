@@ -126,6 +126,11 @@ public class PlanTests : IDisposable
 		Near(11.5f, P(1).x);
 		Near(9, P(1).z);
 		Assert.Contains("name=1 value=158", text);
+		// Drawn from (9, 11) down first: wall 0's moving end is point 0, and its closing twin follows it.
+		text = Play("click 461 179\nclick 461 539\nclick 821 539\nclick 821 179\nclick 470 190\nframes 2\nclick 404 402\nhold LeftControl\nkey A\nunhold LeftControl\ntype \"150\"\nkey Return");
+		Assert.DoesNotContain("Exception", text);
+		Assert.Equal(new Vector3(9, 1, 10.5f), P(0));
+		Assert.Equal(P(0), P(4));
 	}
 
 	[Fact]
