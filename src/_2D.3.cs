@@ -509,7 +509,15 @@ timerFlag= false;
      if(!is_clockwise(_lenght))
      {
      mainObject.active_room3.Reverse();
-     active_room.Reverse();} 
+     active_room.Reverse();
+     // Reversing turns wall i into wall _lenght-2-i and runs it the other way, so each door and
+     // window follows: the wall number (x of its fourth entry) and its place along the wall (x of
+     // its first entry, the wall's local x).
+     foreach (UnityScript.Lang.Array list in new UnityScript.Lang.Array[]{mainObject.active_door_room, mainObject.active_window_room})
+     	for (int i = 3; i < list.length; i += 4) {
+     		list[i] = new Vector3(_lenght - 2 - ((Vector3)list[i]).x, 0, 0);
+     		list[i - 3] = Vector3.Scale((Vector3)list[i - 3], new Vector3(-1, 1, 1));
+     	}} 
      }
      
     public virtual int findIndexOf(object list, Vector3 item11)

@@ -250,15 +250,9 @@ public partial class _2D : MonoBehaviour
 			if(!is_intersection())																								//если НЕТ пересечения контура с самим собой
 				if(!is_clockwise(_lenght))																						//если контур против часовой стрелки
 					{
-					Array arr_tmp=new Array();
-				
-					for(int _index=_lenght-1;_index>=0;_index--)
-						arr_tmp.Push(mainObject.active_room3[_index]);
-
-					mainObject.active_room3.Clear();
-
-					for(int i=0; i<_lenght ;i++)
-						mainObject.active_room3.Push(arr_tmp[i]);
+					// Turned with the doors and windows on their walls, then rebuilt as for a new point.
+					create_clockwise(_lenght);
+					create_room();
 					}
 			}
 		else if(_lenght==1 && Mathf.Abs(((Vector3)mainObject.active_room3[0]).x-x)<0.1f && Mathf.Abs(((Vector3)mainObject.active_room3[0]).z-z)<0.1f)	//если новая точка привязалась бы к единственной первой (ближе 0.1 по обеим осям) - контур из двух точек не замыкается

@@ -154,6 +154,20 @@ public class PlanTests : IDisposable
 	}
 
 	[Fact]
+	public void GoingToTilingTurnsATemplateWithItsDoorOnItsWall()
+	{
+		// Template 3 runs anticlockwise; its door, dragged 0.6 m along the wall at z = 8, stays there when the outline is turned.
+		Play("click 461 539\nclick 821 539\nrclick 640 536\nframes 2\nclick 84 587\nframes 2\nmove 640 636\npress 640 636\ndrag 680 636\ndrag 770 636\nrelease 770 636\nclick \"Перейти к укладке плитки\"\nframes 30");
+		Assert.Equal("3D", Host.LevelName);
+		Transform door = Host.Objects.First(o => o.name == "door").transform;
+		Near(8, door.parent.position.z);
+		Assert.Equal(9.85f, door.position.x, 2);
+		// A click on its floor, the wall's window closed, turns it the same way.
+		Play("click 461 539\nclick 821 539\nrclick 640 536\nframes 2\nclick 84 587\nframes 2\nclick 1260 76\nframes 2\nclick 640 360\nframes 2\nclick \"Перейти к укладке плитки\"\nframes 30");
+		Near(8, Host.Objects.First(o => o.name == "door").transform.parent.position.z);
+	}
+
+	[Fact]
 	public void DoorPlacedDraggedEditedInItsDialogAndDeleted()
 	{
 		const string door = Room + "click \"Установить дверь\"\nclick 640 536\nframes 2\n";
