@@ -83,7 +83,7 @@ public class ServiceTests : IClassFixture<ServiceFixture>
 		Assert.Equal(2, g.list_normalmap.length);
 
 		// list_plitka: name*width*height*thickness (SetWindow_item); texture names: what _core.create_menu parses
-		Assert.StartsWith("Шестигранник серый*20*23.1*0.8*", (string)g.list_plitka[0]);
+		Assert.StartsWith("Шестигранник серый*23.1*20*0.8*", (string)g.list_plitka[0]);
 		var camera = new GameObject("Camera");
 		camera.AddComponent<pp>();
 		var core = camera.AddComponent<_core>();
@@ -91,17 +91,17 @@ public class ServiceTests : IClassFixture<ServiceFixture>
 		core.create_menu();
 		Assert.False(g.is_create_menu);
 		Assert.Equal(2, g.MenuTile.length);
-		TileInMenu hex = ((TileInMenuData)g.MenuTile[0])._iUser, triangle = ((TileInMenuData)g.MenuTile[1])._iUser;
+		TileInMenu hex = ((TileInMenuData)g.MenuTile[0])._iUser, trapezoid = ((TileInMenuData)g.MenuTile[1])._iUser;
 		Assert.Equal("Шестигранник серый", hex.name);
-		Assert.Equal(new Vector3(0.2f, 0.231f, 0.008f), hex.size);
+		Assert.Equal(new Vector3(0.231f, 0.2f, 0.008f), hex.size);
 		Assert.Equal(52, hex.tip);
-		Assert.Equal(11.5f, hex.par1);
+		Assert.Equal(0f, hex.par1);
 		Assert.Equal(0.6f, hex.smoothness);
 		Assert.Equal(2100f, hex.price);
-		Assert.Equal(6, hex.conturMesh.Length);
+		Assert.Equal(4, trapezoid.conturMesh.Length);
 		Assert.Equal("Соты", hex.collection);
-		Assert.Equal(41, triangle.tip);
-		Assert.Equal(80, hex.tex.width);
+		Assert.Equal(41, trapezoid.tip);
+		Assert.Equal(92, hex.tex.width);
 
 		// an empty collection leaves no tiles and says so
 		g.active_manufacturer = "Северная плитка";

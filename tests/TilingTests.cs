@@ -141,7 +141,7 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 	public void TrapezoidPatternsWhoseStepsRunTheOtherWayAreLaid(string pattern, bool upright)
 	{
 		Play(null, Steps(new object[] { "click \"Выберите производ\"", "frames 20", "click \"Керамика Юг\"", "frames 20", "click \"Выберите коллекци\"", "frames 20",
-			"click \"Соты\"", "frames 40", "click 38 280", "frames 5" }, upright ? new object[] { "click \"Направление укладки\"", "frames 2" } : new object[0],
+			"click \"Соты\"", "frames 40", "click 38 265", "frames 5" }, upright ? new object[] { "click \"Направление укладки\"", "frames 2" } : new object[0],
 			new object[] { "click \"" + pattern + "\"", "frames 2" }, LayFarWall,
 			new object[] { (Action)(() => Assert.True(Tiles(Far()).Count > 300, pattern)) }));
 	}
