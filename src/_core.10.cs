@@ -335,9 +335,8 @@ public partial class _core : MonoBehaviour
         if (s_u == 1) {
             myTileInCombeData._iUser._vector = new Vector2[]{new Vector2(i, h), new Vector2(e, c)};
             myTileInCombeData._iUser.R += 90f;
-            // In the turned layout the start is set from the tile's width and half its length,
-            // each plus a joint, not by swapping the unturned start.
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y+shov, myTileInMenuData._iUser.size.x/2+shov);
+            // In the turned layout the start turns with the tile: (x, y) becomes (-y, x).
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)myTileInListTipData._iUser.tip,"*"),(object)myTileInCombeData._iUser.R),"*"),(object)myTileInCombeData._iUser.start),"*"),(object)myTileInCombeData._iUser._vector[0]),"*"),(object)myTileInCombeData._iUser._vector[1]),"*"),(object)myTileInMenuData._iUser.tex.name),"*"),myTileInMenuData._iUser.name);
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);

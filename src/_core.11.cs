@@ -74,10 +74,8 @@ public partial class _core : MonoBehaviour
 			// With s_u == 1 the 90° extra is added on top of R, so this tile ends at 270 and the
 			// first one at 90.
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			// In the swapped orientation the start is replaced outright, not rotated. It is built
-			// from size.y and half of size.x, so axes and joint sit on the opposite axes from the
-			// default layout.
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			// In the swapped orientation the start turns with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
@@ -142,6 +140,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -155,9 +154,8 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			// Every tile with s_u == 1 gets this same start. In that orientation their positions
-			// are set only by start and not by the rotation angle above.
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			// With s_u == 1 every tile's start turns with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -171,7 +169,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
@@ -190,7 +188,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
@@ -206,7 +204,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
@@ -224,7 +222,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
@@ -241,7 +239,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
@@ -257,7 +255,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(y3, x3), new Vector2(y2, x2) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90.0f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2.0f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);

@@ -72,7 +72,7 @@ public partial class _core : MonoBehaviour
             // This adds the quarter turn on top of the tile's own angle. The sum is not wrapped,
             // so the tile at 300 is stored as 390.
             this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y + shov), ((this.myTileInMenuData._iUser.size.x / 2) + shov));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         // The record joins these fields with '*' in a fixed order: tip, R, start, vector 0, vector
         // 1, texture name, tile name. Anything that reads the record relies on that order.
@@ -93,7 +93,7 @@ public partial class _core : MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{new UnityEngine.Vector2(g4_314, g3_313), new UnityEngine.Vector2(g2_312, g1_311)};
             this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y + shov), ((this.myTileInMenuData._iUser.size.x / 2) + shov));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[0]) + "*") + this.myTileInCombeData._iUser._vector[1]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
         this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -107,7 +107,7 @@ public partial class _core : MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{new UnityEngine.Vector2(g4_314, g3_313), new UnityEngine.Vector2(g2_312, g1_311)};
             this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y + shov), ((this.myTileInMenuData._iUser.size.x / 2) + shov));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[0]) + "*") + this.myTileInCombeData._iUser._vector[1]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
         this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -122,7 +122,7 @@ public partial class _core : MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{new UnityEngine.Vector2(g4_314, g3_313), new UnityEngine.Vector2(g2_312, g1_311)};
             this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y + shov), ((this.myTileInMenuData._iUser.size.x / 2) + shov));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[0]) + "*") + this.myTileInCombeData._iUser._vector[1]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
         this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -137,7 +137,7 @@ public partial class _core : MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{new UnityEngine.Vector2(g4_314, g3_313), new UnityEngine.Vector2(g2_312, g1_311)};
             this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y + shov), ((this.myTileInMenuData._iUser.size.x / 2) + shov));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[0]) + "*") + this.myTileInCombeData._iUser._vector[1]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
         this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -151,7 +151,7 @@ public partial class _core : MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{new UnityEngine.Vector2(g4_314, g3_313), new UnityEngine.Vector2(g2_312, g1_311)};
             this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y + shov), ((this.myTileInMenuData._iUser.size.x / 2) + shov));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[0]) + "*") + this.myTileInCombeData._iUser._vector[1]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
         this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);

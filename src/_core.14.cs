@@ -68,10 +68,8 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(_y_, _x_), new Vector2(_y, _x) };
 			myTileInCombeData._iUser.R += 90;
-			// When crosswise, the start is rebuilt from swapped size components instead of by
-			// swapping the computed start. As a result, its y offset uses a full shov where the
-			// plain case uses shov / 2.
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + 1 * shov, myTileInMenuData._iUser.size.x / 2 + 1 * shov);
+			// When crosswise, the start turns with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);

@@ -98,10 +98,9 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorAY, vectorAX)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			// The turned start is set by its own formula, not by swapping the unturned start, so
-			// the two branches must be kept in step by hand. With a 30x20 tile and a 0.2 joint it
-			// gives (20.2,15.2).
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+			// The turned start turns with the tile: (x, y) becomes (-y, x). With a 30x20 tile and
+			// a 0.2 joint it gives (-10.1,22.7).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)myTileInListTipData._iUser.tip, "*"), (object)myTileInCombeData._iUser.R), "*"), (object)myTileInCombeData._iUser.start), "*"), (object)myTileInCombeData._iUser._vector[0]), "*"), (object)myTileInCombeData._iUser._vector[1]), "*"), ((UnityEngine.Object)myTileInMenuData._iUser.tex).name), "*"), myTileInMenuData._iUser.name);
 		myCombeData._iUser.list_Combe.Push((object)myTileInCombeData);

@@ -224,8 +224,8 @@ public partial class _core : UnityEngine.MonoBehaviour
         float x_1=myTileInMenuData._iUser.size.x + shov;
         float y_1=0 ;
         float x_2=0 ;
-        // Two tile heights plus three joints. Example: height 0.6 with shov 0.002 gives 1.206.
-        float y_2=2*myTileInMenuData._iUser.size.y+3*shov;
+        // Two tile heights plus two joints. Example: height 0.6 with shov 0.002 gives 1.204.
+        float y_2=2*myTileInMenuData._iUser.size.y+2*shov;
 
         myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] {new UnityEngine.Vector2(x_1, y_1), new UnityEngine.Vector2(x_2, y_2)};
         if (s_u == 1){myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] {new UnityEngine.Vector2(y_2, x_2), new UnityEngine.Vector2(y_1, x_1)};
@@ -276,8 +276,8 @@ public partial class _core : UnityEngine.MonoBehaviour
         float x_1=myTileInMenuData._iUser.size.x + shov;
         float y_1=0 ;
         float x_2=0 ;
-        // Three tile heights plus four joints. Example: height 0.6 with shov 0.002 gives 1.808.
-        float y_2=3*myTileInMenuData._iUser.size.y+4*shov;
+        // Three tile heights plus three joints. Example: height 0.6 with shov 0.002 gives 1.806.
+        float y_2=3*myTileInMenuData._iUser.size.y+3*shov;
 
         myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] {new UnityEngine.Vector2(x_1, y_1), new UnityEngine.Vector2(x_2, y_2)};
         if (s_u == 1){myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] {new UnityEngine.Vector2(y_2, x_2), new UnityEngine.Vector2(y_1, x_1)};

@@ -62,9 +62,8 @@ public partial class _core : MonoBehaviour {
         if (s_u == 1) {
             myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(rowStep, offsetX), new Vector2(offsetY, period) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-            // In the transposed layout the start is rebuilt from the unrotated sizes and is not
-            // derived from the value computed above.
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+            // In the transposed layout the start turns with the tile: (x, y) becomes (-y, x).
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -81,7 +80,7 @@ public partial class _core : MonoBehaviour {
         if (s_u == 1) {
             myTileInCombeData._iUser._vector = new Vector2[] { new Vector2(rowStep, offsetX), new Vector2(offsetY, period) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);

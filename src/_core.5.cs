@@ -123,13 +123,13 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		((_core)this).myTileInCombeData._iUser.R = 90f; 
 		((_core)this).myTileInCombeData._iUser.tile_in_ListUseTile = (int)tile_1; 
 		((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(a_2, b_2), new UnityEngine.Vector2(c_2, d)}; 
-		// The turned start offsets in this and the following blocks all use the same expression,
-		// whose x part is always zero (size.y/2 minus size.y/2).
+		// In the turned layout, here and in the following blocks, the start turns with the tile:
+		// (x, y) becomes (-y, x).
 		if (s_u == (int)1) 
 		{
 			((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(b_2, a_2), new UnityEngine.Vector2(d, c_2)}; 
 			((_core)this).myTileInCombeData._iUser.R = ((_core)this).myTileInCombeData._iUser.R + 90f; 
-			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(((_core)this).myTileInMenuData._iUser.size.y / 2 - ((_core)this).myTileInMenuData._iUser.size.y / 2, -((_core)this).myTileInMenuData._iUser.size.x / 2 - (shov) - (((_core)this).myTileInMenuData._iUser.size.x / 2)); 
+			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(-((_core)this).myTileInCombeData._iUser.start.y, ((_core)this).myTileInCombeData._iUser.start.x);
 		} 
 		
 		((_core)this).myTileInCombeData._iUser.serializator_combe = ((_core)this).myTileInListTipData._iUser.tip + "*" + ((_core)this).myTileInCombeData._iUser.R + "*" + ((_core)this).myTileInCombeData._iUser.start + "*" + ((_core)this).myTileInCombeData._iUser._vector[0] + "*" + ((_core)this).myTileInCombeData._iUser._vector[1] + "*" + ((UnityEngine.Object)((_core)this).myTileInMenuData._iUser.tex).name + "*" + ((_core)this).myTileInMenuData._iUser.name; 
@@ -144,7 +144,7 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		{
 			((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(b_2, a_2), new UnityEngine.Vector2(d, c_2)}; 
 			((_core)this).myTileInCombeData._iUser.R = ((_core)this).myTileInCombeData._iUser.R + 90f; 
-			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(((_core)this).myTileInMenuData._iUser.size.y / 2 - ((_core)this).myTileInMenuData._iUser.size.y / 2, -((_core)this).myTileInMenuData._iUser.size.x / 2 - (shov) - (((_core)this).myTileInMenuData._iUser.size.x / 2)); 
+			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(-((_core)this).myTileInCombeData._iUser.start.y, ((_core)this).myTileInCombeData._iUser.start.x);
 		} 
 		
 		((_core)this).myTileInCombeData._iUser.serializator_combe = ((_core)this).myTileInListTipData._iUser.tip + "*" + ((_core)this).myTileInCombeData._iUser.R + "*" + ((_core)this).myTileInCombeData._iUser.start + "*" + ((_core)this).myTileInCombeData._iUser._vector[0] + "*" + ((_core)this).myTileInCombeData._iUser._vector[1] + "*" + ((UnityEngine.Object)((_core)this).myTileInMenuData._iUser.tex).name + "*" + ((_core)this).myTileInMenuData._iUser.name; 
@@ -159,7 +159,7 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		{
 			((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(b_2, a_2), new UnityEngine.Vector2(d, c_2)}; 
 			((_core)this).myTileInCombeData._iUser.R = ((_core)this).myTileInCombeData._iUser.R + 90f; 
-			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(((_core)this).myTileInMenuData._iUser.size.y / 2 - ((_core)this).myTileInMenuData._iUser.size.y / 2, -((_core)this).myTileInMenuData._iUser.size.x / 2 - (shov) - (((_core)this).myTileInMenuData._iUser.size.x / 2)); 
+			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(-((_core)this).myTileInCombeData._iUser.start.y, ((_core)this).myTileInCombeData._iUser.start.x);
 		} 
 		
 		((_core)this).myTileInCombeData._iUser.serializator_combe = ((_core)this).myTileInListTipData._iUser.tip + "*" + ((_core)this).myTileInCombeData._iUser.R + "*" + ((_core)this).myTileInCombeData._iUser.start + "*" + ((_core)this).myTileInCombeData._iUser._vector[0] + "*" + ((_core)this).myTileInCombeData._iUser._vector[1] + "*" + ((UnityEngine.Object)((_core)this).myTileInMenuData._iUser.tex).name + "*" + ((_core)this).myTileInMenuData._iUser.name; 
@@ -174,7 +174,7 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		{
 			((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(b_2, a_2), new UnityEngine.Vector2(d, c_2)}; 
 			((_core)this).myTileInCombeData._iUser.R = ((_core)this).myTileInCombeData._iUser.R + 90f; 
-			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(((_core)this).myTileInMenuData._iUser.size.y / 2 - ((_core)this).myTileInMenuData._iUser.size.y / 2, -((_core)this).myTileInMenuData._iUser.size.x / 2 - (shov) - (((_core)this).myTileInMenuData._iUser.size.x / 2)); 
+			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(-((_core)this).myTileInCombeData._iUser.start.y, ((_core)this).myTileInCombeData._iUser.start.x);
 		} 
 		
 		((_core)this).myTileInCombeData._iUser.serializator_combe = ((_core)this).myTileInListTipData._iUser.tip + "*" + ((_core)this).myTileInCombeData._iUser.R + "*" + ((_core)this).myTileInCombeData._iUser.start + "*" + ((_core)this).myTileInCombeData._iUser._vector[0] + "*" + ((_core)this).myTileInCombeData._iUser._vector[1] + "*" + ((UnityEngine.Object)myTileInMenuData2._iUser.tex).name + "*" + myTileInMenuData2._iUser.name; 

@@ -82,6 +82,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y01, x01), new Vector2(y02, x02) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         // Saved record, '*'-separated: tip*R*start*vector0*vector1*texture name*tile name. A '*'
         // inside a name would shift the fields.
@@ -103,9 +104,8 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y01, x01), new Vector2(y02, x02) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            // In quarter-turn mode this fixed offset, built from both tiles' sizes, replaces the
-            // rotated start. Entry 0 keeps its rotated start.
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2 - myTileInMenuData2._iUser.size.y / 2, -myTileInMenuData._iUser.size.x / 2 - shov - myTileInMenuData2._iUser.size.x / 2);
+            // In quarter-turn mode the start turns with the tile: (x, y) becomes (-y, x).
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
@@ -127,7 +127,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y01, x01), new Vector2(y02, x02) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2 - myTileInMenuData2._iUser.size.y / 2, -myTileInMenuData._iUser.size.x / 2 - shov - myTileInMenuData2._iUser.size.x / 2);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         // Entries 2 to 5 record the second tile's texture and name, while entries 0 and 1 record
@@ -148,7 +148,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y01, x01), new Vector2(y02, x02) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2 - myTileInMenuData2._iUser.size.y / 2, -myTileInMenuData._iUser.size.x / 2 - shov - myTileInMenuData2._iUser.size.x / 2);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData2._iUser.tex.name + "*" + myTileInMenuData2._iUser.name;
@@ -167,7 +167,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y01, x01), new Vector2(y02, x02) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2 - myTileInMenuData2._iUser.size.y / 2, -myTileInMenuData._iUser.size.x / 2 - shov - myTileInMenuData2._iUser.size.x / 2);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData2._iUser.tex.name + "*" + myTileInMenuData2._iUser.name;
@@ -186,7 +186,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y01, x01), new Vector2(y02, x02) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2 - myTileInMenuData2._iUser.size.y / 2, -myTileInMenuData._iUser.size.x / 2 - shov - myTileInMenuData2._iUser.size.x / 2);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData2._iUser.tex.name + "*" + myTileInMenuData2._iUser.name;

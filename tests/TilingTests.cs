@@ -173,9 +173,9 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			"click \"Перевернуть на 180\"", "frames 2",
 			(Action)(() => {
 				Assert.All(Tiles(zone.transform), t => Assert.Equal(180f, t.localEulerAngles.z, 2));
-				// the joint right of the tile nearest the zone's centre
+				// the joint left of the tile nearest the zone's centre, off the wall's centre marker "_back"
 				Transform A = Middle(zone.transform), B = null;
-				foreach (Transform t in Tiles(zone.transform)) if (Mathf.Abs(t.localPosition.y - A.localPosition.y) < 0.001f && t.localPosition.x > A.localPosition.x && (B == null || t.localPosition.x < B.localPosition.x)) B = t;
+				foreach (Transform t in Tiles(zone.transform)) if (Mathf.Abs(t.localPosition.y - A.localPosition.y) < 0.001f && t.localPosition.x < A.localPosition.x && (B == null || t.localPosition.x > B.localPosition.x)) B = t;
 				joint = (A.position + B.position) / 2f;
 				shift = (A.position - B.position).normalized * 0.2f;
 				start = zone.transform.position;
