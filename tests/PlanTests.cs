@@ -12,6 +12,8 @@ public class PlanTests : IDisposable
 	// screen (640 + 180 (x - 10), 360 - 180 (z - 10)); clicks land 1 px inside a grid step.
 	// The room 2 m x 1.5 m from (9, 9), closed by a click near (not on) its first corner.
 	const string Room = "click 461 539\nclick 821 539\nclick 821 269\nclick 461 269\nclick 470 530\nframes 2\n";
+	// A wall of two points right clicked: the wall's window and the plan's panel with its templates.
+	const string Panel = "click 461 539\nclick 821 539\nrclick 640 536\nframes 2\n";
 
 	static string Play(string script)
 	{
@@ -136,14 +138,14 @@ public class PlanTests : IDisposable
 	[Fact]
 	public void RightClickOnWallOpensPlanPanelAndTemplateBuildsRoomWithDoor()
 	{
-		string text = Play("click 461 539\nclick 821 539\nrclick 640 536\nframes 2\nscreen\nclick \"Добавить дверь\"");
+		string text = Play(Panel + "screen\nclick \"Добавить дверь\"");
 		Assert.Contains("Window (x:0.00, y:59.00, width:188.00", text);
 		Assert.Contains("\"Планировка\"", text);
 		Assert.Contains("\"Стена\"", text);
 		// The wall's window adds a door to the wall clicked (wall 0).
 		Assert.Equal(4, G.active_door_room.length);
 		Assert.Equal(Vector3.zero, (Vector3)G.active_door_room[3]);
-		Play("click 461 539\nclick 821 539\nrclick 640 536\nframes 2\nclick 84 287");
+		Play(Panel + "click 84 287");
 		Assert.Equal(5, G.active_room3.length);
 		Near(8, P(0).x);
 		Near(10.5f, P(2).z);
@@ -157,13 +159,13 @@ public class PlanTests : IDisposable
 	public void GoingToTilingTurnsATemplateWithItsDoorOnItsWall()
 	{
 		// Template 3 runs anticlockwise; its door, dragged 0.6 m along the wall at z = 8, stays there when the outline is turned.
-		Play("click 461 539\nclick 821 539\nrclick 640 536\nframes 2\nclick 84 587\nframes 2\nmove 640 636\npress 640 636\ndrag 680 636\ndrag 770 636\nrelease 770 636\nclick \"Перейти к укладке плитки\"\nframes 30");
+		Play(Panel + "click 84 587\nframes 2\nmove 640 636\npress 640 636\ndrag 680 636\ndrag 770 636\nrelease 770 636\nclick \"Перейти к укладке плитки\"\nframes 30");
 		Assert.Equal("3D", Host.LevelName);
 		Transform door = Host.Objects.First(o => o.name == "door").transform;
 		Near(8, door.parent.position.z);
 		Assert.Equal(9.85f, door.position.x, 2);
 		// A click on its floor, the wall's window closed, turns it the same way.
-		Play("click 461 539\nclick 821 539\nrclick 640 536\nframes 2\nclick 84 587\nframes 2\nclick 1260 76\nframes 2\nclick 640 360\nframes 2\nclick \"Перейти к укладке плитки\"\nframes 30");
+		Play(Panel + "click 84 587\nframes 2\nclick 1260 76\nframes 2\nclick 640 360\nframes 2\nclick \"Перейти к укладке плитки\"\nframes 30");
 		Near(8, Host.Objects.First(o => o.name == "door").transform.parent.position.z);
 	}
 
