@@ -146,6 +146,16 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 			new object[] { (Action)(() => Assert.True(Tiles(Far()).Count > 300, pattern)) }));
 	}
 
+	// A catalogue tile of another kind reaches its patterns: the square with rounded corners, "2+" and the
+	// four-arc star lay "Со вставкой под 45°" on a wall.
+	[Fact]
+	public void RoundedSquareAndStarInsertLayTheirTwoTilePattern()
+	{
+		Play(null, Steps(new object[] { "click \"Выберите производ\"", "frames 20", "click \"Северная плитка\"", "frames 20", "click \"Выберите коллекци\"", "frames 20",
+			"click \"Срезанные углы\"", "frames 40", "click 50 611", "frames 2", "click \"2+\"", "frames 2", "click 26 237", "frames 2", "click \"Со вставкой под 45°\"", "frames 2" }, LayFarWall,
+			new object[] { (Action)(() => { List<Transform> far = Tiles(Far()); Assert.Equal("94_2_0", C.active_Combe); Assert.True(Count(far, "94*") > 0 && Count(far, "98*") > 0); }) }));
+	}
+
 	[Fact]
 	public void APatternTheTileCannotTakeShowsAMessageAndLaysNothing()
 	{
@@ -202,7 +212,7 @@ public class TilingTests : IClassFixture<ServiceFixture>, IDisposable
 	{
 		// a second 30 x 30 tile, in the service's catalogue
 		string tiles = Path.Combine(service.Data, "catalogue", "tiles.txt");
-		if (!File.ReadAllText(tiles).Contains("Серая")) File.AppendAllText(tiles, "7*Северная плитка*Новинки*k1.png*Серая 30x30*30*30*0.8*0*0*0*0*0*0*0.5*normal.png*1300\n");
+		if (!File.ReadAllText(tiles).Contains("Серая")) File.AppendAllText(tiles, "33*Северная плитка*Новинки*k1.png*Серая 30x30*30*30*0.8*0*0*0*0*0*0*0.5*normal.png*1300\n");
 		List<Transform> far = null, all = null;
 		Transform hit = null;
 		int grey = 0, row = 0;
