@@ -80,9 +80,9 @@ public float shov_edge = 0.0001f;
 			// This shares the mesh_hexagon array. Start reassigns both.
 			mesh_51 = mesh_hexagon;
 			mesh_52 = new Vector2[6]{new Vector2(-0.25f,-0.5f),new Vector2(-0.5f,0f),new Vector2(-0.25f,0.5f),new Vector2(0.25f,0.5f),new Vector2(0.5f,0f),new Vector2(0.25f,-0.5f)};//гексагон
-			// The start point lies on a radius 0.5 circle, 22.5 degrees from vertical, at about
-			// (-0.191, 0.462).
-			mesh_61 = create_mesh_in_circle(8,new Vector2(-0.5f*(Mathf.Sin(22.5f*(Mathf.PI/180))),0.5f*(Mathf.Cos(22.5f*(Mathf.PI/180)))));//dinamik polygon
+			// The start point lies on the tile's top edge, 22.5 degrees from vertical, at about
+			// (-0.207, 0.5), so the flats stand on the tile's edges.
+			mesh_61 = create_mesh_in_circle(8,new Vector2(-0.5f*(Mathf.Tan(22.5f*(Mathf.PI/180))),0.5f));//dinamik polygon
 			mesh_62 = new Vector2[8]{new Vector2(-0.5f,-0.25f),new Vector2(-0.5f,0.25f),new Vector2(-0.25f,0.5f),new Vector2(0.25f,0.5f),new Vector2(0.5f,0.25f),new Vector2(0.5f,-0.25f),new Vector2(0.25f,-0.5f),new Vector2(-0.25f,-0.5f)};//отмент-восьмиуголник
 			mesh_81 = new Vector2[8]{new Vector2(-0.5f,-0.25f),new Vector2(-0.5f,0.25f),new Vector2(-0.25f,0.5f),new Vector2(0.25f,0.5f),new Vector2(0.5f,0.25f),new Vector2(0.5f,-0.25f),new Vector2(0.25f,-0.5f),new Vector2(-0.25f,-0.5f)};//отмент-восьмиуголник
 			mesh_91 = new Vector2[4]{new Vector2(-0.5f,-0.5f),new Vector2(-0.5f,0.5f),new Vector2(0.5f,0.5f),new Vector2(0.5f,-0.5f)};

@@ -97,9 +97,8 @@ public partial class _core : MonoBehaviour
         if (s_u == 1) {
             myTileInCombeData._iUser._vector = new Vector2[]{new Vector2(p, n), new Vector2(m, k)};
             myTileInCombeData._iUser.R += 90f;
-            // In the turned layout the start is reset rather than swapped: the first tile's width
-            // plus a joint across, and half its length plus a joint along.
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y+shov, myTileInMenuData._iUser.size.x/2+shov);
+            // In the turned layout the start turns with the tile: (x, y) becomes (-y, x).
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)h._iUser.tip,"*"),(object)myTileInCombeData._iUser.R),"*"),(object)myTileInCombeData._iUser.start),"*"),(object)myTileInCombeData._iUser._vector[0]),"*"),(object)myTileInCombeData._iUser._vector[1]),"*"),(object)c._iUser.tex.name),"*"),c._iUser.name);
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -212,7 +211,7 @@ public partial class _core : MonoBehaviour
         if (s_u == 1) {
             myTileInCombeData._iUser._vector = new Vector2[]{new Vector2(n, m), new Vector2(k, i)};
             myTileInCombeData._iUser.R += 90f;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y+shov, myTileInMenuData._iUser.size.x/2+shov);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)e._iUser.tip,"*"),(object)myTileInCombeData._iUser.R),"*"),(object)myTileInCombeData._iUser.start),"*"),(object)myTileInCombeData._iUser._vector[0]),"*"),(object)myTileInCombeData._iUser._vector[1]),"*"),(object)b._iUser.tex.name),"*"),b._iUser.name);
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -280,7 +279,7 @@ public partial class _core : MonoBehaviour
         if (s_u == 1) {
             myTileInCombeData._iUser._vector = new Vector2[]{new Vector2(n, m), new Vector2(k, i)};
             myTileInCombeData._iUser.R += 90f;
-            myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y+shov, myTileInMenuData._iUser.size.x/2+shov);
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
         myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)e._iUser.tip,"*"),(object)myTileInCombeData._iUser.R),"*"),(object)myTileInCombeData._iUser.start),"*"),(object)myTileInCombeData._iUser._vector[0]),"*"),(object)myTileInCombeData._iUser._vector[1]),"*"),(object)b._iUser.tex.name),"*"),b._iUser.name);
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);

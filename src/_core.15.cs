@@ -378,9 +378,8 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorBY, vectorBX)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			// This turned start uses the side-by-side formula from the skewed pattern, not a swap
-			// of the corner start above.
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f, (float)-1 * myTileInMenuData._iUser.size.x / 2f + (float)-1 * shov - tileInMenuData._iUser.size.x / 2f);
+			// When turned, the start turns with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		// This record names the second tile's texture and name, because the placement shows the
 		// second tile.
@@ -463,7 +462,7 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorBY, vectorBX)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f, (float)-1 * myTileInMenuData._iUser.size.x / 2f + (float)-1 * shov - tileInMenuData._iUser.size.x / 2f);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)myTileInListTipData._iUser.tip, "*"), (object)myTileInCombeData._iUser.R), "*"), (object)myTileInCombeData._iUser.start), "*"), (object)myTileInCombeData._iUser._vector[0]), "*"), (object)myTileInCombeData._iUser._vector[1]), "*"), ((UnityEngine.Object)tileInMenuData._iUser.tex).name), "*"), tileInMenuData._iUser.name);
 		myCombeData._iUser.list_Combe.Push((object)myTileInCombeData);

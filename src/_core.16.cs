@@ -119,7 +119,7 @@ public partial class _core : MonoBehaviour {
 		
 		Debug.Log(((("create_Combe0 par1="+myTileInMenuData._iUser.par1)+"delta_w1=")+delta_w1));
 		Debug.Log(((("create_Combe0 par2="+myTileInMenuData._iUser.par2)+"delta_w2=")+delta_w2));
-		// a1 and a2 are the two repeat vectors shared by all four tiles of this pattern. Example:
+		// a1 and a2 are the two repeat vectors shared by all three tiles of this pattern. Example:
 		// a 20x10 tile with delta_w1 = 1 and gap 0 gives a1 = (21, 11) and a2 = (39, -8).
 		float a1x=(1*myTileInMenuData._iUser.size.x+delta_w1+shov*2);
 		float a1y=(1*myTileInMenuData._iUser.size.y+delta_w1+shov);
@@ -133,25 +133,26 @@ public partial class _core : MonoBehaviour {
 		myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a1x,a1y), new Vector2(a2x,a2y)};
 		if (s_u==1)
 		{
-			// The rotated pair also swaps order: the first vector is built from a2 and the second
-			// from a1, each with x and y exchanged.
-			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a2y,a2x), new Vector2(a1y,a1x)};
+			// Turned, the vectors and the starts turn with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(-a1y,a1x), new Vector2(-a2y,a2x)};
 			myTileInCombeData._iUser.R =myTileInCombeData._iUser.R+90;
+			myTileInCombeData._iUser.start =new Vector2(-myTileInCombeData._iUser.start.y,myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe=(((((((((((myTileInListTipData._iUser.tip+"*")+myTileInCombeData._iUser.R)+"*")+myTileInCombeData._iUser.start)+"*")+myTileInCombeData._iUser._vector[0])+"*")+myTileInCombeData._iUser._vector[1])+"*")+myTileInMenuData._iUser.tex.name)+"*")+myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip =myTileInListTipData;
-		// Each of the four tiles starts at its own offset, relative to the origin, with the tile
-		// width, delta_w1 and gap mixed in. All four share the same repeat vectors.
+		// Each of the three tiles starts at its own offset, relative to the origin, with the tile
+		// width, delta_w1 and gap mixed in. All three share the same repeat vectors.
 		myTileInCombeData._iUser.start =new Vector2(-(myTileInMenuData._iUser.size.x)/2+delta_w1-0.5f*shov,myTileInMenuData._iUser.size.y+1*shov);
 		myTileInCombeData._iUser.R =0;
 		myTileInCombeData._iUser.tile_in_ListUseTile =tile_in_ListUseTile;
 		myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a1x,a1y), new Vector2(a2x,a2y)};
 		if (s_u==1)
 		{
-			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a2y,a2x), new Vector2(a1y,a1x)};
+			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(-a1y,a1x), new Vector2(-a2y,a2x)};
 			myTileInCombeData._iUser.R =myTileInCombeData._iUser.R+90;
+			myTileInCombeData._iUser.start =new Vector2(-myTileInCombeData._iUser.start.y,myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe=(((((((((((myTileInListTipData._iUser.tip+"*")+myTileInCombeData._iUser.R)+"*")+myTileInCombeData._iUser.start)+"*")+myTileInCombeData._iUser._vector[0])+"*")+myTileInCombeData._iUser._vector[1])+"*")+myTileInMenuData._iUser.tex.name)+"*")+myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -163,21 +164,9 @@ public partial class _core : MonoBehaviour {
 		myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a1x,a1y), new Vector2(a2x,a2y)};
 		if (s_u==1)
 		{
-			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a2y,a2x), new Vector2(a1y,a1x)};
+			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(-a1y,a1x), new Vector2(-a2y,a2x)};
 			myTileInCombeData._iUser.R =myTileInCombeData._iUser.R+90;
-		}
-		myTileInCombeData._iUser.serializator_combe=(((((((((((myTileInListTipData._iUser.tip+"*")+myTileInCombeData._iUser.R)+"*")+myTileInCombeData._iUser.start)+"*")+myTileInCombeData._iUser._vector[0])+"*")+myTileInCombeData._iUser._vector[1])+"*")+myTileInMenuData._iUser.tex.name)+"*")+myTileInMenuData._iUser.name;
-		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
-		myTileInCombeData = new TileInCombeData();
-		myTileInCombeData._iUser.TileInListTip =myTileInListTipData;
-		myTileInCombeData._iUser.start =new Vector2(myTileInMenuData._iUser.size.x/2-delta_w1-0*shov,-myTileInMenuData._iUser.size.y+delta_w1-1.5f*shov);
-		myTileInCombeData._iUser.R =0;
-		myTileInCombeData._iUser.tile_in_ListUseTile =tile_in_ListUseTile;
-		myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a1x,a1y), new Vector2(a2x,a2y)};
-		if (s_u==1)
-		{
-			myTileInCombeData._iUser._vector =  new Vector2[] {new Vector2(a2y,a2x), new Vector2(a1y,a1x)};
-			myTileInCombeData._iUser.R =myTileInCombeData._iUser.R+90;
+			myTileInCombeData._iUser.start =new Vector2(-myTileInCombeData._iUser.start.y,myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe=(((((((((((myTileInListTipData._iUser.tip+"*")+myTileInCombeData._iUser.R)+"*")+myTileInCombeData._iUser.start)+"*")+myTileInCombeData._iUser._vector[0])+"*")+myTileInCombeData._iUser._vector[1])+"*")+myTileInMenuData._iUser.tex.name)+"*")+myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);

@@ -113,10 +113,8 @@ using Boo.Lang;
 			{
 				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatAy, repeatAx), new Vector2(repeatBy, repeatBx) };
 				myTileInCombeData.@_iUser.@R = myTileInCombeData.@_iUser.@R + 90f;
-				// When turned, the start is fully recomputed from both the main tile size and the
-				// insert size, and it is not a swap of the unturned start. Both inserts get this
-				// same start, so in the turned pattern they coincide.
-				myTileInCombeData.@_iUser.@start = new Vector2(myTileInMenuData.@_iUser.@size.y / 2f - tileInMenuData.@_iUser.@size.y / 2f, -myTileInMenuData.@_iUser.@size.x / 2f - shov - tileInMenuData.@_iUser.@size.x / 2f);
+				// When turned, each insert's start turns with the tile: (x, y) becomes (-y, x).
+				myTileInCombeData.@_iUser.@start = new Vector2(-myTileInCombeData.@_iUser.@start.y, myTileInCombeData.@_iUser.@start.x);
 			}
 			// This record takes its texture and name from the insert tile, not the main tile.
 			// Copying the main-tile version of this line would mislabel the insert.
@@ -134,13 +132,13 @@ using Boo.Lang;
 			{
 				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatAy, repeatAx), new Vector2(repeatBy, repeatBx) };
 				myTileInCombeData.@_iUser.@R = myTileInCombeData.@_iUser.@R + 90f;
-				myTileInCombeData.@_iUser.@start = new Vector2(myTileInMenuData.@_iUser.@size.y / 2f - tileInMenuData.@_iUser.@size.y / 2f, -myTileInMenuData.@_iUser.@size.x / 2f - shov - tileInMenuData.@_iUser.@size.x / 2f);
+				myTileInCombeData.@_iUser.@start = new Vector2(-myTileInCombeData.@_iUser.@start.y, myTileInCombeData.@_iUser.@start.x);
 			}
 			myTileInCombeData.@_iUser.@serializator_combe = myTileInListTipData.@_iUser.@tip + "*" + myTileInCombeData.@_iUser.@R + "*" + myTileInCombeData.@_iUser.@start + "*" + myTileInCombeData.@_iUser.@_vector[0] + "*" + myTileInCombeData.@_iUser.@_vector[1] + "*" + tileInMenuData.@_iUser.@tex.name + "*" + tileInMenuData.@_iUser.@name;
 			myCombeData.@_iUser.@list_Combe.Push(myTileInCombeData);
 		}
 		/// <summary>
-		/// Builds a four-tile pattern of one tile, all at 90 degrees, with repeat vectors skewed by
+		/// Builds a three-tile pattern of one tile, all at 90 degrees, with repeat vectors skewed by
 		/// deltaW1. s_u == 1 turns the pattern.
 		/// </summary>
 		public virtual void create_Combe92_1_0(int s_u, int active_plitka, float shov)
@@ -176,11 +174,10 @@ using Boo.Lang;
 			myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatAx, repeatAy), new Vector2(repeatBx, repeatBy) };
 			if (s_u == 1)
 			{
-				// Unlike create_Combe91_2_0, turning here also swaps which vector comes first. The
-				// new first vector is (By, Bx) and the second is (Ay, Ax), so any code that relies
-				// on vector order sees B first.
-				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatBy, repeatBx), new Vector2(repeatAy, repeatAx) };
+				// Turned, the vectors and the starts turn with the tile: (x, y) becomes (-y, x).
+				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(-repeatAy, repeatAx), new Vector2(-repeatBy, repeatBx) };
 				myTileInCombeData.@_iUser.@R = myTileInCombeData.@_iUser.@R + 90f;
+				myTileInCombeData.@_iUser.@start = new Vector2(-myTileInCombeData.@_iUser.@start.y, myTileInCombeData.@_iUser.@start.x);
 			}
 			myTileInCombeData.@_iUser.@serializator_combe = myTileInListTipData.@_iUser.@tip + "*" + myTileInCombeData.@_iUser.@R + "*" + myTileInCombeData.@_iUser.@start + "*" + myTileInCombeData.@_iUser.@_vector[0] + "*" + myTileInCombeData.@_iUser.@_vector[1] + "*" + myTileInMenuData.@_iUser.@tex.name + "*" + myTileInMenuData.@_iUser.@name;
 			myCombeData.@_iUser.@list_Combe.Push(myTileInCombeData);
@@ -194,8 +191,9 @@ using Boo.Lang;
 			myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatAx, repeatAy), new Vector2(repeatBx, repeatBy) };
 			if (s_u == 1)
 			{
-				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatBy, repeatBx), new Vector2(repeatAy, repeatAx) };
+				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(-repeatAy, repeatAx), new Vector2(-repeatBy, repeatBx) };
 				myTileInCombeData.@_iUser.@R = myTileInCombeData.@_iUser.@R + 90f;
+				myTileInCombeData.@_iUser.@start = new Vector2(-myTileInCombeData.@_iUser.@start.y, myTileInCombeData.@_iUser.@start.x);
 			}
 			myTileInCombeData.@_iUser.@serializator_combe = myTileInListTipData.@_iUser.@tip + "*" + myTileInCombeData.@_iUser.@R + "*" + myTileInCombeData.@_iUser.@start + "*" + myTileInCombeData.@_iUser.@_vector[0] + "*" + myTileInCombeData.@_iUser.@_vector[1] + "*" + myTileInMenuData.@_iUser.@tex.name + "*" + myTileInMenuData.@_iUser.@name;
 			myCombeData.@_iUser.@list_Combe.Push(myTileInCombeData);
@@ -207,23 +205,9 @@ using Boo.Lang;
 			myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatAx, repeatAy), new Vector2(repeatBx, repeatBy) };
 			if (s_u == 1)
 			{
-				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatBy, repeatBx), new Vector2(repeatAy, repeatAx) };
+				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(-repeatAy, repeatAx), new Vector2(-repeatBy, repeatBx) };
 				myTileInCombeData.@_iUser.@R = myTileInCombeData.@_iUser.@R + 90f;
-			}
-			myTileInCombeData.@_iUser.@serializator_combe = myTileInListTipData.@_iUser.@tip + "*" + myTileInCombeData.@_iUser.@R + "*" + myTileInCombeData.@_iUser.@start + "*" + myTileInCombeData.@_iUser.@_vector[0] + "*" + myTileInCombeData.@_iUser.@_vector[1] + "*" + myTileInMenuData.@_iUser.@tex.name + "*" + myTileInMenuData.@_iUser.@name;
-			myCombeData.@_iUser.@list_Combe.Push(myTileInCombeData);
-			myTileInCombeData = new TileInCombeData();
-			myTileInCombeData.@_iUser.@TileInListTip = myTileInListTipData;
-			// The 0 * shov term contributes nothing. The fourth tile sits one tile height plus 1.5
-			// grout below, raised by deltaW1.
-			myTileInCombeData.@_iUser.@start = new Vector2(myTileInMenuData.@_iUser.@size.x / 2f - deltaW1 - 0 * shov, -myTileInMenuData.@_iUser.@size.y + deltaW1 - 1.5f * shov);
-			myTileInCombeData.@_iUser.@R = 90f;
-			myTileInCombeData.@_iUser.@tile_in_ListUseTile = mainTileIndex;
-			myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatAx, repeatAy), new Vector2(repeatBx, repeatBy) };
-			if (s_u == 1)
-			{
-				myTileInCombeData.@_iUser.@_vector = new Vector2[] { new Vector2(repeatBy, repeatBx), new Vector2(repeatAy, repeatAx) };
-				myTileInCombeData.@_iUser.@R = myTileInCombeData.@_iUser.@R + 90f;
+				myTileInCombeData.@_iUser.@start = new Vector2(-myTileInCombeData.@_iUser.@start.y, myTileInCombeData.@_iUser.@start.x);
 			}
 			myTileInCombeData.@_iUser.@serializator_combe = myTileInListTipData.@_iUser.@tip + "*" + myTileInCombeData.@_iUser.@R + "*" + myTileInCombeData.@_iUser.@start + "*" + myTileInCombeData.@_iUser.@_vector[0] + "*" + myTileInCombeData.@_iUser.@_vector[1] + "*" + myTileInMenuData.@_iUser.@tex.name + "*" + myTileInMenuData.@_iUser.@name;
 			myCombeData.@_iUser.@list_Combe.Push(myTileInCombeData);

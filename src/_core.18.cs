@@ -158,10 +158,8 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[] {new Vector2(a1_Y, a1_X),new Vector2(a2_Y, a2_X)};
             myTileInCombeData._iUser.R+= 90;
-            // In the rotated variant the start is recomputed from both tiles' sizes instead of
-            // being swapped. With A = 30x20, B = 10x10 and shov = 2: (10 - 5, -(15 + 2) - 5) = (5,
-            // -22).
-            myTileInCombeData._iUser.start = new Vector2( (myTileInMenuData._iUser.size.y/2f  -  myTileInMenuData_B._iUser.size.y/2f),    (   -(myTileInMenuData._iUser.size.x/2f  +  shov) -  myTileInMenuData_B._iUser.size.x/2f));
+            // In the rotated variant the start turns with the tile: (x, y) becomes (-y, x).
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 		//сериализация
         myTileInCombeData._iUser.serializator_combe =   myTileInListTipData._iUser.tip+"*" +   
@@ -186,9 +184,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[] {new Vector2(a1_Y, a1_X),new Vector2(a2_Y, a2_X)};
             myTileInCombeData._iUser.R+= 90;
-            // It uses the same formula as the other B placement, so in the rotated variant both B
-            // entries get the same start.
-            myTileInCombeData._iUser.start = new Vector2( (myTileInMenuData._iUser.size.y/2f  -  myTileInMenuData_B._iUser.size.y/2f),    (   -(myTileInMenuData._iUser.size.x/2f  +  shov) -  myTileInMenuData_B._iUser.size.x/2f));
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 		//сериализация
         myTileInCombeData._iUser.serializator_combe =   myTileInListTipData._iUser.tip+"*" +   
@@ -321,8 +317,8 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[] {new Vector2(a1_Y, a1_X),new Vector2(a2_Y, a2_X)};
             myTileInCombeData._iUser.R+= 90;
-            // The rotated variant uses the same start formula as in 92_2_0.
-            myTileInCombeData._iUser.start = new Vector2( (myTileInMenuData._iUser.size.y/2f  -  myTileInMenuData_B._iUser.size.y/2f),    (   -(myTileInMenuData._iUser.size.x/2f  +  shov) -  myTileInMenuData_B._iUser.size.x/2f));
+            // The rotated variant turns the start as in 92_2_0.
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 		//сериализация
         myTileInCombeData._iUser.serializator_combe =   myTileInListTipData._iUser.tip+"*" +   

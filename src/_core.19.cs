@@ -103,9 +103,8 @@ public partial class _core : MonoBehaviour
 					new Vector2(stepY, y)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + (float)90;
-			// The turned start mixes both tiles' sizes. With two 0.3 tiles and a 0.002 joint, it
-			// is (0, -0.302).
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y / (float)2 - value._iUser.size.y / (float)2, (0f - myTileInMenuData._iUser.size.x) / (float)2 - shov - value._iUser.size.x / (float)2);
+			// The turned start turns with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		// The texture and name fields here are read from myTileInMenuData, which is the first menu
 		// tile.

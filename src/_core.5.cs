@@ -222,14 +222,12 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		((_core)this).myTileInCombeData._iUser.R = (int)0; 
 		((_core)this).myTileInCombeData._iUser.tile_in_ListUseTile = (int)tile; 
 		((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(a_3, b_3), new UnityEngine.Vector2(c_3, d_1)}; 
-		// When turned, the second copy's start is set outright to tile height plus joint across
-		// and half the tile length plus joint up, rather than swapping the components of the
-		// unturned offset.
+		// When turned, the second copy's start turns with the tile: (x, y) becomes (-y, x).
 		if (s_u == (int)1) 
 		{
 			((_core)this).myTileInCombeData._iUser._vector = new UnityEngine.Vector2[2]{ new UnityEngine.Vector2(d_1, c_3), new UnityEngine.Vector2(b_3, a_3)}; 
 			((_core)this).myTileInCombeData._iUser.R = ((_core)this).myTileInCombeData._iUser.R + 90f; 
-			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(((_core)this).myTileInMenuData._iUser.size.y + (shov), ((_core)this).myTileInMenuData._iUser.size.x / 2 + (shov)); 
+			((_core)this).myTileInCombeData._iUser.start = new UnityEngine.Vector2(-((_core)this).myTileInCombeData._iUser.start.y, ((_core)this).myTileInCombeData._iUser.start.x);
 		} 
 		
 		((_core)this).myTileInCombeData._iUser.serializator_combe = ((_core)this).myTileInListTipData._iUser.tip + "*" + ((_core)this).myTileInCombeData._iUser.R + "*" + ((_core)this).myTileInCombeData._iUser.start + "*" + ((_core)this).myTileInCombeData._iUser._vector[0] + "*" + ((_core)this).myTileInCombeData._iUser._vector[1] + "*" + ((UnityEngine.Object)((_core)this).myTileInMenuData._iUser.tex).name + "*" + ((_core)this).myTileInMenuData._iUser.name; 

@@ -78,9 +78,8 @@ public partial class _core : MonoBehaviour {
 				new global::UnityEngine.Vector2(periodXy, periodX),
 				new global::UnityEngine.Vector2(periodY, periodYx)};
 			this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90f);
-			// All three later placements get this same turned start point, even though their
-			// unturned starts differ.
-			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f), (-this.myTileInMenuData._iUser.size.x / 2f - shov - tileInMenuData._iUser.size.x / 2f));
+			// Turned, each later placement's start turns with the tile: (x, y) becomes (-y, x).
+			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)0)]) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)1)]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
 		this.myCombeData._iUser.list_Combe.push(this.myTileInCombeData);
@@ -99,7 +98,7 @@ public partial class _core : MonoBehaviour {
 				new global::UnityEngine.Vector2(periodXy, periodX),
 				new global::UnityEngine.Vector2(periodY, periodYx)};
 			this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90f);
-			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f), (-this.myTileInMenuData._iUser.size.x / 2f - shov - tileInMenuData._iUser.size.x / 2f));
+			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)0)]) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)1)]) + "*") + tileInMenuData._iUser.tex.name) + "*") + tileInMenuData._iUser.name);
 		this.myCombeData._iUser.list_Combe.push(this.myTileInCombeData);
@@ -116,7 +115,7 @@ public partial class _core : MonoBehaviour {
 				new global::UnityEngine.Vector2(periodXy, periodX),
 				new global::UnityEngine.Vector2(periodY, periodYx)};
 			this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90f);
-			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f), (-this.myTileInMenuData._iUser.size.x / 2f - shov - tileInMenuData._iUser.size.x / 2f));
+			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)0)]) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)1)]) + "*") + tileInMenuData._iUser.tex.name) + "*") + tileInMenuData._iUser.name);
 		this.myCombeData._iUser.list_Combe.push(this.myTileInCombeData);
@@ -172,7 +171,7 @@ public partial class _core : MonoBehaviour {
 				new global::UnityEngine.Vector2(periodXy, periodX),
 				new global::UnityEngine.Vector2(periodY, periodYx)};
 			this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90f);
-			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f), (-this.myTileInMenuData._iUser.size.x / 2f - shov - tileInMenuData._iUser.size.x / 2f));
+			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)0)]) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)1)]) + "*") + this.myTileInMenuData._iUser.tex.name) + "*") + this.myTileInMenuData._iUser.name);
 		this.myCombeData._iUser.list_Combe.push(this.myTileInCombeData);
@@ -189,7 +188,7 @@ public partial class _core : MonoBehaviour {
 				new global::UnityEngine.Vector2(periodXy, periodX),
 				new global::UnityEngine.Vector2(periodY, periodYx)};
 			this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90f);
-			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f), (-this.myTileInMenuData._iUser.size.x / 2f - shov - tileInMenuData._iUser.size.x / 2f));
+			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)0)]) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)1)]) + "*") + tileInMenuData._iUser.tex.name) + "*") + tileInMenuData._iUser.name);
 		this.myCombeData._iUser.list_Combe.push(this.myTileInCombeData);
@@ -206,7 +205,7 @@ public partial class _core : MonoBehaviour {
 				new global::UnityEngine.Vector2(periodXy, periodX),
 				new global::UnityEngine.Vector2(periodY, periodYx)};
 			this.myTileInCombeData._iUser.R = (this.myTileInCombeData._iUser.R + 90f);
-			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2((this.myTileInMenuData._iUser.size.y / 2f - tileInMenuData._iUser.size.y / 2f), (-this.myTileInMenuData._iUser.size.x / 2f - shov - tileInMenuData._iUser.size.x / 2f));
+			this.myTileInCombeData._iUser.start = new global::UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = ((((((((((((this.myTileInListTipData._iUser.tip + "*") + this.myTileInCombeData._iUser.R) + "*") + this.myTileInCombeData._iUser.start) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)0)]) + "*") + this.myTileInCombeData._iUser._vector[((global::System.Int32)1)]) + "*") + tileInMenuData._iUser.tex.name) + "*") + tileInMenuData._iUser.name);
 		this.myCombeData._iUser.list_Combe.push(this.myTileInCombeData);

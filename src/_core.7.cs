@@ -82,9 +82,8 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorAy, vectorAx)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			// In the turned layout the start is set again by hand because the x and y offsets
-			// trade places. For 300x600 with shov 2 this gives (602, 152).
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+			// In the turned layout the start turns with the tile: (x, y) becomes (-y, x).
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -106,6 +105,7 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorAy, vectorAx)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -127,7 +127,7 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorAy, vectorAx)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -199,7 +199,7 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorAy, vectorAx)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -289,7 +289,7 @@ public partial class _core : MonoBehaviour
 				new Vector2(vectorAy, vectorAx)
 			};
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90f;
-			myTileInCombeData._iUser.start = new Vector2(myTileInMenuData._iUser.size.y + shov, myTileInMenuData._iUser.size.x / 2f + shov);
+			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + secondTile._iUser.tex.name + "*" + secondTile._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);

@@ -87,14 +87,9 @@ public partial class _core : MonoBehaviour
 			{
 				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
 				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-				UnityEngine.Vector2 v11 = myTileInMenuData._iUser.size;
-				// In the rotated layout, the start becomes (size.y + shov, size.x / 2 + shov). For
-				// size (30, 20) and shov 0.5 that is (20.5, 15.5). The third and fourth placements
-				// use the same formula.
-				float f30 = v11.y + shov;
-				UnityEngine.Vector2 v12 = myTileInMenuData._iUser.size;
-				float f31 = v12.x / 2 + shov;
-				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f30, f31);
+				// In the rotated layout the start turns with the tile: (x, y) becomes (-y, x). The
+				// third and fourth placements do the same.
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 			}
 			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
 			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -112,11 +107,7 @@ public partial class _core : MonoBehaviour
 			{
 				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
 				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-				UnityEngine.Vector2 v14 = myTileInMenuData._iUser.size;
-				float f50 = v14.y + shov;
-				UnityEngine.Vector2 v15 = myTileInMenuData._iUser.size;
-				float f51 = v15.x / 2 + shov;
-				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f50, f51);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 			}
 			// The texture and name in this entry come from the second tile.
 			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
@@ -135,11 +126,7 @@ public partial class _core : MonoBehaviour
 			{
 				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f11, f10), new UnityEngine.Vector2(f01, f00) };
 				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-				UnityEngine.Vector2 v19 = myTileInMenuData._iUser.size;
-				float f80 = v19.y + shov;
-				UnityEngine.Vector2 v20 = myTileInMenuData._iUser.size;
-				float f81 = v20.x / 2 + shov;
-				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f80, f81);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 			}
 			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
 			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -147,7 +134,7 @@ public partial class _core : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Builds scheme "22_2_2": the first tile at the origin and the second tile turned 180 degrees.
+	/// Builds scheme "22_2_2": the first tile at the origin and the second tile turned 270 degrees.
 	/// The two tiles must have different tip values; otherwise only the warning text is set and
 	/// list_Combe stays empty.
 	/// </summary>
@@ -203,18 +190,14 @@ public partial class _core : MonoBehaviour
 			// The second tile is shifted by one joint width to the left (negative x). In 23_1_0
 			// and 23_2_0 the shift goes to positive x instead.
 			myTileInCombeData._iUser.start = new UnityEngine.Vector2(-1 * shov, 0);
-			myTileInCombeData._iUser.R = 180;
+			myTileInCombeData._iUser.R = 270;
 			myTileInCombeData._iUser.tile_in_ListUseTile = i2;
 			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f00, f0), new UnityEngine.Vector2(f1, f01) };
 			if (Mathf.Approximately(s_u, 1))
 			{
 				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
 				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-				UnityEngine.Vector2 v5 = myTileInMenuData._iUser.size;
-				float f10 = v5.y + shov;
-				UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
-				float f11 = v6.x / 2 + shov;
-				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f10, f11);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 			}
 			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
 			myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -261,8 +244,8 @@ public partial class _core : MonoBehaviour
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
-		// The 180-degree copy is offset by one joint width in +x. When s_u == 1, the start is
-		// replaced by (size.y + shov, size.x / 2 + shov).
+		// The 180-degree copy is offset by one joint width in +x. When s_u == 1, the start turns
+		// with the tile.
 		myTileInCombeData._iUser.start = new UnityEngine.Vector2(1 * shov, 0);
 		myTileInCombeData._iUser.R = 180;
 		myTileInCombeData._iUser.tile_in_ListUseTile = i1;
@@ -271,11 +254,7 @@ public partial class _core : MonoBehaviour
 		{
 			myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-			UnityEngine.Vector2 v5 = myTileInMenuData._iUser.size;
-			float f10 = v5.y + shov;
-			UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
-			float f11 = v6.x / 2 + shov;
-			myTileInCombeData._iUser.start = new UnityEngine.Vector2(f10, f11);
+			myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
 		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData._iUser.tex.name), "*"), myTileInMenuData._iUser.name);
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
@@ -340,13 +319,7 @@ public partial class _core : MonoBehaviour
 			{
 				myTileInCombeData._iUser._vector = new UnityEngine.Vector2[] { new UnityEngine.Vector2(f01, f1), new UnityEngine.Vector2(f0, f00) };
 				myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-				// The rotated start of the second tile is taken from the first tile's size. This
-				// requires matching tips but does not require matching sizes.
-				UnityEngine.Vector2 v5 = myTileInMenuData._iUser.size;
-				float f10 = v5.y + shov;
-				UnityEngine.Vector2 v6 = myTileInMenuData._iUser.size;
-				float f11 = v6.x / 2 + shov;
-				myTileInCombeData._iUser.start = new UnityEngine.Vector2(f10, f11);
+				myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 			}
 			myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(myTileInListTipData._iUser.tip, "*"), myTileInCombeData._iUser.R), "*"), myTileInCombeData._iUser.start), "*"), myTileInCombeData._iUser._vector[0]), "*"), myTileInCombeData._iUser._vector[1]), "*"), myTileInMenuData2._iUser.tex.name), "*"), myTileInMenuData2._iUser.name);
 			myCombeData._iUser.list_Combe.Push(myTileInCombeData);

@@ -86,9 +86,8 @@ public partial class _core : UnityEngine.MonoBehaviour
 			{
 				this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2(vector1Y, vector1X), new UnityEngine.Vector2(vector0Y, vector0X)};
 				this.myTileInCombeData._iUser.R = this.myTileInCombeData._iUser.R + 90f;
-				// When rotated, the start is worked out again from the swapped sizes, using half
-				// the width, and the unrotated start above is thrown away.
-				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(this.myTileInMenuData._iUser.size.y + shov, this.myTileInMenuData._iUser.size.x / 2f + shov);
+				// When rotated, the start turns with the tile: (x, y) becomes (-y, x).
+				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 			}
 			this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.myTileInListTipData._iUser.tip, "*"), this.myTileInCombeData._iUser.R), "*"), this.myTileInCombeData._iUser.start), "*"), this.myTileInCombeData._iUser._vector[0]), "*"), this.myTileInCombeData._iUser._vector[1]), "*"), this.myTileInMenuData._iUser.tex.name), "*"), this.myTileInMenuData._iUser.name);
 			this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -104,7 +103,7 @@ public partial class _core : UnityEngine.MonoBehaviour
 			{
 				this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2(vector1Y, vector1X), new UnityEngine.Vector2(vector0Y, vector0X)};
 				this.myTileInCombeData._iUser.R = this.myTileInCombeData._iUser.R + 90f;
-				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(this.myTileInMenuData._iUser.size.y + shov, this.myTileInMenuData._iUser.size.x / 2f + shov);
+				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 			}
 			this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.myTileInListTipData._iUser.tip, "*"), this.myTileInCombeData._iUser.R), "*"), this.myTileInCombeData._iUser.start), "*"), this.myTileInCombeData._iUser._vector[0]), "*"), this.myTileInCombeData._iUser._vector[1]), "*"), secondTile._iUser.tex.name), "*"), secondTile._iUser.name);
 			this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -120,7 +119,7 @@ public partial class _core : UnityEngine.MonoBehaviour
 			{
 				this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2(vector1Y, vector1X), new UnityEngine.Vector2(vector0Y, vector0X)};
 				this.myTileInCombeData._iUser.R = this.myTileInCombeData._iUser.R + 90f;
-				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(this.myTileInMenuData._iUser.size.y + shov, this.myTileInMenuData._iUser.size.x / 2f + shov);
+				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 			}
 			this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.myTileInListTipData._iUser.tip, "*"), this.myTileInCombeData._iUser.R), "*"), this.myTileInCombeData._iUser.start), "*"), this.myTileInCombeData._iUser._vector[0]), "*"), this.myTileInCombeData._iUser._vector[1]), "*"), secondTile._iUser.tex.name), "*"), secondTile._iUser.name);
 			this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -199,7 +198,7 @@ public partial class _core : UnityEngine.MonoBehaviour
 			{
 				this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2(vector1Y, vector1X), new UnityEngine.Vector2(vector0Y, vector0X)};
 				this.myTileInCombeData._iUser.R = this.myTileInCombeData._iUser.R + 90f;
-				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(this.myTileInMenuData._iUser.size.y + shov, this.myTileInMenuData._iUser.size.x / 2f + shov);
+				this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 			}
 			this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.myTileInListTipData._iUser.tip, "*"), this.myTileInCombeData._iUser.R), "*"), this.myTileInCombeData._iUser.start), "*"), this.myTileInCombeData._iUser._vector[0]), "*"), this.myTileInCombeData._iUser._vector[1]), "*"), secondTile._iUser.tex.name), "*"), secondTile._iUser.name);
 			this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);
@@ -350,7 +349,7 @@ public partial class _core : UnityEngine.MonoBehaviour
 		{
 			this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2(vector1Y, vector1X), new UnityEngine.Vector2(vector0Y, vector0X)};
 			this.myTileInCombeData._iUser.R = this.myTileInCombeData._iUser.R + 90f;
-			this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(this.myTileInMenuData._iUser.size.y + shov, this.myTileInMenuData._iUser.size.x / 2f + shov);
+			this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
 		}
 		this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(secondTip._iUser.tip, "*"), this.myTileInCombeData._iUser.R), "*"), this.myTileInCombeData._iUser.start), "*"), this.myTileInCombeData._iUser._vector[0]), "*"), this.myTileInCombeData._iUser._vector[1]), "*"), secondTile._iUser.tex.name), "*"), secondTile._iUser.name);
 		this.myCombeData._iUser.list_Combe.Push(this.myTileInCombeData);

@@ -254,6 +254,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y2, x2), new Vector2(y1, x1) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
@@ -270,6 +271,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y2, x2), new Vector2(y1, x1) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
@@ -285,6 +287,7 @@ public partial class _core : MonoBehaviour {
         {
             myTileInCombeData._iUser._vector = new Vector2[2] { new Vector2(y2, x2), new Vector2(y1, x1) };
             myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+            myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
         }
 
         myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;

@@ -83,10 +83,9 @@ public partial class _core : MonoBehaviour
                myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)ff, (float)ee), new UnityEngine.Vector2((float)dd, (float)cc)};
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            // When turned, start is replaced by a fixed offset from the tile size, not by a
-            // rotated copy of the unturned start.
+            // When turned, the start turns with the tile: (x, y) becomes (-y, x).
             if (s_u==1)
-               myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(myTileInMenuData._iUser.size.y + shov), (float)(myTileInMenuData._iUser.size.x/2f + shov));
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R
@@ -145,6 +144,8 @@ public partial class _core : MonoBehaviour
                myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)ov2_y, (float)ov2_x), new UnityEngine.Vector2((float)ov1_y, (float)ov1_x)};
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+            if (s_u==1)
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R
@@ -168,10 +169,9 @@ public partial class _core : MonoBehaviour
                myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)ov2_y, (float)ov2_x), new UnityEngine.Vector2((float)ov1_y, (float)ov1_x)};
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
-            // When turned, the second and third tiles get a fixed start offset. The first tile
-            // keeps its rotated start.
+            // When turned, every start turns with the tile: (x, y) becomes (-y, x).
             if (s_u==1)
-               myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(myTileInMenuData._iUser.size.y + shov), (float)(myTileInMenuData._iUser.size.x/2f + shov));
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R
@@ -194,7 +194,7 @@ public partial class _core : MonoBehaviour
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
             if (s_u==1)
-               myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(myTileInMenuData._iUser.size.y + shov), (float)(myTileInMenuData._iUser.size.x/2f + shov));
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R
@@ -260,6 +260,8 @@ public partial class _core : MonoBehaviour
                myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)ov2_y, (float)ov2_x), new UnityEngine.Vector2((float)ov1_y, (float)ov1_x)};
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
+            if (s_u==1)
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R
@@ -284,7 +286,7 @@ public partial class _core : MonoBehaviour
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
             if (s_u==1)
-               myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(myTileInMenuData._iUser.size.y + shov), (float)(myTileInMenuData._iUser.size.x/2f + shov));
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R
@@ -307,7 +309,7 @@ public partial class _core : MonoBehaviour
             if (s_u==1)
                myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + 90;
             if (s_u==1)
-               myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(myTileInMenuData._iUser.size.y + shov), (float)(myTileInMenuData._iUser.size.x/2f + shov));
+               myTileInCombeData._iUser.start = new UnityEngine.Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 
             myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip
             	+ "*" + myTileInCombeData._iUser.R

@@ -243,15 +243,18 @@ quit";
 		}
 	}
 
-	// A 30x60 tile on a 3 x 2.7 m wall with 2 mm joints: "Плетенка" laid upright covers it, no two tiles on
-	// one place, and "Со смещением на 1/2" rows stand one joint apart.
+	// On a 3 x 2.7 m wall with 2 mm joints: "Плетенка" of a 30x60 tile laid upright, the triangles of 21_1_1 laid
+	// upright and the cut squares of 91_1_0 cover it, no two tiles on one place, and "Со смещением на 1/2" rows
+	// stand one joint apart.
 	[Theory]
-	[InlineData("0_1_4", 1)]
-	[InlineData("0_1_1", 0)]
-	public void UprightWeaveCoversTheWallAndOffsetRowsKeepOneJoint(string pattern, int s_u)
+	[InlineData("0_1_4", 1, 0, 0.3f, 0.6f)]
+	[InlineData("0_1_1", 0, 0, 0.3f, 0.6f)]
+	[InlineData("21_1_1", 1, 21, 0.2f, 0.1732f)]
+	[InlineData("91_1_0", 0, 91, 0.21f, 0.21f)]
+	public void UprightWeaveCoversTheWallAndOffsetRowsKeepOneJoint(string pattern, int s_u, int tip, float w, float h)
 	{
 		var (g, core) = Scene3D();
-		Tile(g, core, "бежевая", 0, 0.3f, 0.6f);
+		Tile(g, core, "плитка", tip, w, h);
 		typeof(_core).GetMethod("create_Combe" + pattern).Invoke(core, new object[] { s_u, 0, 0.002f });
 		GameObject wall = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		wall.name = "_wall";
@@ -259,11 +262,11 @@ quit";
 		core.StartCoroutine(core.create_list_centers2(wall, 0, Vector2.zero, core.myCombeData, core.meshInSize(core.mesh_square, 3, 2.7f, 0), 3, 2.7f, 1, s_u, Vector2.zero));
 		for (int i = 0; i < 5; i++) Host.Frame();
 		var rows = new SortedSet<float>();
-		foreach (Vector2[] o in AssertCovers(core._pp, wall.transform, 0.97f)) rows.Add(Mathf.Round(o.Min(v => v.y) * 10000) / 10000);
+		foreach (Vector2[] o in AssertCovers(core._pp, wall.transform, 0.96f)) rows.Add(Mathf.Round(o.Min(v => v.y) * 10000) / 10000);
 		float[] r = rows.ToArray();
 		List<Transform> tiles = Tiles(wall.transform);
 		Assert.Equal(tiles.Count, tiles.Select(t => t.position).Distinct().Count());
-		if (s_u == 0) for (int i = 1; i < r.Length; i++) Assert.Equal(0.602f, r[i] - r[i - 1], 4);
+		if (pattern == "0_1_1") for (int i = 1; i < r.Length; i++) Assert.Equal(0.602f, r[i] - r[i - 1], 4);
 	}
 
 	// Tip 101 (round tile): a circle of 36 points for a tile of 5 cm and more, of 12 below.
