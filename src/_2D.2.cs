@@ -465,6 +465,7 @@ public partial class _2D : MonoBehaviour{
 	public void delete_wall_future(){
 		active_room_future.Clear();
 		foreach(Transform wall in active_wall_room_future){
+			Object.Destroy(wall.GetComponent<Renderer>().material);
 			Object.Destroy(wall.gameObject);
 		}
 		active_wall_room_future.Clear();
