@@ -42,16 +42,9 @@ public partial class _2D : MonoBehaviour
 			clr_project();
          mainObject._ProjectName= "project";
 			mainObject._data= string.Empty;
-       // The load runs as a coroutine, so _data is usually still empty when it is checked on the
-       // next line; "*" is the value this check treats as a failed load.
-       StartCoroutine(mainObject.Load_MySQL("111", "helpproject1"));
-		  // Undo preparation and s_project only start when _data is not "*".
-		  if(mainObject._data!= "*")
-         {
-           StartCoroutine(mainObject.preporation_In_UNDO());
-           StartCoroutine(s_project());
-           _time1= 0;_time2= 0;
-         }
+       // The load runs as a coroutine; load_help_project waits for it before checking _data, and
+       // "*" is the value that check treats as a failed load.
+       StartCoroutine(load_help_project("helpproject1"));
         _time1= 0;_time2= 0;
 		 }
 		if(GUI.Button(new Rect(236,  4, 30, 30), new GUIContent("2", "Проект 2.\nТекущий проект будет УДАЛЕН.")  , mainObject.myStyle_button_big_158x32))
@@ -59,13 +52,7 @@ public partial class _2D : MonoBehaviour
 			clr_project();
          mainObject._ProjectName= "project";
 			mainObject._data= string.Empty;
-       StartCoroutine(mainObject.Load_MySQL("111", "helpproject2"));
-		  if(mainObject._data!= "*")
-         {
-           StartCoroutine(mainObject.preporation_In_UNDO());
-           StartCoroutine(s_project());
-           _time1= 0;_time2= 0;
-         }
+       StartCoroutine(load_help_project("helpproject2"));
         _time1= 0;_time2= 0;
 		 }
 		if(GUI.Button(new Rect(276,  4, 30, 30), new GUIContent("3", "Проект 3.\nТекущий проект будет УДАЛЕН.")  , mainObject.myStyle_button_big_158x32))
@@ -73,13 +60,7 @@ public partial class _2D : MonoBehaviour
 			clr_project();
          mainObject._ProjectName= "project";
 			mainObject._data= string.Empty;
-       StartCoroutine(mainObject.Load_MySQL("111", "helpproject3"));
-		  if(mainObject._data!= "*")
-         {
-           StartCoroutine(mainObject.preporation_In_UNDO());
-           StartCoroutine(s_project());
-           _time1= 0;_time2= 0;
-         }
+       StartCoroutine(load_help_project("helpproject3"));
         _time1= 0;_time2= 0;
 		 }
        //------------------1   обновления 
@@ -484,6 +465,18 @@ timerFlag= false;
         GUILayout.EndScrollView();
         GUI.EndGroup();
     }
+    private IEnumerator load_help_project(string project)
+    {
+        yield return StartCoroutine(mainObject.Load_MySQL("111", project));
+        // Undo preparation and s_project only start when _data is not "*".
+        if(mainObject._data!= "*")
+        {
+            StartCoroutine(mainObject.preporation_In_UNDO());
+            StartCoroutine(s_project());
+            _time1= 0;_time2= 0;
+        }
+    }
+
     public virtual bool is_clockwise(int _lenght)
     {
         float summ= 0;
