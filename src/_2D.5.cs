@@ -151,7 +151,7 @@ ind=true;
 
 					// The small panel keeps digits only and shows whole numbers, so a minus sign
 					// cannot be typed. Negative rotations come only from the clamp below.
-					h_korob = float.Parse(GUI.TextField(new Rect (120 + i , ii+0 , 40, 30),_pp.checkString_allPlace(h_korob.ToString("f0"),"0123456789"),5))  ;
+					h_korob = _pp.toFloat(GUI.TextField(new Rect (120 + i , ii+0 , 40, 30),_pp.checkString_allPlace(h_korob.ToString("f0"),"0123456789"),5), h_korob)  ;
 					// The form !(x <= max) also replaces NaN, because every comparison with NaN is
 					// false.
 					if (!(h_korob <= mainObject.H_Room))   h_korob = mainObject.H_Room ;
@@ -160,19 +160,19 @@ ind=true;
 
 
 					GUI.Label(new Rect (10 + i, ii+32,100,30), "<size=15><color=black>" + mainObject.help_list[47] + " /" + mainObject.help_list[50] + "/</color></size>", myStyle);
-					w_korob = float.Parse(GUI.TextField(new Rect (120 + i, ii+32 , 40, 30),_pp.checkString_allPlace(w_korob.ToString("f0"),"0123456789"),5))  ;
+					w_korob = _pp.toFloat(GUI.TextField(new Rect (120 + i, ii+32 , 40, 30),_pp.checkString_allPlace(w_korob.ToString("f0"),"0123456789"),5), w_korob)  ;
 
 
 
 
 					GUI.Label(new Rect (10 + i, ii+64,100,30), "<size=15><color=black>Глубина /" + mainObject.help_list[50] + "/</color></size>", myStyle);
-					s_korob = float.Parse(GUI.TextField(new Rect (120 + i, ii+64 , 40, 30),_pp.checkString_allPlace(s_korob.ToString("f0"),"0123456789"),5))  ;
+					s_korob = _pp.toFloat(GUI.TextField(new Rect (120 + i, ii+64 , 40, 30),_pp.checkString_allPlace(s_korob.ToString("f0"),"0123456789"),5), s_korob)  ;
 
 
 
 
 					GUI.Label(new Rect (10 + i, ii+96,100,30), "<size=15><color=black>От пола /" + mainObject.help_list[50] + "/</color></size>", myStyle);
-					floor_korob = float.Parse(GUI.TextField(new Rect (120 + i, ii+96 , 40, 30),_pp.checkString_allPlace(floor_korob.ToString("f0"),"0123456789"),5))  ;
+					floor_korob = _pp.toFloat(GUI.TextField(new Rect (120 + i, ii+96 , 40, 30),_pp.checkString_allPlace(floor_korob.ToString("f0"),"0123456789"),5), floor_korob)  ;
 
 					// Height is clamped to H_Room first, so H_Room - h_korob is never negative
 					// here. The order matters: the floor offset is clamped after the height is
@@ -182,7 +182,7 @@ ind=true;
 
 
 					GUI.Label(new Rect (10 + i, ii+128,100,30), "<size=15><color=black>Поворот /гр/</color></size>", myStyle);
-					r_korob = float.Parse(GUI.TextField(new Rect (120 + i, ii+128 , 40, 30),_pp.checkString_allPlace(r_korob.ToString("f0"),"0123456789"),5))  ;
+					r_korob = _pp.toFloat(GUI.TextField(new Rect (120 + i, ii+128 , 40, 30),_pp.checkString_allPlace(r_korob.ToString("f0"),"0123456789"),5), r_korob)  ;
 					if (!(r_korob <= 360 ))   r_korob = 360;
 					if (!(r_korob >= -360 ))   r_korob = -360;
 
@@ -328,7 +328,7 @@ if((!on_window))	if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
 					GUI.Label(new Rect (10 + i, 60,100,30), "<size=17><color=black>Высота</color></size>", myStyle);
 					// This panel keeps one decimal and does no digit filtering, unlike the small
 					// panel.
-					h_korob = float.Parse(GUI.TextField(new Rect (105 + i , 60 , 40, 30),h_korob.ToString("f1"),5))  ;
+					h_korob = _pp.toFloat(GUI.TextField(new Rect (105 + i , 60 , 40, 30),h_korob.ToString("f1"),5), h_korob)  ;
 					if (!(h_korob <= mainObject.H_Room))   h_korob = mainObject.H_Room ;
 
 					GUI.Label(new Rect (150 + i, 65,30,30), "см", GUIStyle.none);
@@ -336,20 +336,20 @@ if((!on_window))	if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
 
 
 					GUI.Label(new Rect (10 + i, 96,100,30), "<size=17><color=black>Ширина</color></size>", myStyle);
-					w_korob = float.Parse(GUI.TextField(new Rect (105 + i, 96 , 40, 30),w_korob.ToString("f1"),5))  ;
+					w_korob = _pp.toFloat(GUI.TextField(new Rect (105 + i, 96 , 40, 30),w_korob.ToString("f1"),5), w_korob)  ;
 
 					GUI.Label(new Rect (150 + i, 100,30,30), "см", GUIStyle.none);
 
 
 
 					GUI.Label(new Rect (10 + i, 131,100,30), "<size=17><color=black>Глубина</color></size>", myStyle);
-					s_korob = float.Parse(GUI.TextField(new Rect (105 + i, 132 , 40, 30),s_korob.ToString("f1"),5))  ;
+					s_korob = _pp.toFloat(GUI.TextField(new Rect (105 + i, 132 , 40, 30),s_korob.ToString("f1"),5), s_korob)  ;
 
 					GUI.Label(new Rect (150 + i, 137,30,30), "см", GUIStyle.none);
 
 
 					GUI.Label(new Rect (10 + i, 169,100,30), "<size=17><color=black>От пола</color></size>", myStyle);
-					floor_korob = float.Parse(GUI.TextField(new Rect (105 + i, 168 , 40, 30),floor_korob.ToString("f1"),5))  ;
+					floor_korob = _pp.toFloat(GUI.TextField(new Rect (105 + i, 168 , 40, 30),floor_korob.ToString("f1"),5), floor_korob)  ;
 
 					// Same order as the small panel: height is clamped before the floor offset, so
 					// the box top never exceeds H_Room.
@@ -361,7 +361,7 @@ if((!on_window))	if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
 
 
 					GUI.Label(new Rect (10 + i, 203,100,30), "<size=17><color=black>Поворот</color></size>", myStyle);
-					r_korob = float.Parse(GUI.TextField(new Rect (105 + i, 203 , 40, 30),r_korob.ToString("f1"),5))  ;
+					r_korob = _pp.toFloat(GUI.TextField(new Rect (105 + i, 203 , 40, 30),r_korob.ToString("f1"),5), r_korob)  ;
 					if (!(r_korob <= 360 ))   r_korob = 360;
 					if (!(r_korob >= -360 )) r_korob = -360;
 

@@ -73,6 +73,13 @@ public class pp : MonoBehaviour
 		if ((string)rez[rez.length - 1] == "") rez.Pop();
 		return rez;
 	}
+	// An emptied field reads as 0; other text that is not a number keeps current.
+	public virtual float toFloat(string s, float current)
+	{
+		float f;
+		if (float.TryParse(s, out f)) return f;
+		return s == "" ? 0 : current;
+	}
 	public virtual int toCount(string s, string what)
 	{
 		int n = 0;
