@@ -70,11 +70,11 @@ public partial class _2D : MonoBehaviour
 				GUI.Label(new Rect(10 + num, 164f, 100f, 30f), string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("<size=15><color=black>", mainObject.help_list[46]), " /"), mainObject.help_list[50]), "/"), "</color></size>"), myStyle);
 				// The field only keeps digits, so whole values are shown with "f0". The entered
 				// sizes are 100 times the wall's scale units.
-				h_door = float.Parse(GUI.TextField(new Rect(120 + num, 162f, 40f, 30f), _pp.checkString_allPlace(h_door.ToString("f0"), "0123456789"), 5));
+				h_door = _pp.toFloat(GUI.TextField(new Rect(120 + num, 162f, 40f, 30f), _pp.checkString_allPlace(h_door.ToString("f0"), "0123456789"), 5), h_door);
 				GUI.Label(new Rect(10 + num, 196f, 100f, 30f), string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("<size=15><color=black>", mainObject.help_list[47]), " /"), mainObject.help_list[50]), "/"), "</color></size>"), myStyle);
-				w_door = float.Parse(GUI.TextField(new Rect(120 + num, 195f, 40f, 30f), _pp.checkString_allPlace(w_door.ToString("f0"), "0123456789"), 5));
+				w_door = _pp.toFloat(GUI.TextField(new Rect(120 + num, 195f, 40f, 30f), _pp.checkString_allPlace(w_door.ToString("f0"), "0123456789"), 5), w_door);
 				GUI.Label(new Rect(10 + num, 223f, 100f, 30f), string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("<size=15><color=black>", mainObject.help_list[56]), " /"), mainObject.help_list[50]), "/"), "</color></size>"), myStyle);
-				d_door = float.Parse(GUI.TextField(new Rect(120 + num, 229f, 40f, 30f), _pp.checkString_allPlace(d_door.ToString("f0"), "0123456789"), 5));
+				d_door = _pp.toFloat(GUI.TextField(new Rect(120 + num, 229f, 40f, 30f), _pp.checkString_allPlace(d_door.ToString("f0"), "0123456789"), 5), d_door);
 				if (GUI.Button(new Rect(130f, 275f, 32f, 32f), new GUIContent(string.Empty, "Применить"), mainObject.myStyle_ok))
 				{
 					// active_door_room keeps four entries per door: id*4 is the local position,
@@ -278,13 +278,13 @@ public partial class _2D : MonoBehaviour
 				GUI.Label(new Rect(10 + num, 60f, 100f, 30f), string.Concat(string.Concat("<size=17><color=black>", mainObject.help_list[46]), "</color></size>"), myStyle);
 				// These fields use "f1" and have no digit filter, so decimal input is allowed
 				// here.
-				h_door = float.Parse(GUI.TextField(new Rect(130 + num, 60f, 40f, 30f), h_door.ToString("f1"), 5));
+				h_door = _pp.toFloat(GUI.TextField(new Rect(130 + num, 60f, 40f, 30f), h_door.ToString("f1"), 5), h_door);
 				GUI.Label(new Rect(175 + num, 65f, 30f, 30f), string.Concat(string.Concat("<size=14><color=black>", mainObject.help_list[50]), "</color></size>"), myStyle);
 				GUI.Label(new Rect(10 + num, 96f, 100f, 30f), string.Concat(string.Concat("<size=17><color=black>", mainObject.help_list[47]), "</color></size>"), myStyle);
-				w_door = float.Parse(GUI.TextField(new Rect(130 + num, 96f, 40f, 30f), w_door.ToString("f1"), 5));
+				w_door = _pp.toFloat(GUI.TextField(new Rect(130 + num, 96f, 40f, 30f), w_door.ToString("f1"), 5), w_door);
 				GUI.Label(new Rect(175 + num, 100f, 30f, 30f), string.Concat(string.Concat("<size=14><color=black>", mainObject.help_list[50]), "</color></size>"), myStyle);
 				GUI.Label(new Rect(10 + num, 128f, 100f, 30f), string.Concat(string.Concat("<size=17><color=black>", mainObject.help_list[56]), "</color></size>"), myStyle);
-				d_door = float.Parse(GUI.TextField(new Rect(130 + num, 132f, 40f, 30f), d_door.ToString("f1"), 5));
+				d_door = _pp.toFloat(GUI.TextField(new Rect(130 + num, 132f, 40f, 30f), d_door.ToString("f1"), 5), d_door);
 				GUI.Label(new Rect(175 + num, 137f, 30f, 30f), string.Concat(string.Concat("<size=14><color=black>", mainObject.help_list[50]), "</color></size>"), myStyle);
 				if (GUI.Button(new Rect(180f, 305f, 158f, 30f), mainObject.help_list[41], mainObject.myStyle_button_big_158x32_blue))
 				{

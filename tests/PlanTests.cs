@@ -183,11 +183,12 @@ public class PlanTests : IDisposable
 		Assert.Contains("Window (x:2.00, y:59.00, width:186.00, height:325.00) \"Дверь\"", text);
 		Assert.Contains("tip=\"Удалить дверь\"", text);
 		Assert.Contains("\"От угла /см/\"", text);
-		// Width 60 → 65 cm, applied at 103 cm from the wall's start; then one right click opens the dialog again for the style.
-		Play(moved + "click 147 276\nkey Backspace\ntype \"5\"\nclick \"Применить\"\nframes 2\nmove 700 450\nmove 700 535\nrclick 700 535\nframes 2\nclick \"Сменить дверь\"\nclick 80 300");
+		// Width 60 → 65 cm, the field emptied first, applied at 103 cm from the wall's start; then one right click opens the dialog again for the style.
+		text = Play(moved + "click 147 276\nkey Backspace\nkey Backspace\ntype \"65\"\nclick \"Применить\"\nframes 2\nmove 700 450\nmove 700 535\nrclick 700 535\nframes 2\nclick \"Сменить дверь\"\nclick 80 300");
 		Near(0.65f, ((Vector3)G.active_door_room[2]).x);
 		Near(-0.5f + (1.03f + 0.325f) / 2, ((Vector3)G.active_door_room[0]).x);
 		Assert.Equal("door2", ((Texture)G.active_door_1texture[0]).name);
+		Assert.DoesNotContain("Exception", text);
 		text = Play(door + "move 640 450\nmove 640 535\nframes 2\nkey Delete");
 		Assert.DoesNotContain("Exception", text);
 		Assert.Equal(0, G.active_door_room.length);
