@@ -54,23 +54,23 @@ public partial class _2D : MonoBehaviour {
 				
 						GUI.Label(new Rect(10+s,164,100,30),"<size=15><color=black>" + mainObject.help_list[46] + " /"+mainObject.help_list[50] + "/" + "</color></size>", myStyle);
 						// The string is filtered down to digits before it is shown, so float.Parse
-						// reads a whole number. An emptied field still gives an empty string, and
-						// float.Parse throws on it.
-						h_window = float.Parse(GUI.TextField(new Rect(120+s,162,40,30),_pp.checkString_allPlace(h_window.ToString("f0"),"0123456789"), 5));
+						// reads a whole number. An emptied field still gives an empty string, which
+						// reads as 0.
+						h_window = _pp.toFloat(GUI.TextField(new Rect(120+s,162,40,30),_pp.checkString_allPlace(h_window.ToString("f0"),"0123456789"), 5), h_window);
 					
 						GUI.Label(new Rect(10+s,196,100,30),"<size=15><color=black>" + mainObject.help_list[47] + " /"+mainObject.help_list[50] + "/" + "</color></size>", myStyle);
-						w_window = float.Parse(GUI.TextField(new Rect(120+s,195,40,30),_pp.checkString_allPlace(w_window.ToString("f0"),"0123456789"), 5));
+						w_window = _pp.toFloat(GUI.TextField(new Rect(120+s,195,40,30),_pp.checkString_allPlace(w_window.ToString("f0"),"0123456789"), 5), w_window);
 						
 
 						GUI.Label(new Rect(10+s,223,100,30),"<size=15><color=black>" + mainObject.help_list[56] + " /"+mainObject.help_list[50] + "/" + "</color></size>", myStyle);
-						d_window = float.Parse(GUI.TextField(new Rect(120+s,229,40,30),_pp.checkString_allPlace(d_window.ToString("f0"),"0123456789"), 5));
+						d_window = _pp.toFloat(GUI.TextField(new Rect(120+s,229,40,30),_pp.checkString_allPlace(d_window.ToString("f0"),"0123456789"), 5), d_window);
 					
 						
 						if(mainObject.lang == "ru") GUI.Label(new Rect(10+s,265,100,30),"<size=15><color=black>"+mainObject.help_list[49]+" /"+mainObject.help_list[50]+"/"+"</color></size>", myStyle);
 						else GUI.Label(new Rect(10+s,263,100,30),"<size=15><color=black>"+mainObject.help_list[49]+" /"+mainObject.help_list[50]+"/"+"</color></size>", myStyle);
 						// This field is not filtered the way the others are, so a user's
-						// non-numeric text reaches float.Parse as typed.
-						h_pol = float.Parse(GUI.TextField(new Rect(120+s,265,40,30), h_pol.ToString("f1"), 5));
+						// non-numeric text reaches the parse as typed and the previous value is kept.
+						h_pol = _pp.toFloat(GUI.TextField(new Rect(120+s,265,40,30), h_pol.ToString("f1"), 5), h_pol);
 						
 						if(GUI.Button(new Rect(130,302,32,32),new GUIContent(string.Empty, mainObject.help_list[41]), mainObject.myStyle_ok)){
 						
@@ -256,20 +256,20 @@ public partial class _2D : MonoBehaviour {
 					if(activeIDwindow_menu!=-1){	
 				
 						GUI.Label(new Rect(10+s,60,100,30),"<size=17><color=black>" + mainObject.help_list[46] + "</color></size>", myStyle);
-						h_window = float.Parse(GUI.TextField(new Rect(130+s,60,40,30),h_window.ToString("f1"), 5));
+						h_window = _pp.toFloat(GUI.TextField(new Rect(130+s,60,40,30),h_window.ToString("f1"), 5), h_window);
 						GUI.Label(new Rect(175+s,65,30,30),"<size=14><color=black>" + mainObject.help_list[50] + "</color></size>", myStyle);
 					
 						GUI.Label(new Rect(10+s,96,100,30),"<size=17><color=black>" + mainObject.help_list[47] + "</color></size>", myStyle);
-						w_window = float.Parse(GUI.TextField(new Rect(130+s,96,40,30),w_window.ToString("f1"), 5));
+						w_window = _pp.toFloat(GUI.TextField(new Rect(130+s,96,40,30),w_window.ToString("f1"), 5), w_window);
 						GUI.Label(new Rect(175+s,100,30,30),"<size=14><color=black>" + mainObject.help_list[50] + "</color></size>", myStyle);
 						
 						GUI.Label(new Rect(10+s,125,100,30),"<size=17><color=black>" + mainObject.help_list[56] + "</color></size>", myStyle);
-						d_window = float.Parse(GUI.TextField(new Rect(130+s,132,40,30),d_window.ToString("f1"), 5));
+						d_window = _pp.toFloat(GUI.TextField(new Rect(130+s,132,40,30),d_window.ToString("f1"), 5), d_window);
 						GUI.Label(new Rect(175+s,137,30,30),"<size=14><color=black>" + mainObject.help_list[50] + "</color></size>", myStyle);
 						
 						if(mainObject.lang == "ru") GUI.Label(new Rect(10+s,169,100,30),"<size=17><color=black>"+mainObject.help_list[49]+"</color></size>", myStyle);
 						else GUI.Label(new Rect(10+s,165,100,30),"<size=17><color=black>"+mainObject.help_list[49]+"</color></size>", myStyle);
-						h_pol = float.Parse(GUI.TextField(new Rect(130+s,168,40,30), h_pol.ToString("f1"), 5));
+						h_pol = _pp.toFloat(GUI.TextField(new Rect(130+s,168,40,30), h_pol.ToString("f1"), 5), h_pol);
 						GUI.Label(new Rect(175+s,173,30,30),"<size=14><color=black>" + mainObject.help_list[50] + "</color></size>", myStyle);
 						
 						if(GUI.Button(new Rect(180,305,158,30),mainObject.help_list[41], mainObject.myStyle_button_big_158x32_blue)){
