@@ -383,8 +383,12 @@ public partial class _2D : MonoBehaviour
 		for (int i = 0; i < _child; i++)
 		{
 			GameObject _object = _objects.transform.GetChild(i).gameObject;
-			if(_object.name == "_window")
-				UnityEngine.Object.Destroy(_object);
+			if(_object.name == "_wall")
+				foreach (Transform wall_child in _object.transform)
+				{
+					if(wall_child.gameObject.name == "_window")
+						UnityEngine.Object.Destroy(wall_child.gameObject);
+				}
 		}
 	}
 	public void clear_Active_windows()
