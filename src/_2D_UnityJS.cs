@@ -207,10 +207,10 @@ public partial class _2D:MonoBehaviour
 					if(is_change_wall_widht==true && int.Parse(change_wall_widht)==number_wall_widht){
 					// While the wall is being edited, the box shows new_widht rather than the live
 					// scale, so typed digits are not overwritten by the wall before they are
-					// applied. checkString_allPlace is given "0123456789" so float.Parse sees
-					// digits only. The length is capped at 5.
+					// applied. checkString_allPlace is given "0123456789" so only digits reach
+					// the parse, and an empty box counts as 0. The length is capped at 5.
 					if(!mainObject.is_Tile)
-					new_widht =Mathf.RoundToInt(float.Parse(GUI.TextField(new Rect(screenPoint.x,Screen.height-screenPoint.y, 48, 24), _pp.checkString_allPlace(new_widht.ToString("f0"), "0123456789"), 5, mainObject.myStyle_size)));
+					new_widht =Mathf.RoundToInt(_pp.toFloat(_pp.checkString_allPlace(GUI.TextField(new Rect(screenPoint.x,Screen.height-screenPoint.y, 48, 24), new_widht.ToString("f0"), 5, mainObject.myStyle_size), "0123456789"), new_widht));
 					else
 					GUI.Label(new Rect(screenPoint.x,Screen.height-screenPoint.y, 48, 24), new_widht.ToString("f0")+"");
 					}
@@ -219,7 +219,7 @@ public partial class _2D:MonoBehaviour
 					if(activeIDmodel == -1)
 					{
 					if(!mainObject.is_Tile)
-					up_widht =Mathf.RoundToInt(float.Parse(GUI.TextField(new Rect(screenPoint.x,Screen.height-screenPoint.y, 48, 24), _pp.checkString_allPlace(up_widht.ToString("f0"), "0123456789"), 5, mainObject.myStyle_size)));
+					up_widht =Mathf.RoundToInt(_pp.toFloat(_pp.checkString_allPlace(GUI.TextField(new Rect(screenPoint.x,Screen.height-screenPoint.y, 48, 24), up_widht.ToString("f0"), 5, mainObject.myStyle_size), "0123456789"), up_widht));
 					else
 					GUI.Label(new Rect(screenPoint.x,Screen.height-screenPoint.y, 48, 24), up_widht.ToString("f0")+"");
 					}
@@ -382,7 +382,7 @@ GUI.Box(new Rect(Screen.width - 3,53,8,Screen.height-53-4),mainObject.line_8x102
 		if(window_bundle_create_enebled)
 		 	window1b = GUI.Window(1, new Rect(189,59,182,Screen.height-59-59), SetWindow_bundle_create, "models");
 		if(window_YesNo_exit_enebled)
-		 	window5 = GUI.Window (1, new Rect(Screen.width/2 - 200,Screen.height/2 - 150,350,140), SetWindow_YesNo_exit, "OXI - NOI");
+		 	window5 = GUI.Window (5, new Rect(Screen.width/2 - 200,Screen.height/2 - 150,350,140), SetWindow_YesNo_exit, "OXI - NOI");
 		GUI.BeginGroup(new Rect(Screen.width - 335, Screen.height-56, 335, 56));
 
 		if(GUI.Button(new Rect(283,4,48,48),new GUIContent("",
