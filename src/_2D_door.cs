@@ -17,6 +17,7 @@ public int rotate = 0;
 private Vector3 curPosition;
 private Vector3 curScreenPoint;
 private Transform curTransform;
+private bool hovered = false;
 //--------------------------------------------------------------
 //==========================================================
 	// Use this for initialization
@@ -28,7 +29,7 @@ private Transform curTransform;
 	// Update is called once per frame
 	void Update () {
 		// Size edits apply only while the pointer is over a door that was found in the room data.
-		if (_2D.activeIDdoor != -1) {
+		if (_2D.activeIDdoor != -1 && hovered) {
 //--------управление размером двери клавишами ВЛЕВО-----ВПРАВО---------------
 		if(Input.GetKey(KeyCode.A)){
 			var tempScale_A = this.transform.localScale;
@@ -178,6 +179,7 @@ private Transform curTransform;
 	
 	void OnMouseExit() {
 		GetComponent<Renderer>().material.color = Color.black;
+		hovered = false;
 		_2D.activeIDdoor = -1;
 	}
 	
@@ -185,6 +187,7 @@ private Transform curTransform;
 		// While LeftShift is held, hovering does not select the door.
 		if (!_2D.LeftShift) {
 			_2D.activeIDdoor = findIndexOf(mainObject.active_door_room, this.transform.position);
+			hovered = true;
 			GetComponent<Renderer>().material.color = Color.yellow;
 			}
 	}
