@@ -147,6 +147,7 @@ public class _2D_door2 : UnityEngine.MonoBehaviour {
 		}
 		this.GetComponent<UnityEngine.Renderer>().material.color = UnityEngine.Color.black;
 		MouseDown = false;
+		if (this._2D.activeIDdoor == -1) return;
 		// The stored entry is reapplied with the same fixups used in Update, so what is shown
 		// matches what is stored. The selection is cleared afterwards.
 		Door.transform.localPosition = ((UnityEngine.Vector3)(mainObject.active_door_room[this._2D.activeIDdoor * 4]));
