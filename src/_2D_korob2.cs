@@ -238,7 +238,7 @@ public class _2D_korob2 : UnityEngine.MonoBehaviour
 		{
 			_2D.original_Mesh((transform.transform).gameObject);
 			// A click on a box that isn't yellow while another box is active moves the selection
-			// here. screenPoint and offset are left from the earlier press.
+			// here and records screenPoint and offset for this box.
 			if (GetComponent<UnityEngine.Renderer>().material.color != UnityEngine.Color.yellow)
 			{
 				_2D.activeIDkorob = -1;
@@ -255,6 +255,9 @@ public class _2D_korob2 : UnityEngine.MonoBehaviour
 					_2D.clear_Active_windows();
 					_2D.activeIDmodel = -1;
 					_2D.clear_Active_models();
+					screenPoint = UnityEngine.Camera.main.WorldToScreenPoint(gameObject.transform.position);
+					offset = gameObject.transform.position - UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y, screenPoint.z));
+					curTransform = transform;
 				}
 			}
 			else
@@ -517,7 +520,7 @@ public class _2D_korob2 : UnityEngine.MonoBehaviour
 		}
 		// Only Z_1 and Z_3 of the second rectangle are read, so Z_1 must be its low corner and Z_3
 		// its high corner.
-		return !(((Z_1.x <= max.x && max.x <= Z_3.x) || (max.x <= Z_1.x && Z_1.x <= min.x)) && ((Z_1.y <= max.y && max.y <= Z_3.y) || (max.y <= Z_1.y && Z_1.y <= min.y)));
+		return (((Z_1.x <= max.x && max.x <= Z_3.x) || (max.x <= Z_1.x && Z_1.x <= min.x)) && ((Z_1.y <= max.y && max.y <= Z_3.y) || (max.y <= Z_1.y && Z_1.y <= min.y)));
 	}
 
 	/// <summary>
