@@ -132,9 +132,9 @@ public class _2D_model : MonoBehaviour
 			}
 		}
 		// The outline is copied into list on every press, so room edits made since Start are
-		// picked up. The last outline point is always left out, matching the array size set in
-		// Start.
+		// picked up. The last outline point is always left out, and the array is sized to match.
 		if (mainObject.active_room3.length > 0) {
+			list = new Vector2[mainObject.active_room3.length - 1];
 			for (int ind = 0; ind < mainObject.active_room3.length - 1; ind++) {
 				Vector3 _point = (Vector3)mainObject.active_room3[ind];
 				list[ind] = new Vector2(_point.x,_point.z);
