@@ -168,7 +168,11 @@ public class _2D_point : MonoBehaviour
 	public virtual void OnMouseUp()
 	{
 		if (mainObject.is_Tile == true)
+		{
 						mainObject.gl_MSG = "Менять конструктив можно только\n при отсутствии плиток!";
+						_2D.activeID = -1;
+						mainObject.is_size = true;
+		}
 		
 		else
 		{
@@ -237,8 +241,8 @@ public class _2D_point : MonoBehaviour
 	
 	/// <summary>
 	/// Aligns the released corner to its neighbours. Each axis within 0.1 of a neighbour takes that
-	/// neighbour's value, and the next neighbour wins if both qualify. Expects a closed outline
-	/// where the last entry repeats the first.
+	/// neighbour's value, and the next neighbour wins if both qualify. In a closed outline the last
+	/// entry repeats the first; the ends of an open outline have one neighbour each.
 	/// </summary>
 	public virtual void ort()
 	{
@@ -248,17 +252,18 @@ public class _2D_point : MonoBehaviour
 		Vector3 heightFuture2=new Vector3();
 		Vector3 height=new Vector3();
 		height=(Vector3)mainObject.active_room3[_2D.activeID];
+		bool closed=Boo.Lang.Runtime.RuntimeServices.EqualityOperator(mainObject.active_room3[0],mainObject.active_room3[_length-1]);
 		
 		if(_2D.activeID==0)
 		{
 			// Corner 0's previous neighbour is _length-2, skipping the duplicate at _length-1.
-			indexFuture1=_length-2;
+			indexFuture1=closed ? _length-2 : _2D.activeID+1;
 			indexFuture2=_2D.activeID+1;
 		}
 		else if(_2D.activeID==_length-1)
 		{	
 			indexFuture1=_2D.activeID-1;
-			indexFuture2=1;
+			indexFuture2=closed ? 1 : _2D.activeID-1;
 		}
 		else
 		{
@@ -282,12 +287,12 @@ public class _2D_point : MonoBehaviour
 		Transform transform = ((Transform)o4);
 		transform.position=height;
 		// Copies the aligned end onto its duplicate so the closed outline stays closed.
-		if(_2D.activeID==0)
+		if(closed && _2D.activeID==0)
 		{
 			mainObject.active_room3[_length-1]=mainObject.active_room3[0];
 			_2D.active_room[_length-1]=_2D.active_room[0];
 		}
-		else if (_2D.activeID==_length-1)
+		else if (closed && _2D.activeID==_length-1)
 		{
 			mainObject.active_room3[0]=mainObject.active_room3[_length-1];
 			_2D.active_room[0]=_2D.active_room[_length-1];
