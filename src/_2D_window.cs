@@ -58,7 +58,7 @@ public class _2D_window : MonoBehaviour
 	{
 		// The window list stores four entries per window, and the position is the first of them.
 		if (_2D.activeIDwindow != -1)
-						mainObject.active_window_room [_2D.activeIDwindow * 4] = transform.position;
+						mainObject.active_window_room [_2D.activeIDwindow * 4] = transform.localPosition;
 		_2D.activeIDwindow=-1;
 		_2D.Change_room = true;
 	}
