@@ -195,9 +195,11 @@ public class _2D_window2 : MonoBehaviour {
 		GetComponent<Renderer> ().material.color = Color.black;
 
 		MouseDown = false;
+		if (_2D.activeIDwindow == -1)
+			return;
 
-		// This step runs even when activeIDwindow is -1. In that case the index becomes -4, and
-		// Window may be unset if this object was never selected.
+		// This step is skipped when activeIDwindow is -1, so the index never becomes -4 and
+		// Window has been set by the selection.
 		Window.transform.localPosition =  (Vector3)mainObject.active_window_room[_2D.activeIDwindow*4];
 		Window.transform.localScale =  (Vector3)mainObject.active_window_room[_2D.activeIDwindow*4+2];
 
