@@ -17,26 +17,25 @@ public partial class _3D : MonoBehaviour{
 		GUI.Box(new Rect(0, 0, 350, 350),"",mainObject.myStyle_window_350x350);
 		GUI.Label(new Rect(20, 0,300, 40), "<size=20><color=black>     Площадь плитки. \nрасчетная     реальная</color></size>",myStyle);
 		GUI.Label(new Rect(10+dx, 60, 100, 30), "<size=17><color=black>Равна 0</color></size>",myStyle);
-		// float.Parse throws on text that is not a number (including an empty field), so clearing
-		// the field or typing a letter raises an exception during this GUI pass; the same holds
-		// for the four fields below. Input is limited to 5 characters.
-		_0 = float.Parse(GUI.TextField(new Rect(105+dx, 60, 40, 30), _0.ToString("f1"),5));
+		// An empty field reads as 0 and other text that is not a number keeps the value; the same
+		// holds for the four fields below. Input is limited to 5 characters.
+		_0 = _pp.toFloat(GUI.TextField(new Rect(105+dx, 60, 40, 30), _0.ToString("f1"),5), _0);
 		GUI.Label(new Rect(150+dx, 65, 30, 30), "%",GUIStyle.none);
 		//--------------------------------
 		GUI.Label(new Rect(10+dx, 95, 100, 30), "<size=17><color=black>Равна 1/4</color></size>",myStyle);
-		_25 = float.Parse(GUI.TextField(new Rect(105+dx, 95, 40, 30), _25.ToString("f1"),5));
+		_25 = _pp.toFloat(GUI.TextField(new Rect(105+dx, 95, 40, 30), _25.ToString("f1"),5), _25);
 		GUI.Label(new Rect(150+dx, 100, 30, 30), "%",GUIStyle.none);
 		//--------------------------------
 		GUI.Label(new Rect(10+dx, 130, 100, 30), "<size=17><color=black>Равна 1/2</color></size>",myStyle);
-		_50 = float.Parse(GUI.TextField(new Rect(105+dx, 130, 40, 30), _50.ToString("f1"),5));
+		_50 = _pp.toFloat(GUI.TextField(new Rect(105+dx, 130, 40, 30), _50.ToString("f1"),5), _50);
 		GUI.Label(new Rect(150+dx, 135, 30, 30), "%",GUIStyle.none);
 		//--------------------------------
 		GUI.Label(new Rect(10+dx, 165, 100, 30), "<size=17><color=black>Равна 3/4</color></size>",myStyle);
-		_75 = float.Parse(GUI.TextField(new Rect(105+dx, 165, 40, 30), _75.ToString("f1"),5));
+		_75 = _pp.toFloat(GUI.TextField(new Rect(105+dx, 165, 40, 30), _75.ToString("f1"),5), _75);
 		GUI.Label(new Rect(150+dx, 170, 30, 30), "%",GUIStyle.none);
 		//--------------------------------
 		GUI.Label(new Rect(10+dx, 200, 100, 30), "<size=17><color=black>Равна 1</color></size>",myStyle);
-		_100 = float.Parse(GUI.TextField(new Rect(105+dx, 200, 40, 30), _100.ToString("f1"),5));
+		_100 = _pp.toFloat(GUI.TextField(new Rect(105+dx, 200, 40, 30), _100.ToString("f1"),5), _100);
 		GUI.Label(new Rect(150+dx, 205, 30, 30), "%",GUIStyle.none);
 		if (GUI.Button(new Rect(180, 305, 158, 30), "Применить",mainObject.myStyle_button_big_158x32_blue))
 		{
@@ -128,9 +127,8 @@ public partial class _3D : MonoBehaviour{
 			GUI.Label(new Rect(150, dy, 50, 40), "<color=black><size=16>"+val_num_int.ToString("f0")+"</size> шт</color>",myStyle);
 			GUI.Label(new Rect(210, dy, 100, 30), "<color=black><size=16>"+size+"</size> см</color>",myStyle);
 			GUI.Label(new Rect(340, dy, 300, 30), "<color=black><size=14>"+str_num+"</size></color>",myStyle);
-			// The row advance uses int.Parse of the height, so a fractional height such as "29.7"
-			// throws here, even though float.Parse accepted it above.
-			dy += (5 +int.Parse((string)tmp[6])*2);
+			// The row advance uses the same drawn height as the preview box above.
+			dy += (5 +UnityBuiltins.parseInt(float.Parse((string)tmp[6])*2));
 		}
 		GUILayout.EndScrollView (); 
 		GUI.EndGroup();
