@@ -202,7 +202,8 @@ public partial class _3D : MonoBehaviour {
             }
             foreach ( GameObject g in GameObject.FindGameObjectsWithTag("korob")) {
                 foreach (Transform child in g.transform) {
-                    foreach (Transform child1 in child) {
+                    for (var j = child.childCount - 1; j >= 0; j--) {
+                        Transform child1 = child.GetChild(j);
                         // Children named zone_tile are detached instead of destroyed, so they
                         // survive the clearing as root objects. Every other grandchild of a box is
                         // destroyed.
