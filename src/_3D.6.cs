@@ -634,12 +634,17 @@ public partial class _3D : MonoBehaviour
 		
 		plitka_projection.transform.localScale = new Vector3 (s_x  , s_y  , 1);
 		
+		// Tile extent along the wall's x and y; for vertical laying the tile's axes are swapped.
+		bool is_vertical = mainObject.tip_ukladki == "вертикальная укладка";
+		float step_x = is_vertical ? s_y : s_x;
+		float step_y = is_vertical ? s_x : s_y;
+		
         // Snaps x down to the tile pitch (tile width plus grout gap). With a local x of 0.37 and a
         // pitch of 0.1 + 0.005 = 0.105, 0.37 / 0.105 = 3.52 truncates to 3, giving 0.315. The cast
         // truncates toward zero, so negative positions snap toward the origin rather than down.
-        float x_t = plitka_projection.transform.localPosition.x / (plitka_projection.transform.localScale.x + SHOW_x_size);
+        float x_t = plitka_projection.transform.localPosition.x / (step_x + SHOW_x_size);
         x_t =(int)(x_t);
-        x_t = x_t * (plitka_projection.transform.localScale.x + SHOW_x_size);
+        x_t = x_t * (step_x + SHOW_x_size);
 
 
 
@@ -651,12 +656,12 @@ public partial class _3D : MonoBehaviour
 
 
 
-        // Same snapping on y. The pitch uses the projection's own local scale, which already
-        // includes the orientation swap made above.
-        float y_t = plitka_projection.transform.localPosition.y / (plitka_projection.transform.localScale.y + SHOW_y_size); 
+        // Same snapping on y. The pitch uses the tile extent along the wall's y, which
+        // accounts for the orientation swap made above.
+        float y_t = plitka_projection.transform.localPosition.y / (step_y + SHOW_y_size); 
 
         y_t = (int)(y_t);
-        y_t = y_t * (plitka_projection.transform.localScale.y + SHOW_y_size);
+        y_t = y_t * (step_y + SHOW_y_size);
 			
 			
 
