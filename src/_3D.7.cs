@@ -242,10 +242,9 @@ public partial class _3D : MonoBehaviour
 				while (enumerator.MoveNext())
 				{
 					Transform transform = (Transform)enumerator.Current;
-					IEnumerator enumerator2 = transform.GetEnumerator();
-					while (enumerator2.MoveNext())
+					for (int j = transform.childCount - 1; j >= 0; j--)
 					{
-						Transform transform2 = (Transform)enumerator2.Current;
+						Transform transform2 = transform.GetChild(j);
 						// Children named "zone_tile" are detached rather than destroyed, so zones
 						// survive clearing the room; every other grandchild of a "korob" object is
 						// destroyed.
