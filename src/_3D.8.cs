@@ -85,9 +85,9 @@ public partial class _3D : MonoBehaviour
 
         GUI.Box(new Rect(140, 2, 50, 32), new GUIContent("", mainObject.help_list[129]), GUIStyle.none);
 
-        // float.Parse throws on a non-number, so clearing the field or typing a letter aborts the
-        // rest of this GUI pass. The field allows at most 3 characters.
-        plitka_offset_step = float.Parse(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3));
+        // A cleared field reads as 0 and a letter keeps the previous step. The field
+        // allows at most 3 characters.
+        plitka_offset_step = _pp.toFloat(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3), plitka_offset_step);
 
         // This is an upper clamp only: values above 100 become 100, while zero and negative steps
         // pass through.
@@ -161,7 +161,7 @@ public partial class _3D : MonoBehaviour
             }
 
             GUI.Box(new Rect(140, 36, 50, 32), new GUIContent("", mainObject.help_list[135]), GUIStyle.none);
-            angle_step = float.Parse(GUI.TextField(new Rect(140, 36, 50, 32), angle_step.ToString("f0"), 3));
+            angle_step = _pp.toFloat(GUI.TextField(new Rect(140, 36, 50, 32), angle_step.ToString("f0"), 3), angle_step);
 
 			// The angle step is clamped to at most 360. Like the offset step, it has no lower
 			// bound.
@@ -214,7 +214,7 @@ public partial class _3D : MonoBehaviour
         }
 
         GUI.Box(new Rect(140, 2, 50, 32), new GUIContent("", mainObject.help_list[129]), GUIStyle.none);
-        plitka_offset_step = float.Parse(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3));
+        plitka_offset_step = _pp.toFloat(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3), plitka_offset_step);
 
         if (!(plitka_offset_step <= 100 ))
             plitka_offset_step = 100;
@@ -274,7 +274,7 @@ public partial class _3D : MonoBehaviour
             }
 
             GUI.Box(new Rect(140, 36, 50, 32), new GUIContent("", mainObject.help_list[135]), GUIStyle.none);
-            angle_step = float.Parse(GUI.TextField(new Rect(140, 36, 50, 32), angle_step.ToString("f0"), 3));
+            angle_step = _pp.toFloat(GUI.TextField(new Rect(140, 36, 50, 32), angle_step.ToString("f0"), 3), angle_step);
 
 			if (!(angle_step <= 360 ))
 				angle_step = 360;
@@ -318,7 +318,7 @@ public partial class _3D : MonoBehaviour
                 }
 
                 GUI.Box(new Rect(140, 2, 50, 32), new GUIContent("", mainObject.help_list[129]), GUIStyle.none);
-                plitka_offset_step = float.Parse(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3));
+                plitka_offset_step = _pp.toFloat(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3), plitka_offset_step);
 
                 if (!(plitka_offset_step <= 100))
                     plitka_offset_step = 100;
@@ -392,7 +392,7 @@ public partial class _3D : MonoBehaviour
                     }
 
                     GUI.Box(new Rect(140, 36, 50, 32), new GUIContent("", mainObject.help_list[135]), GUIStyle.none);
-                    angle_step = float.Parse(GUI.TextField(new Rect(140, 36, 50, 32), angle_step.ToString("f0"), 3));
+                    angle_step = _pp.toFloat(GUI.TextField(new Rect(140, 36, 50, 32), angle_step.ToString("f0"), 3), angle_step);
 
                     if (!(angle_step <= 360))
                         angle_step = 360;
@@ -425,7 +425,7 @@ public partial class _3D : MonoBehaviour
                     // to the inner if, whatever the indentation suggests.
                     foreach (GameObject _object in GameObject.FindGameObjectsWithTag("korob"))
                                 foreach (Transform _object_child in _object.transform)
-                            foreach (Transform child in _object_child)
+                            foreach (Transform child in _object_child.Cast<Transform>().ToList())
                                 if (child.gameObject.name == "zone_tile")
                                     child.parent = null;                           
                             else
@@ -518,7 +518,7 @@ public partial class _3D : MonoBehaviour
                 }
 
                 GUI.Box(new Rect(140, 2, 50, 32), new GUIContent("", mainObject.help_list[129]), GUIStyle.none);
-                plitka_offset_step = float.Parse(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3));
+                plitka_offset_step = _pp.toFloat(GUI.TextField(new Rect(140, 2, 50, 32), plitka_offset_step.ToString("f0"), 3), plitka_offset_step);
 
                 if (!(plitka_offset_step <= 100))
                     plitka_offset_step = 100;
@@ -544,7 +544,7 @@ public partial class _3D : MonoBehaviour
 
                     foreach (GameObject _object in GameObject.FindGameObjectsWithTag("korob"))
                                 foreach (Transform _object_child in _object.transform)
-                            foreach (Transform child in _object_child)
+                            foreach (Transform child in _object_child.Cast<Transform>().ToList())
                                 if (child.gameObject.name == "zone_tile")
                                     child.parent = null;                           
                             else
