@@ -245,7 +245,8 @@ public partial class _3D : MonoBehaviour
 			int num2 = korobs.Length;
 			for(int j = 0;j<num2;j++){
 					foreach (Transform po in korobs[j].transform ) {
-							foreach (Transform p in po) {
+							for (int k = po.childCount - 1; k >= 0; k--) {
+									Transform p = po.GetChild(k);
 									// Children named "zone_tile" are detached instead of
 									// destroyed, so they stay in the scene.
 									if(p.gameObject.name=="zone_tile"){
