@@ -326,8 +326,8 @@ public partial class _core : MonoBehaviour {
                                                         myTileInCombeData._iUser.start+"*" +    
                                                         myTileInCombeData._iUser._vector[0]+"*" +    
                                                         myTileInCombeData._iUser._vector[1]+"*" +    
-                                                        myTileInMenuData._iUser.tex.name+"*" +    
-                                                        myTileInMenuData._iUser.name;
+                                                        myTileInMenuData_B._iUser.tex.name+"*" +    
+                                                        myTileInMenuData_B._iUser.name;
         // This method pushes two placements: A at the origin, then B.
         myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		
