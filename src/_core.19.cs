@@ -106,9 +106,9 @@ public partial class _core : MonoBehaviour
 			// The turned start turns with the tile: (x, y) becomes (-y, x).
 			myTileInCombeData._iUser.start = new Vector2(-myTileInCombeData._iUser.start.y, myTileInCombeData._iUser.start.x);
 		}
-		// The texture and name fields here are read from myTileInMenuData, which is the first menu
+		// The texture and name fields here are read from value, which is the second menu
 		// tile.
-		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)myTileInListTipData._iUser.tip, "*"), (object)myTileInCombeData._iUser.R), "*"), (object)myTileInCombeData._iUser.start), "*"), (object)myTileInCombeData._iUser._vector[0]), "*"), (object)myTileInCombeData._iUser._vector[1]), "*"), ((Object)myTileInMenuData._iUser.tex).name), "*"), myTileInMenuData._iUser.name);
+		myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)myTileInListTipData._iUser.tip, "*"), (object)myTileInCombeData._iUser.R), "*"), (object)myTileInCombeData._iUser.start), "*"), (object)myTileInCombeData._iUser._vector[0]), "*"), (object)myTileInCombeData._iUser._vector[1]), "*"), ((Object)value._iUser.tex).name), "*"), value._iUser.name);
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 	}
 
@@ -311,8 +311,8 @@ public partial class _core : MonoBehaviour
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);
 		myTileInCombeData._iUser.R = (float)0;
-		// R gains 90 both here and again in the s_u block further down. With s_u == 1 the first
-		// tile ends at 180.
+		// R gains 90 here, and the s_u block further down sets it to 90. With s_u == 1 the first
+		// tile ends at 90.
 		if ((float)s_u == (float)1)
 		{
 			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + (float)90;
@@ -339,7 +339,7 @@ public partial class _core : MonoBehaviour
 					new Vector2(stepY, y),
 					new Vector2(x, stepX)
 			};
-			myTileInCombeData._iUser.R = myTileInCombeData._iUser.R + (float)90;
+			myTileInCombeData._iUser.R = (float)90;
 		}
 		// No serializator_combe is built for the tiles in this pattern.
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
