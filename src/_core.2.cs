@@ -15,7 +15,7 @@ public partial class _core : MonoBehaviour
     _pp.initTriangulator(v1);
     int[] ints = this._pp.Triangulate();
     // numArray and vector2Array are reversed copies of the triangle indices and the outline; the
-    // caps below are built from ints and the vertex positions, so neither copy changes the result.
+    // second cap takes numArray, so it is wound the other way from the first.
     int[] numArray = new int[ints.Length];
     for (int index = ints.Length - 1; index >= 0; --index)
       numArray[ints.Length - 1 - index] = ints[index];
@@ -35,14 +35,14 @@ public partial class _core : MonoBehaviour
     // Unity copies the array when it is assigned, so overwriting it here leaves mesh1 unchanged.
     for (int index = 0; index < vector2Array.Length; ++index)
     {
-      Vector2 vector2 = vector2Array[index];
-      // The second cap reads the points in reverse order but keeps the same triangle indices, so
-      // triangle vertex i now refers to point n-1-i.
+      Vector2 vector2 = v1[index];
+      // The second cap keeps the point order and takes the reversed triangle indices, so every
+      // index still refers to the same point.
       vector3Array[index] = new Vector3(vector2.x, vector2.y, 0.5f);
     }
     Mesh mesh2 = new Mesh();
     mesh2.vertices = vector3Array;
-    mesh2.triangles = ints;
+    mesh2.triangles = numArray;
     Mesh mesh3 = new Mesh();
     // Slots: 2 caps plus 2 triangles per edge for n edges, counting the closing edge. For example
     // n = 4 gives 10 slots: 2 caps, 6 for the three edges between neighbours in the loop, and 2
@@ -221,10 +221,8 @@ public partial class _core : MonoBehaviour
   }
 
   /// <summary>
-  /// Meant to walk the outline backwards, but the condition index2 &lt; 0 is false from the start
-  /// for any non-empty v1. In effect the result is one cap plus the two triangles for the
-  /// last-point-to-v1[0] edge, and since vector2_3 is still zero there, that edge runs from the
-  /// origin.
+  /// Walks the outline backwards to build the side walls, then closes the loop with the two
+  /// triangles for the edge from v1[0] back to the last point.
   /// </summary>
   public virtual void change_mesh_tile1(GameObject _Tile, Vector2[] v1)
   {
@@ -250,7 +248,7 @@ public partial class _core : MonoBehaviour
     Vector2 vector2_2 = new Vector2();
     Vector2 vector2_3 = new Vector2();
     int num1 = 0;
-    for (int index2 = v1.Length - 1; index2 < 0; --index2)
+    for (int index2 = v1.Length - 1; index2 >= 0; --index2)
     {
       vector2_2 = v1[index2];
       if (num1 != 0)
@@ -263,7 +261,7 @@ public partial class _core : MonoBehaviour
       vector2_3 = vector2_2;
       ++num1;
     }
-    vector2_2 = v1[0];
+    vector2_2 = v1[v1.Length - 1];
     combineInstanceArray1[index1 + 2].mesh = this._pp.Triangle(new Vector3(vector2_3.x, vector2_3.y, -0.5f), new Vector3(vector2_2.x, vector2_2.y, -0.5f), new Vector3(vector2_2.x, vector2_2.y, 0.5f));
     int index3 = index1 + 1;
     combineInstanceArray1[index3 + 2].mesh = this._pp.Triangle(new Vector3(vector2_3.x, vector2_3.y, -0.5f), new Vector3(vector2_2.x, vector2_2.y, 0.5f), new Vector3(vector2_3.x, vector2_3.y, 0.5f));
