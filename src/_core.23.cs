@@ -280,8 +280,8 @@ public partial class _core : MonoBehaviour
 					// origin is walked left and up until it is past the zone's top-left edge. Each
 					// step makes the count more negative. The up step uses the absolute value of
 					// stepB.y, so that loop always ends when stepB.y is not zero.
-					for (; origin.x > -zoneW / 2; stepsA--)
-						origin.x -= stepA.x;
+					for (; stepA.x != 0 && origin.x > -zoneW / 2; stepsA--)
+						origin.x -= Mathf.Abs(stepA.x);
 					for (; origin.y < zoneH / 2; stepsB--)
 						origin.y += Mathf.Abs(stepB.y);
 					// Both counts take the more negative value, then are doubled and scaled by the
@@ -296,9 +296,9 @@ public partial class _core : MonoBehaviour
 					stepsA = (int)(stepsA * ratio);
 					stepsB = (int)(stepsB * ratio);
 					// For a rotated zone, the counts are divided by the sine of the angle to widen
-					// the range. Angles 0 and 180 are skipped, which avoids dividing by a zero
+					// the range. Multiples of 180 are skipped, which avoids dividing by a zero
 					// sine.
-					if (r != 0 && r != 180f)
+					if (Mathf.Repeat(r, 180f) != 0f)
 					{
 						float sin = Mathf.Sin(Mathf.Abs(r) / 180f * 3.1415927f);
 						stepsB = (int)(stepsB / sin);

@@ -29,6 +29,7 @@ namespace UnityEngine
 		public static float Max(float a, float b) => a > b ? a : b;
 		public static int Min(int a, int b) => a < b ? a : b;
 		public static float Clamp(float v, float min, float max) => v < min ? min : (v > max ? max : v);
+		public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
 		public static int Clamp(int v, int min, int max) => v < min ? min : (v > max ? max : v);
 		public static float Clamp01(float v) => Clamp(v, 0f, 1f);
 		public static bool Approximately(float a, float b) => Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), Epsilon * 8f);
