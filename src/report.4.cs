@@ -601,7 +601,7 @@ public partial class report : UnityEngine.MonoBehaviour
 					UnityScript.Lang.UnityRuntimeServices.Update(bkp, bkc);
 				}
 				((System.Collections.CollectionBase)bjc).Clear();
-				bkq = "<script type='text/javascript' language='javascript'> var totalSum = 0;function myFunction() {    var table = document.getElementById('mytab');  for (var i = 1, row; row = table.rows[i]; i++) {\t  totalSum += row.cells[1].firstChild.nodeValue*row.cells[2].firstChild.value;  }    console.log('итоговая сумма: ' + totalSum);}</script>";
+				bkq = "<script type='text/javascript' language='javascript'> var totalSum = 0;function myFunction() {    totalSum = 0;    var table = document.getElementById('mytab');  for (var i = 1, row; row = table.rows[i]; i++) {\t  totalSum += row.cells[1].firstChild.nodeValue*row.cells[2].firstChild.value;  }    console.log('итоговая сумма: ' + totalSum);}</script>";
 				blz.text.Push(bkq + "<form action='' method='post'  name='form1' id='form1' ><br /><table id='mytab' width='100%' border='1'><tr><td>" + blz.mainObject.help_list[170] + "</td><td>" + blz.mainObject.help_list[171] + "</td><td>" + blz.mainObject.help_list[172] + "</td><td>" + blz.mainObject.help_list[173] + "</td><td>" + blz.mainObject.help_list[174] + "</td></tr>");
 				bkr = null;
 				bks = blz.mainObject.list_texture.length;
