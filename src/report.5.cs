@@ -371,7 +371,7 @@ html+= "<table width='100%' border='0'>";
 
 		foreach(GameObject korobs_paynt in korob_dubls) {Destroy(korobs_paynt);}korob_dubls.Clear();			
 
-		html+= "<script type='text/javascript' language='javascript'> var totalSum = 0;function myFunction() {    var table = document.getElementById('mytab');  for (var i = 1, row; row = table.rows[i]; i++) {	  totalSum += row.cells[1].firstChild.nodeValue*row.cells[2].firstChild.value;  }    console.log('итоговая сумма: ' + totalSum);}</script>";
+		html+= "<script type='text/javascript' language='javascript'> var totalSum = 0;function myFunction() {    totalSum = 0;    var table = document.getElementById('mytab');  for (var i = 1, row; row = table.rows[i]; i++) {	  totalSum += row.cells[1].firstChild.nodeValue*row.cells[2].firstChild.value;  }    console.log('итоговая сумма: ' + totalSum);}</script>";
 	
 		html+= "<form action='' method='post'  name='form1' id='form1' ><br /><table id='mytab' width='100%' border='1'><tr><td>"+mainObject.help_list[170]+"</td><td>"+mainObject.help_list[171]+"</td><td>"+mainObject.help_list[172]+"</td><td>"+mainObject.help_list[173]+"</td><td>"+mainObject.help_list[174]+"</td></tr>";
 		
@@ -409,9 +409,9 @@ html+= "<table width='100%' border='0'>";
 					string text_width="price"+nn_tex;
 					
 					float tile_cost=0;		
-					if(ListName.length>=10){tile_cost=float.Parse((string)ListName[9]);}else{tile_cost=0;}
+					if(ListName.length>=10){tile_cost=float.Parse((string)ListName[9], System.Globalization.CultureInfo.InvariantCulture);}else{tile_cost=0;}
 					
-					html+= "<td><input name='"+text_width+"' type='text' value='"+tile_cost.ToString("f2")+"' /></td>";
+					html+= "<td><input name='"+text_width+"' type='text' value='"+tile_cost.ToString("f2", System.Globalization.CultureInfo.InvariantCulture)+"' /></td>";
 
 					html+= "<td nowrap='nowrap'>"+text_size+"</td>";					
 					html+= "<td>"+html_text(text_name)+"</td></tr>";
