@@ -163,7 +163,7 @@ public partial class _2D : MonoBehaviour {
 
         // Wall length is shown to one decimal and capped at 3000 (the unit is the label from
         // help_list[50]).
-        w_wall = float.Parse(GUI.TextField(new Rect(180, 88, 49, 28), w_wall.ToString("f1"), 5));
+        w_wall = _pp.toFloat(GUI.TextField(new Rect(180, 88, 49, 28), w_wall.ToString("f1"), 5), w_wall);
         if (w_wall > 3000) w_wall = 3000;
         GUI.Label(new Rect(235, 92, 30, 30), mainObject.help_list[50], GUIStyle.none);
 
@@ -372,20 +372,20 @@ public partial class _2D : MonoBehaviour {
             // Only digits are kept in the height text. Each size is capped at 1.5 times the
             // model's default scale, converted from metres to centimetres. Example: a default y of
             // 0.8 allows at most 120.
-            h_model = float.Parse(GUI.TextField(new Rect(120 + d, y + 0, 40, 30), _pp.checkString_allPlace(h_model.ToString("f0"), "0123456789"), 5));
+            h_model = _pp.toFloat(GUI.TextField(new Rect(120 + d, y + 0, 40, 30), _pp.checkString_allPlace(h_model.ToString("f0"), "0123456789"), 5), h_model);
             if (h_model > scale_model_def.y * 1.5f * 100) h_model = scale_model_def.y * 1.5f * 100;
 
             GUI.Label(new Rect(10 + d, y + 32, 100, 30), "<size=15><color=black>" + mainObject.help_list[47] + " /" + mainObject.help_list[50] + "/" + "</color></size>", myStyle);
-            w_model = float.Parse(GUI.TextField(new Rect(120 + d, y + 32, 40, 30), w_model.ToString("f1"), 5));
+            w_model = _pp.toFloat(GUI.TextField(new Rect(120 + d, y + 32, 40, 30), w_model.ToString("f1"), 5), w_model);
             if (w_model > scale_model_def.x * 1.5f * 100) w_model = scale_model_def.x * 1.5f * 100;
 
             GUI.Label(new Rect(10 + d, y + 64, 100, 30), "<size=15><color=black>" + mainObject.help_list[48] + " /" + mainObject.help_list[50] + "/" + "</color></size>", myStyle);
-            s_model = float.Parse(GUI.TextField(new Rect(120 + d, y + 64, 40, 30), s_model.ToString("f1"), 5));
+            s_model = _pp.toFloat(GUI.TextField(new Rect(120 + d, y + 64, 40, 30), s_model.ToString("f1"), 5), s_model);
             if (s_model > scale_model_def.z * 1.5f * 100) s_model = scale_model_def.z * 1.5f * 100;
 
             if(mainObject.lang == "ru") GUI.Label(new Rect(10 + d, y + 96, 100, 30), "<size=15><color=black>" + mainObject.help_list[49] + " /" + mainObject.help_list[50] + "/" + "</color></size>", myStyle);
             else GUI.Label(new Rect(10 + d, y + 96, 100, 30), "<size=15><color=black>" + mainObject.help_list[49] + " /" + mainObject.help_list[50] + "/" + "</color></size>", myStyle);
-            floor_model = float.Parse(GUI.TextField(new Rect(120 + d, y + 96, 40, 30), floor_model.ToString("f1"), 5));
+            floor_model = _pp.toFloat(GUI.TextField(new Rect(120 + d, y + 96, 40, 30), floor_model.ToString("f1"), 5), floor_model);
             // The floor offset keeps the top of the fixture under the ceiling. Example: with
             // H_Room 270 and a height of 80, the offset is at most 190. The lower bound is applied
             // last, so a fixture taller than the room gets an offset of 0.
@@ -393,7 +393,7 @@ public partial class _2D : MonoBehaviour {
             if (floor_model < 0) floor_model = 0;
 
             GUI.Label(new Rect(10 + d, y + 128, 100, 30), "<size=15><color=black>" + mainObject.help_list[51] + " /" + mainObject.help_list[50] + "/" + "</color></size>", myStyle);
-            r_model = float.Parse(GUI.TextField(new Rect(120 + d, y + 128, 40, 30), r_model.ToString("f1"), 5));
+            r_model = _pp.toFloat(GUI.TextField(new Rect(120 + d, y + 128, 40, 30), r_model.ToString("f1"), 5), r_model);
             // Rotation typed into the field is limited to -360..360. The buttons below set exact
             // quarter turns.
             if (r_model > 360) r_model = 360;
