@@ -7,7 +7,7 @@ using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
-// Issue 12, jobs 1 and 2 (account and projects) run through the player's main menus of scenes "2D" and "3D"
+// The account and the projects, run through the player's main menus of scenes "2D" and "3D"
 // against the service stand-in.
 [Collection("scene")]
 public class AccountTests : Session, IClassFixture<ServiceFixture>

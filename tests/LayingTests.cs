@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 4 (lay tiles on walls, the room and the floor) and the layout rules under it (_core).
+// Laying tiles on walls, the room and the floor and the layout rules under it (_core).
 [Collection("scene")]
 public class LayingTests : IClassFixture<ServiceFixture>
 {

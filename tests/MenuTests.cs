@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Issue 12, jobs 3-5 in both scenes: settings, help and links with tooltips, messages; the player runs as a new user would.
+// Both scenes' settings, help and links with tooltips, messages; the player runs as a new user would.
 [Collection("scene")]
 public class MenuTests : Session, IClassFixture<ServiceFixture>, IDisposable
 {

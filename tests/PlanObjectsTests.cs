@@ -9,7 +9,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Issue 9, jobs 8-14 of the plan and the main menu's screenshot: the player runs scene "2D"
+// The plan's doors, windows, boxes and fixtures and the main menu's screenshot: the player runs scene "2D"
 // against the service stand-in; a script is read one line at a time, so a line can aim at a point of
 // the plan after the lines before it ran.
 [Collection("scene")]

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Issue 12, jobs 6 and 7: the screenshot button (a PNG where the code saves it, or an upload to the service in the
+// The screenshot button (a PNG where the code saves it, or an upload to the service in the
 // web build) and the adverts' views and clicks logged by the service stand-in. Scene "3D" shows no adverts.
 [Collection("scene")]
 public class ShotAdvertTests : Session, IClassFixture<ServiceFixture>
