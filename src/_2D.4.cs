@@ -212,86 +212,86 @@ public partial class _2D : MonoBehaviour {
         // Nothing moves when the length already matches, so the room is not rebuilt.
         if (get_widht_wall(num_wall) == new_widht) return;
 
-        // The wall's direction picks which end is the fixed anchor (asdtr1) and which end moves
+        // The wall's direction picks which end is the fixed anchor and which end moves
         // (index g). The four axis cases test exact cos or sin of ±1 and allow 0.05 on the other
         // component. Any other direction falls into one of the quadrant cases or the final else.
         float angle = Mathf.Atan2(nextWall.position.z - prevWall.position.z, nextWall.position.x - prevWall.position.x);
-        float xxx = Mathf.Cos(angle);
-        float yyy = Mathf.Sin(angle);
-        Transform asdtr = null;
-        Transform asdtr1 = null;
+        float cos = Mathf.Cos(angle);
+        float sin = Mathf.Sin(angle);
+        Transform moved = null;
+        Transform anchor = null;
 
         int g = 0;
         int w = 1;
         int q = 1;
         int c = 0;
 
-        if (xxx == 1 && Mathf.Abs(yyy) <= 0.05f) {
+        if (cos == 1 && Mathf.Abs(sin) <= 0.05f) {
             c = 1;
             w = 1;
             q = 1;
             g = num_wall+1;
-            asdtr1 = (Transform)active_room[num_wall];
-        } else if (Mathf.Abs(xxx) <= 0.05f && yyy == -1) {
+            anchor = (Transform)active_room[num_wall];
+        } else if (Mathf.Abs(cos) <= 0.05f && sin == -1) {
             c = 2;
             w = 1;
             q = 1;
             g = num_wall;
-            asdtr1 = (Transform)active_room[num_wall+1];
-        } else if (xxx == -1 && Mathf.Abs(yyy) <= 0.05f) {
+            anchor = (Transform)active_room[num_wall+1];
+        } else if (cos == -1 && Mathf.Abs(sin) <= 0.05f) {
             c = 3;
             w = 1;
             q = 1;
             g = num_wall;
-            asdtr1 = (Transform)active_room[num_wall+1];
-        } else if (Mathf.Abs(xxx) <= 0.05f && yyy == 1) {
+            anchor = (Transform)active_room[num_wall+1];
+        } else if (Mathf.Abs(cos) <= 0.05f && sin == 1) {
             c = 4;
             w = 1;
             q = 1;
             g = num_wall+1;
-            asdtr1 = (Transform)active_room[num_wall];
-        } else if (xxx > 0 && yyy > 0) {
+            anchor = (Transform)active_room[num_wall];
+        } else if (cos > 0 && sin > 0) {
             c = 5;
             w = 1;
             q = 1;
             g = num_wall+1;
-            asdtr1 = (Transform)active_room[num_wall];
-        } else if (xxx > 0 && yyy < 0) {
+            anchor = (Transform)active_room[num_wall];
+        } else if (cos > 0 && sin < 0) {
             c = 6;
             // For this quadrant and case 8, w is -1, so the moved point lies at smaller x than the
             // anchor. Every other case adds the x offset.
             w = -1;
             q = 1;
             g = num_wall;
-            asdtr1 = (Transform)active_room[num_wall+1];
-        } else if (xxx < 0 && yyy < 0) {
+            anchor = (Transform)active_room[num_wall+1];
+        } else if (cos < 0 && sin < 0) {
             c = 7;
             w = 1;
             q = 1;
             g = num_wall;
-            asdtr1 = (Transform)active_room[num_wall+1];
-        } else if (xxx < 0 && yyy > 0) {
+            anchor = (Transform)active_room[num_wall+1];
+        } else if (cos < 0 && sin > 0) {
             c = 8;
             w = -1;
             q = 1;
             g = num_wall+1;
-            asdtr1 = (Transform)active_room[num_wall];
+            anchor = (Transform)active_room[num_wall];
         } else {
             c = 9;
             w = 1;
             q = 1;
             g = num_wall;
-            asdtr1 = (Transform)active_room[num_wall+1];
+            anchor = (Transform)active_room[num_wall+1];
         }
 
-        asdtr = (Transform)active_room[g];
+        moved = (Transform)active_room[g];
         // The anchor's y is kept. The offsets use absolute cos and sin scaled by the new length.
         // Example: for a wall along +x with new_widht 350, point num_wall+1 ends up at anchor.x +
         // 3.5 with the same z.
-        asdtr.position = new Vector3(asdtr1.position.x + w * new_widht / 100f * Mathf.Abs(xxx), asdtr1.position.y, asdtr1.position.z + q * new_widht / 100f * Mathf.Abs(yyy));
+        moved.position = new Vector3(anchor.position.x + w * new_widht / 100f * Mathf.Abs(cos), anchor.position.y, anchor.position.z + q * new_widht / 100f * Mathf.Abs(sin));
         // active_room3 mirrors the point positions in active_room and is updated for the same
         // index.
-        mainObject.active_room3[g] = asdtr.position;
+        mainObject.active_room3[g] = moved.position;
 
         // The contour is closed only while its first and last points are equal. If moving a point
         // (slot 0 or the last slot) broke that, the other slot of the pair, o, takes its place: the
@@ -432,18 +432,18 @@ public partial class _2D : MonoBehaviour {
         if (GUI.tooltip != "" && mainObject.help)
         {
             string info = _pp.checkText(GUI.tooltip, 160, mainObject.myStyle_tips);
-            Vector2 vvv = mainObject.myStyle_tips.CalcSize(new GUIContent(info));
+            Vector2 tip_size = mainObject.myStyle_tips.CalcSize(new GUIContent(info));
 
             screenPoint = Input.mousePosition;
             // The tooltip sits 20 px right of the cursor, in window coordinates. If it would
             // overflow the right edge it is pinned 15 px inside the window's width instead.
             // Vertically it is flipped from screen y and pinned above the bottom when it would not
             // fit.
-            if (screenPoint.x + vvv.x + 20 <= window_Main_menu.x + window_Main_menu.width) screenPoint.x = screenPoint.x + 20 - window_Main_menu.x; else screenPoint.x = window1.width - vvv.x - 15;
-            if (Screen.height - screenPoint.y + vvv.y <= window1.y + window1.height - 35) screenPoint.y = Screen.height - screenPoint.y + 10 - window1.y; else screenPoint.y = window1.height - vvv.y - 55;
+            if (screenPoint.x + tip_size.x + 20 <= window_Main_menu.x + window_Main_menu.width) screenPoint.x = screenPoint.x + 20 - window_Main_menu.x; else screenPoint.x = window1.width - tip_size.x - 15;
+            if (Screen.height - screenPoint.y + tip_size.y <= window1.y + window1.height - 35) screenPoint.y = Screen.height - screenPoint.y + 10 - window1.y; else screenPoint.y = window1.height - tip_size.y - 55;
             timer1++;
             if (timer1 >= 50) {
-                GUI.Label(new Rect(screenPoint.x, screenPoint.y, vvv.x + 10, vvv.y + 10), info, mainObject.myStyle_tips);
+                GUI.Label(new Rect(screenPoint.x, screenPoint.y, tip_size.x + 10, tip_size.y + 10), info, mainObject.myStyle_tips);
                 timer2 = 0;
                 timerFlag = true;
             }

@@ -203,9 +203,9 @@ public partial class _2D : MonoBehaviour
 			}
 			else if(_trig == 1)
 			{
-				Vector3 kkk = (Vector3)mainObject.active_model_room[i];
+				Vector3 rotation = (Vector3)mainObject.active_model_room[i];
 				// The stored rotation is applied relative to the model's own base Rotation.
-				_model.transform.localRotation = Quaternion.Euler(kkk - model.Rotation);
+				_model.transform.localRotation = Quaternion.Euler(rotation - model.Rotation);
 				_trig++; // сдвигаем тригер на позицию
 			}
 			else if(_trig == 2)
@@ -490,8 +490,8 @@ public partial class _2D : MonoBehaviour
 			}
 			else if(_trig == 1)
 			{
-				Vector3 kkk = (Vector3)mainObject.active_korob_room[i];
-				_korob.transform.localRotation = Quaternion.Euler(kkk);
+				Vector3 rotation = (Vector3)mainObject.active_korob_room[i];
+				_korob.transform.localRotation = Quaternion.Euler(rotation);
 				_trig++; // сдвигаем тригер на позицию
 			}
 			else if(_trig == 2)
