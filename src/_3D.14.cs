@@ -8,17 +8,17 @@ using System.Collections.Generic;
 
 public partial class _3D : MonoBehaviour
 {
-    public IEnumerator border(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou) { return new br(tip, _wall, local_rect, pos_Mou, this).GetEnumerator(); }
-    public IEnumerator offset_rotate_zone(GameObject _wall, bool is_copy) { return new bt(_wall, is_copy, this).GetEnumerator(); }
+    public IEnumerator border(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou) { return new BorderGenerator(tip, _wall, local_rect, pos_Mou, this).GetEnumerator(); }
+    public IEnumerator offset_rotate_zone(GameObject _wall, bool is_copy) { return new OffsetRotateZoneGenerator(_wall, is_copy, this).GetEnumerator(); }
 
-    internal sealed partial class br : GenericGenerator<hu>
+    internal sealed partial class BorderGenerator : GenericGenerator<hu>
     {
         internal string tip; internal GameObject wall; internal Rect localRect; internal Vector3 mousePos; internal _3D owner;
-        public br(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_) { this.tip = tip; wall = _wall; localRect = local_rect; mousePos = pos_Mou; owner = self_; }
-        public override IEnumerator<hu> GetEnumerator() { return new bs(tip, wall, localRect, mousePos, owner); }
+        public BorderGenerator(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_) { this.tip = tip; wall = _wall; localRect = local_rect; mousePos = pos_Mou; owner = self_; }
+        public override IEnumerator<hu> GetEnumerator() { return new Enumerator(tip, wall, localRect, mousePos, owner); }
 
         [Serializable]
-        internal sealed class bs : GenericGeneratorEnumerator<hu>, IEnumerator
+        internal sealed class Enumerator : GenericGeneratorEnumerator<hu>, IEnumerator
         {
             internal bool isDone;
             internal float seamX;
@@ -41,7 +41,7 @@ public partial class _3D : MonoBehaviour
             [NonSerialized]
             private IEnumerator<hu> routine;
 
-            public bs(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_)
+            public Enumerator(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_)
             {
                 this.tip = tip;
                 wall = _wall;
@@ -241,13 +241,13 @@ public partial class _3D : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bt : GenericGenerator<hu>
+    internal sealed class OffsetRotateZoneGenerator : GenericGenerator<hu>
     {
         internal GameObject wall;
         internal bool isActive;
         internal _3D owner;
 
-        public bt(GameObject _wall, bool is_active, _3D self_)
+        public OffsetRotateZoneGenerator(GameObject _wall, bool is_active, _3D self_)
         {
             wall = _wall;
             isActive = is_active;
@@ -256,11 +256,11 @@ public partial class _3D : MonoBehaviour
 
         public override IEnumerator<hu> GetEnumerator()
         {
-            return new bu(wall, isActive, owner);
+            return new Enumerator(wall, isActive, owner);
         }
 
         [Serializable]
-        internal sealed class bu : GenericGeneratorEnumerator<hu>, IEnumerator
+        internal sealed class Enumerator : GenericGeneratorEnumerator<hu>, IEnumerator
         {
             internal int childCount;
             internal int childIndex;
@@ -276,7 +276,7 @@ public partial class _3D : MonoBehaviour
             [NonSerialized]
             private IEnumerator<hu> routine;
 
-            public bu(GameObject _wall, bool is_active, _3D self_)
+            public Enumerator(GameObject _wall, bool is_active, _3D self_)
             {
                 wall = _wall;
                 isActive = is_active;
@@ -348,11 +348,11 @@ public partial class _3D : MonoBehaviour
 
         public override IEnumerator<hv> GetEnumerator()
         {
-            return new bz(owner);
+            return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class bz : GenericGeneratorEnumerator<hv>, IEnumerator
+        internal sealed class Enumerator : GenericGeneratorEnumerator<hv>, IEnumerator
         {
             internal int doorDataCount;
             internal int step;
@@ -369,7 +369,7 @@ public partial class _3D : MonoBehaviour
             [NonSerialized]
             private IEnumerator<hv> routine;
 
-            public bz(_3D self_)
+            public Enumerator(_3D self_)
             {
                 owner = self_;
             }
@@ -478,37 +478,37 @@ public partial class _3D : MonoBehaviour
 
         public override IEnumerator<hv> GetEnumerator()
         {
-            return new cb(owner);
+            return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed partial class cb : GenericGeneratorEnumerator<hv>, IEnumerator
+        internal sealed partial class Enumerator : GenericGeneratorEnumerator<hv>, IEnumerator
         {
-            internal int yg;
-            internal int yh;
-            internal int yi;
-            internal GameObject yj;
-            internal int yk;
-            internal Texture yl;
-            internal Texture ym;
-            internal Vector3 yn;
-            internal Transform yo;
-            internal Vector3 yp;
-            internal float yq;
-            internal Vector3 yr;
-            internal float ys;
-            internal Vector3 yt;
-            internal float yu;
-            internal Vector3 yv;
-            internal int yw;
-            internal Vector3 yx;
-            internal int yy;
-            internal Vector3 yz;
-            internal _3D za;
+            internal int windowDataCount;
+            internal int step;
+            internal int index;
+            internal GameObject window;
+            internal int textureIndex;
+            internal Texture windowTexture;
+            internal Texture texture;
+            internal Vector3 windowInfo;
+            internal Transform windowWall;
+            internal Vector3 windowSize;
+            internal float scaleX;
+            internal Vector3 scaleForX;
+            internal float scaleY;
+            internal Vector3 scaleForY;
+            internal float scaleZ;
+            internal Vector3 scaleForZ;
+            internal int positionZ;
+            internal Vector3 positionForZ;
+            internal int positionY;
+            internal Vector3 positionForY;
+            internal _3D owner;
 
-            public cb(_3D self_)
+            public Enumerator(_3D self_)
             {
-                za = self_;
+                owner = self_;
             }
 
             [NonSerialized]
@@ -522,43 +522,43 @@ public partial class _3D : MonoBehaviour
                 return false;
             }
 
-            // Windows, read like the doors in bz: four Vector3 entries of active_window_room per window.
+            // Windows, read like the doors in bx: four Vector3 entries of active_window_room per window.
             private IEnumerator<hv> Run()
             {
-                yg = za.mainObject.active_window_room.length;
-                if (yg < 4) yield break;
-                yh = 0;
-                for (yi = 0; yi < yg; yi++)
+                windowDataCount = owner.mainObject.active_window_room.length;
+                if (windowDataCount < 4) yield break;
+                step = 0;
+                for (index = 0; index < windowDataCount; index++)
                 {
-                    if (yh == 0)
+                    if (step == 0)
                     {
-                        yj = GameObject.CreatePrimitive(PrimitiveType.Cube);
-                        za.change_mesh_tile(yj, new Vector2[]{new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f)}, false);
-                        yield return new hv(za.change_mesh_tile);
-                        yj.gameObject.name = "_window";
-                        yk = UnityBuiltins.parseInt(yi / 4);
-                        yl = (Texture)za.mainObject.active_window_1texture[yk];
-                        yj.GetComponent<Renderer>().material.shader = za.mainObject._shader_1;
-                        yj.GetComponent<Renderer>().material.mainTexture = yl;
+                        window = GameObject.CreatePrimitive(PrimitiveType.Cube);
+                        owner.change_mesh_tile(window, new Vector2[]{new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f)}, false);
+                        yield return new hv(owner.change_mesh_tile);
+                        window.gameObject.name = "_window";
+                        textureIndex = UnityBuiltins.parseInt(index / 4);
+                        windowTexture = (Texture)owner.mainObject.active_window_1texture[textureIndex];
+                        window.GetComponent<Renderer>().material.shader = owner.mainObject._shader_1;
+                        window.GetComponent<Renderer>().material.mainTexture = windowTexture;
                     }
-                    if (yh == 1) yj.transform.localRotation = Quaternion.Euler((Vector3)za.mainObject.active_window_room[yi]);
-                    if (yh == 3)
+                    if (step == 1) window.transform.localRotation = Quaternion.Euler((Vector3)owner.mainObject.active_window_room[index]);
+                    if (step == 3)
                     {
-                        yn = (Vector3)za.mainObject.active_window_room[yi];
-                        yo = (Transform)za.mainObject.active_wall_room[UnityBuiltins.parseInt(yn.x)];
-                        yj.transform.parent = yo;
-                        yj.transform.localPosition = (Vector3)za.mainObject.active_window_room[yi - 3];
+                        windowInfo = (Vector3)owner.mainObject.active_window_room[index];
+                        windowWall = (Transform)owner.mainObject.active_wall_room[UnityBuiltins.parseInt(windowInfo.x)];
+                        window.transform.parent = windowWall;
+                        window.transform.localPosition = (Vector3)owner.mainObject.active_window_room[index - 3];
                         // 0.51 is the height of a window never set in the plan's dialog, which shows it as 0 (centred).
-                        if (yj.transform.localPosition.y == 0.51f) yj.transform.localPosition = new Vector3(yj.transform.localPosition.x, 0f, yj.transform.localPosition.z);
-                        yp = (Vector3)za.mainObject.active_window_room[yi - 1];
-                        yj.transform.localScale = new Vector3(yp.x / yo.localScale.x, yp.y / yo.localScale.y, 5);
-                        yj.transform.localPosition = new Vector3(yj.transform.localPosition.x, yj.transform.localPosition.y, -4);
-                        yj.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
-                        yj.GetComponent<Collider>().enabled = false;
-                        za.mainObject.element_room.Push(yj.transform);
+                        if (window.transform.localPosition.y == 0.51f) window.transform.localPosition = new Vector3(window.transform.localPosition.x, 0f, window.transform.localPosition.z);
+                        windowSize = (Vector3)owner.mainObject.active_window_room[index - 1];
+                        window.transform.localScale = new Vector3(windowSize.x / windowWall.localScale.x, windowSize.y / windowWall.localScale.y, 5);
+                        window.transform.localPosition = new Vector3(window.transform.localPosition.x, window.transform.localPosition.y, -4);
+                        window.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+                        window.GetComponent<Collider>().enabled = false;
+                        owner.mainObject.element_room.Push(window.transform);
                     }
-                    if (yh == 3) yh = 0;
-                    else yh++;
+                    if (step == 3) step = 0;
+                    else step++;
                 }
             }
         }
