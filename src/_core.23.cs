@@ -5,9 +5,9 @@ using UnityEngine;
 
 public partial class _core : MonoBehaviour
 {
-	internal sealed partial class cx : GenericGenerator<ICallable>
+	internal sealed partial class CreateListCenters2Generator : GenericGenerator<ICallable>
 	{
-		internal sealed partial class cy : GenericGeneratorEnumerator<ICallable>, IEnumerator
+		internal sealed partial class Enumerator : GenericGeneratorEnumerator<ICallable>, IEnumerator
 		{
 			/// <summary>
 			/// Generator state machine: state 0 runs the whole layout pass, state 2 moves the
@@ -21,33 +21,33 @@ public partial class _core : MonoBehaviour
 					case 1:
 						return false;
 					case 2:
-						ajw.move_childs(ajw.test_Empty, ajm, ajv, ajn);
-						return Yield(3, new CompilerGenerated.hz(ajw.move_childs));
+						self_.move_childs(self_.test_Empty, wall, center, r);
+						return Yield(3, new CompilerGenerated.hz(self_.move_childs));
 					case 3:
 						YieldDefault(1);
 						return false;
 				}
 
-				ajw.list_centers.Clear();
-				float zoneW = ajr;
-				float zoneH = ajs;
+				self_.list_centers.Clear();
+				float zoneW = w_zone;
+				float zoneH = h_zone;
 				// Both zone sides are set to the larger one, so the grid covers a square. This
 				// keeps a rotated zone covered whatever its aspect ratio.
 				if (zoneW > zoneH)
 					zoneH = zoneW;
 				else
 					zoneW = zoneH;
-				float angle = ajn;
+				float angle = r;
 				Vector2 shift = new Vector2(0, 0);
 				int index = 0;
-				foreach (TileInCombeData tile in ajp._iUser.list_Combe)
+				foreach (TileInCombeData tile in myCombeData._iUser.list_Combe)
 				{
 					TileInListTipData tipData = tile._iUser.TileInListTip;
-					TileInMenuData menuTile = (TileInMenuData)ajw.mainObject.ListUseTile[tile._iUser.tile_in_ListUseTile];
+					TileInMenuData menuTile = (TileInMenuData)self_.mainObject.ListUseTile[tile._iUser.tile_in_ListUseTile];
 					float tileW = menuTile._iUser.size.x;
 					float tileH = menuTile._iUser.size.y;
-					Vector2[] contour = ajw.meshInSize(tipData._iUser.contur, tileW, tileH, 0);
-					ajw.polyCords2_tile = ajw.meshInSize(tipData._iUser.contur, tileW, tileH, 0);
+					Vector2[] contour = self_.meshInSize(tipData._iUser.contur, tileW, tileH, 0);
+					self_.polyCords2_tile = self_.meshInSize(tipData._iUser.contur, tileW, tileH, 0);
 					Vector2 stepA = tile._iUser._vector[0];
 					Vector2 stepB = tile._iUser._vector[1];
 					// When the first step vector has no vertical part, the two vectors are
@@ -66,20 +66,20 @@ public partial class _core : MonoBehaviour
 					// meets the line from the bottom-right corner along stepB. countA and countB
 					// are the whole steps from each corner to that point; the fractional part is
 					// dropped.
-					Vector2 crossing = ajw._pp.intersection_line(topLeft, topLeft + stepA, bottomRight, bottomRight + stepB);
+					Vector2 crossing = self_._pp.intersection_line(topLeft, topLeft + stepA, bottomRight, bottomRight + stepB);
 					int countA = (int)(Vector2.Distance(crossing, topLeft) / Vector2.Distance(Vector2.zero, stepA));
 					int countB = (int)(Vector2.Distance(crossing, bottomRight) / Vector2.Distance(Vector2.zero, stepB));
 
 					// Only the first pattern sets the corner alignment; later patterns reuse its
-					// shift, so every layer stays on one grid. ajt values 1 to 4 choose the
+					// shift, so every layer stays on one grid. base_point values 1 to 4 choose the
 					// corner, and any other value leaves shift at zero.
-					if (index == 0 && ajt >= 1 && ajt <= 4)
+					if (index == 0 && base_point >= 1 && base_point <= 4)
 					{
-						// Here the real zone size (ajr, ajs) is used, not the squared one, so the
+						// Here the real zone size (w_zone, h_zone) is used, not the squared one, so the
 						// tiles line up with the actual zone corner.
-						Vector2 corner = new Vector2(ajt <= 2 ? -ajr / 2f : ajr / 2f, (ajt == 1 || ajt == 4) ? -ajs / 2f : ajs / 2f);
-						float signX = ajt <= 2 ? 1f : -1f;
-						float signY = (ajt == 1 || ajt == 4) ? 1f : -1f;
+						Vector2 corner = new Vector2(base_point <= 2 ? -w_zone / 2f : w_zone / 2f, (base_point == 1 || base_point == 4) ? -h_zone / 2f : h_zone / 2f);
+						float signX = base_point <= 2 ? 1f : -1f;
+						float signY = (base_point == 1 || base_point == 4) ? 1f : -1f;
 						if (stepA.x != 0)
 							shift.x -= GridOffset(crossing.x - corner.x, stepA.x);
 						if (stepA.y != 0)
@@ -88,10 +88,10 @@ public partial class _core : MonoBehaviour
 							shift.x -= GridOffset(crossing.x - corner.x, stepB.x);
 						if (stepB.y != 0)
 							shift.y -= GridOffset(crossing.y - corner.y, stepB.y);
-						// When aju is 1, width and height trade places for the half-tile inset, as
+						// When s_u is 1, width and height trade places for the half-tile inset, as
 						// for a tile turned a quarter turn.
-						float halfX = (aju == 1 ? tileH : tileW) / 2f;
-						float halfY = (aju == 1 ? tileW : tileH) / 2f;
+						float halfX = (s_u == 1 ? tileH : tileW) / 2f;
+						float halfY = (s_u == 1 ? tileW : tileH) / 2f;
 						shift.x += signX * halfX;
 						shift.y += signY * halfY;
 					}
@@ -99,7 +99,7 @@ public partial class _core : MonoBehaviour
 					// This small bias is added on every pattern, so it builds up: after three
 					// patterns the shift has grown by 0.003 on each axis.
 					shift += new Vector2(0.001f, 0.001f);
-					crossing = new Vector2(crossing.x - ajo.x, crossing.y + ajo.y);
+					crossing = new Vector2(crossing.x - delta_move.x, crossing.y + delta_move.y);
 					// Ten extra steps on each side of the counted range make up for the truncated
 					// counts and for the rotation.
 					for (int b = -10; b <= countB + 10; b++)
@@ -108,8 +108,8 @@ public partial class _core : MonoBehaviour
 						{
 							Vector2 position = start + a * stepA + b * stepB + crossing + shift;
 							for (int k = 0; k < contour.Length; k++)
-								ajw.polyCords2_tile[k] = ajw._pp.rotate(ajw._pp.rotate(contour[k], tile._iUser.R) + position, -angle);
-							int placement = ajw._pp.pos_PolyInPoly(ajw.polyCords2_tile, ajq);
+								self_.polyCords2_tile[k] = self_._pp.rotate(self_._pp.rotate(contour[k], tile._iUser.R) + position, -angle);
+							int placement = self_._pp.pos_PolyInPoly(self_.polyCords2_tile, polyCords_zone);
 							TileInSceneData sceneTile = new TileInSceneData();
 							sceneTile._iUser.tip = tipData._iUser.tip;
 							sceneTile._iUser.tex_name = menuTile._iUser.tex.name;
@@ -120,7 +120,7 @@ public partial class _core : MonoBehaviour
 							// inside or crosses the zone. Any other result drops it. The scene
 							// tile is built before this test even when it is then thrown away.
 							if (placement == 1 || placement == 0)
-								ajw.list_centers.Push(sceneTile);
+								self_.list_centers.Push(sceneTile);
 						}
 					}
 					index++;
@@ -128,8 +128,8 @@ public partial class _core : MonoBehaviour
 
 				// The display routine is started as its own coroutine, and this generator yields
 				// it. Tiles are moved only after it resumes in state 2.
-				ajw.StartCoroutine(ajw.show_tiles(ajw.test_Empty, aju, ajn, ajq));
-				return Yield(2, new CompilerGenerated.hy(ajw.show_tiles));
+				self_.StartCoroutine(self_.show_tiles(self_.test_Empty, s_u, r, polyCords_zone));
+				return Yield(2, new CompilerGenerated.hy(self_.show_tiles));
 			}
 
 			/// <summary>
@@ -143,30 +143,30 @@ public partial class _core : MonoBehaviour
 				return (steps - Mathf.Floor(steps)) * step;
 			}
 
-			internal GameObject ajm;
-			internal float ajn;
-			internal Vector2 ajo;
-			internal CombeData ajp;
-			internal Vector2[] ajq;
-			internal float ajr;
-			internal float ajs;
-			internal int ajt;
-			internal int aju;
-			internal Vector2 ajv;
-			internal _core ajw;
-			public cy(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center, _core self_)
+			internal GameObject wall;
+			internal float r;
+			internal Vector2 delta_move;
+			internal CombeData myCombeData;
+			internal Vector2[] polyCords_zone;
+			internal float w_zone;
+			internal float h_zone;
+			internal int base_point;
+			internal int s_u;
+			internal Vector2 center;
+			internal _core self_;
+			public Enumerator(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center, _core self_)
 			{
-				ajm = wall;
-				ajn = r;
-				ajo = delta_move;
-				ajp = myCombeData;
-				ajq = polyCords_zone;
-				ajr = w_zone;
-				ajs = h_zone;
-				ajt = base_point;
-				aju = s_u;
-				ajv = center;
-				ajw = self_;
+				this.wall = wall;
+				this.r = r;
+				this.delta_move = delta_move;
+				this.myCombeData = myCombeData;
+				this.polyCords_zone = polyCords_zone;
+				this.w_zone = w_zone;
+				this.h_zone = h_zone;
+				this.base_point = base_point;
+				this.s_u = s_u;
+				this.center = center;
+				this.self_ = self_;
 			}
 		}
 
@@ -181,7 +181,7 @@ public partial class _core : MonoBehaviour
 		internal int s_u;
 		internal Vector2 center;
 		internal _core self_;
-		public cx(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center, _core self_)
+		public CreateListCenters2Generator(GameObject wall, float r, Vector2 delta_move, CombeData myCombeData, Vector2[] polyCords_zone, float w_zone, float h_zone, int base_point, int s_u, Vector2 center, _core self_)
 		{
 			this.wall = wall;
 			this.r = r;
@@ -198,7 +198,7 @@ public partial class _core : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<ICallable> GetEnumerator()
 		{
-			return new cy(wall, r, delta_move, myCombeData, polyCords_zone, w_zone, h_zone, base_point, s_u, center, self_);
+			return new Enumerator(wall, r, delta_move, myCombeData, polyCords_zone, w_zone, h_zone, base_point, s_u, center, self_);
 		}
 	}
 
@@ -409,40 +409,40 @@ public partial class _core : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class db : GenericGenerator<object>
+	internal sealed partial class ShowTilesGenerator : GenericGenerator<object>
 	{
 		[Serializable]
-		internal sealed partial class dc : GenericGeneratorEnumerator<object>, IEnumerator
+		internal sealed partial class Enumerator : GenericGeneratorEnumerator<object>, IEnumerator
 		{
-			internal GameObject amp;
-			internal TileInSceneData amq;
-			internal Vector2 amr;
-			internal GameObject ams;
-			internal IEnumerator amt;
-			internal GameObject amu;
-			internal UnityScript.Lang.Array amv;
-			internal Transform amw;
-			internal IEnumerator amx;
-			internal Transform amy;
-			internal IEnumerator amz;
-			internal float ana;
-			internal Vector3 anb;
-			internal float anc;
-			internal Vector3 ane;
-			internal float anf;
-			internal Vector3 ang;
-			internal GameObject anh;
-			internal int ani;
-			internal float anj;
-			internal Vector2[] ank;
-			internal _core anl;
-			public dc(GameObject zone, int s_u, float r, Vector2[] polyCords_zone, _core self_)
+			internal GameObject _Empty2;
+			internal TileInSceneData tileData;
+			internal Vector2 point;
+			internal GameObject tile;
+			internal IEnumerator centerEnumerator;
+			internal GameObject _Empty1;
+			internal UnityScript.Lang.Array children;
+			internal Transform zoneChild;
+			internal IEnumerator zoneChildEnumerator;
+			internal Transform child;
+			internal IEnumerator childrenEnumerator;
+			internal float angleZ;
+			internal Vector3 tileAngles;
+			internal float zoneAngleZ;
+			internal Vector3 zoneAngles;
+			internal float localZ;
+			internal Vector3 childPosition;
+			internal GameObject zone;
+			internal int s_u;
+			internal float r;
+			internal Vector2[] polyCords_zone;
+			internal _core self_;
+			public Enumerator(GameObject zone, int s_u, float r, Vector2[] polyCords_zone, _core self_)
 			{
-				anh = zone;
-				ani = s_u;
-				anj = r;
-				ank = polyCords_zone;
-				anl = self_;
+				this.zone = zone;
+				this.s_u = s_u;
+				this.r = r;
+				this.polyCords_zone = polyCords_zone;
+				this.self_ = self_;
 			}
 		}
 
@@ -451,7 +451,7 @@ public partial class _core : MonoBehaviour
 		internal float r;
 		internal Vector2[] polyCords_zone;
 		internal _core self_;
-		public db(GameObject zone, int s_u, float r, Vector2[] polyCords_zone, _core self_)
+		public ShowTilesGenerator(GameObject zone, int s_u, float r, Vector2[] polyCords_zone, _core self_)
 		{
 			this.zone = zone;
 			this.s_u = s_u;
@@ -462,7 +462,7 @@ public partial class _core : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new dc(zone, s_u, r, polyCords_zone, self_);
+			return new Enumerator(zone, s_u, r, polyCords_zone, self_);
 		}
 	}
 }
