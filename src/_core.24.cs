@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 public partial class _core : MonoBehaviour {
 	
-    internal sealed partial class db : Boo.Lang.GenericGenerator<object> {
-        internal sealed partial class dc : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+    internal sealed partial class ShowTilesGenerator : Boo.Lang.GenericGenerator<object> {
+        internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
             /// <summary>
             /// Resumes by _state: 1 means finished, 2 means the tiles were already regrouped and
@@ -18,95 +18,95 @@ public partial class _core : MonoBehaviour {
                     case 1:
                         return false;
                     case 2:
-                        // The cut runs one resume after the regroup, so it sees amu holding only
-                        // the repositioned tiles and anh already destroyed.
-                        anl.cut_zone(amu, ani, ank);
+                        // The cut runs one resume after the regroup, so it sees _Empty1 holding only
+                        // the repositioned tiles and zone already destroyed.
+                        self_.cut_zone(_Empty1, s_u, polyCords_zone);
                         YieldDefault(1);
                         return false;
                 }
-                // anh is reset to the origin with no rotation so each tile's local position from
+                // zone is reset to the origin with no rotation so each tile's local position from
                 // pos equals its world position while tiles are created.
-                anh.transform.position = new Vector3(0, 0, 0);
-                anh.transform.eulerAngles = new Vector3(0, 0, 0);
+                zone.transform.position = new Vector3(0, 0, 0);
+                zone.transform.eulerAngles = new Vector3(0, 0, 0);
                 
-                this.amp = new GameObject();
-                this.amt = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(anl.list_centers);
-                while (amt.MoveNext()) {
-                    this.amq = (TileInSceneData)Boo.Lang.Runtime.RuntimeServices.Coerce(this.amt.Current, typeof(TileInSceneData));
-                    this.amr = amq._iUser.pos;
-                    UnityScript.Lang.UnityRuntimeServices.Update(amt, amq);
+                this._Empty2 = new GameObject();
+                this.centerEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(self_.list_centers);
+                while (centerEnumerator.MoveNext()) {
+                    this.tileData = (TileInSceneData)Boo.Lang.Runtime.RuntimeServices.Coerce(this.centerEnumerator.Current, typeof(TileInSceneData));
+                    this.point = tileData._iUser.pos;
+                    UnityScript.Lang.UnityRuntimeServices.Update(centerEnumerator, tileData);
                     // Only x and y of the stored position are used; z is forced to 0 so every tile
                     // lies in the parent's plane.
-                    this.ams = anl.create_tile2(anh, new Vector3(amr.x, amr.y, 0), amq._iUser.scale.x, amq._iUser.scale.y);
-                    UnityScript.Lang.UnityRuntimeServices.Update(amt, amq);
-                    this.ams.GetComponent<MeshRenderer>().sharedMaterial = anl.mainObject.getMat_ListUseTile(amq._iUser.tex_name);
-                    UnityScript.Lang.UnityRuntimeServices.Update(amt, amq);
+                    this.tile = self_.create_tile2(zone, new Vector3(point.x, point.y, 0), tileData._iUser.scale.x, tileData._iUser.scale.y);
+                    UnityScript.Lang.UnityRuntimeServices.Update(centerEnumerator, tileData);
+                    this.tile.GetComponent<MeshRenderer>().sharedMaterial = self_.mainObject.getMat_ListUseTile(tileData._iUser.tex_name);
+                    UnityScript.Lang.UnityRuntimeServices.Update(centerEnumerator, tileData);
                     // Only the z rotation is copied from the stored change; x and y keep whatever
                     // create_tile2 set.
-                    this.ana = amq._iUser.rot.z;
-                    this.anb = ams.transform.localEulerAngles;
-                    this.anb.z = ana;
-                    ams.transform.localEulerAngles = anb;
-                    UnityScript.Lang.UnityRuntimeServices.Update(amt, amq);
-                    // ani equal to 1 tags tiles "v", any other value tags them "g", matching the
+                    this.angleZ = tileData._iUser.rot.z;
+                    this.tileAngles = tile.transform.localEulerAngles;
+                    this.tileAngles.z = angleZ;
+                    tile.transform.localEulerAngles = tileAngles;
+                    UnityScript.Lang.UnityRuntimeServices.Update(centerEnumerator, tileData);
+                    // s_u equal to 1 tags tiles "v", any other value tags them "g", matching the
                     // "g" default of Item_zone.tag.
-                    if (ani == 1)
+                    if (s_u == 1)
                     {
-                        ams.tag = "v";
+                        tile.tag = "v";
                     }
                     else
                     {
-                        ams.tag = "g";
+                        tile.tag = "g";
                     }
                 }
-                // Rotating the parent by minus anj after placement turns all tiles together about
+                // Rotating the parent by minus r after placement turns all tiles together about
                 // the parent's pivot.
-                this.anc = -anj;
-                this.ane = anh.transform.eulerAngles;
-                this.ane.z = anc;
-                anh.transform.eulerAngles = ane;
-                this.amu = new GameObject();
-                amu.name = "_Empty1";
-                amu.transform.parent = null;
-                amu.transform.position = new Vector3(0, 0, 0);
+                this.zoneAngleZ = -r;
+                this.zoneAngles = zone.transform.eulerAngles;
+                this.zoneAngles.z = zoneAngleZ;
+                zone.transform.eulerAngles = zoneAngles;
+                this._Empty1 = new GameObject();
+                _Empty1.name = "_Empty1";
+                _Empty1.transform.parent = null;
+                _Empty1.transform.position = new Vector3(0, 0, 0);
                 // Children are copied out first because reparenting them while enumerating
-                // anh.transform would change the collection being walked.
-                this.amv = new UnityScript.Lang.Array();
-                this.amx = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(anh.transform);
-                while (amx.MoveNext()) {
-                    this.amw = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(this.amx.Current, typeof(Transform));
-                    amv.Push(amw.transform);
-                    UnityScript.Lang.UnityRuntimeServices.Update(amx, amw);
+                // zone.transform would change the collection being walked.
+                this.children = new UnityScript.Lang.Array();
+                this.zoneChildEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(zone.transform);
+                while (zoneChildEnumerator.MoveNext()) {
+                    this.zoneChild = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(this.zoneChildEnumerator.Current, typeof(Transform));
+                    children.Push(zoneChild.transform);
+                    UnityScript.Lang.UnityRuntimeServices.Update(zoneChildEnumerator, zoneChild);
                 }
                 // list_centers is reused: its entries were read above, and from here it holds the
                 // world centres of the rotated tiles, in child order.
-                anl.list_centers.Clear();
-                this.amz = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(amv);
-                while (amz.MoveNext()) {
-                    this.amy = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(this.amz.Current, typeof(Transform));
-                    // Only instances named "plitka(Clone)" are kept; other children stay under anh
+                self_.list_centers.Clear();
+                this.childrenEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(children);
+                while (childrenEnumerator.MoveNext()) {
+                    this.child = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(this.childrenEnumerator.Current, typeof(Transform));
+                    // Only instances named "plitka(Clone)" are kept; other children stay under zone
                     // and are destroyed with it.
-                    if (amy.gameObject.name == "plitka(Clone)") 
+                    if (child.gameObject.name == "plitka(Clone)") 
                     {
                         // The centre is recorded before reparenting, so it is the world position
                         // after the rotation.
-                        anl.list_centers.Push(amy.position);
-                        UnityScript.Lang.UnityRuntimeServices.Update(amz, amy);
-                        amy.parent = amu.transform;
-                        UnityScript.Lang.UnityRuntimeServices.Update(amz, amy);
-                        this.anf = 0;
-                        this.ang = amy.transform.localPosition;
-                        // Local z is zeroed after reparenting to flatten the tiles onto amu's
+                        self_.list_centers.Push(child.position);
+                        UnityScript.Lang.UnityRuntimeServices.Update(childrenEnumerator, child);
+                        child.parent = _Empty1.transform;
+                        UnityScript.Lang.UnityRuntimeServices.Update(childrenEnumerator, child);
+                        this.localZ = 0;
+                        this.childPosition = child.transform.localPosition;
+                        // Local z is zeroed after reparenting to flatten the tiles onto _Empty1's
                         // plane at the origin.
-                        this.ang.z = anf;
-                        amy.transform.localPosition = ang;
-                        UnityScript.Lang.UnityRuntimeServices.Update(amz, amy);
+                        this.childPosition.z = localZ;
+                        child.transform.localPosition = childPosition;
+                        UnityScript.Lang.UnityRuntimeServices.Update(childrenEnumerator, child);
                     }
                 }
-                // Destroy is deferred to the end of the frame, so anh still exists until then; the
+                // Destroy is deferred to the end of the frame, so zone still exists until then; the
                 // kept tiles are no longer its children by this point.
-                UnityEngine.Object.Destroy(anh);
-                anl.test_Empty = amu;
+                UnityEngine.Object.Destroy(zone);
+                self_.test_Empty = _Empty1;
                 return YieldDefault(2);
 			}
 		}
