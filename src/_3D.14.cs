@@ -337,11 +337,11 @@ public partial class _3D : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bx : GenericGenerator<hv>
+    internal sealed class DoorsGenerator : GenericGenerator<hv>
     {
         internal _3D owner;
 
-        public bx(_3D self_)
+        public DoorsGenerator(_3D self_)
         {
             owner = self_;
         }
@@ -467,11 +467,11 @@ public partial class _3D : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class ca : GenericGenerator<hv>
+    internal sealed partial class WindowsGenerator : GenericGenerator<hv>
     {
         internal _3D owner;
 
-        public ca(_3D self_)
+        public WindowsGenerator(_3D self_)
         {
             owner = self_;
         }
@@ -522,7 +522,7 @@ public partial class _3D : MonoBehaviour
                 return false;
             }
 
-            // Windows, read like the doors in bx: four Vector3 entries of active_window_room per window.
+            // Windows, read like the doors in DoorsGenerator: four Vector3 entries of active_window_room per window.
             private IEnumerator<hv> Run()
             {
                 windowDataCount = owner.mainObject.active_window_room.length;

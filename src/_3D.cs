@@ -416,8 +416,8 @@ public virtual IEnumerator create_room() {
     create_Walls();
     create_pol();
     create_models();
-    StartCoroutine(new bx(this).GetEnumerator());
-    StartCoroutine(new ca(this).GetEnumerator());
+    StartCoroutine(new DoorsGenerator(this).GetEnumerator());
+    StartCoroutine(new WindowsGenerator(this).GetEnumerator());
     transform.rotation = Quaternion.Euler(0, 0, 0);
     transform.position = new Vector3(mainObject.center_Room.x, mainObject.H_Room / 2f / 100f + 0.2f, room_minZ - 2f);
     view_wall();
