@@ -11,14 +11,14 @@ public partial class _3D : MonoBehaviour
     public IEnumerator border(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou) { return new BorderGenerator(tip, _wall, local_rect, pos_Mou, this).GetEnumerator(); }
     public IEnumerator offset_rotate_zone(GameObject _wall, bool is_copy) { return new OffsetRotateZoneGenerator(_wall, is_copy, this).GetEnumerator(); }
 
-    internal sealed partial class BorderGenerator : GenericGenerator<hu>
+    internal sealed partial class BorderGenerator : GenericGenerator<create_list_centers_callable>
     {
         internal string tip; internal GameObject wall; internal Rect localRect; internal Vector3 mousePos; internal _3D owner;
         public BorderGenerator(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_) { this.tip = tip; wall = _wall; localRect = local_rect; mousePos = pos_Mou; owner = self_; }
-        public override IEnumerator<hu> GetEnumerator() { return new Enumerator(tip, wall, localRect, mousePos, owner); }
+        public override IEnumerator<create_list_centers_callable> GetEnumerator() { return new Enumerator(tip, wall, localRect, mousePos, owner); }
 
         [Serializable]
-        internal sealed class Enumerator : GenericGeneratorEnumerator<hu>, IEnumerator
+        internal sealed class Enumerator : GenericGeneratorEnumerator<create_list_centers_callable>, IEnumerator
         {
             internal bool isDone;
             internal float seamX;
@@ -39,7 +39,7 @@ public partial class _3D : MonoBehaviour
             internal _3D owner;
 
             [NonSerialized]
-            private IEnumerator<hu> routine;
+            private IEnumerator<create_list_centers_callable> routine;
 
             public Enumerator(string tip, GameObject _wall, Rect local_rect, Vector3 pos_Mou, _3D self_)
             {
@@ -66,7 +66,7 @@ public partial class _3D : MonoBehaviour
                 return false;
             }
 
-            private IEnumerator<hu> Run()
+            private IEnumerator<create_list_centers_callable> Run()
             {
                 isDone = false;
                 // SHOV is the seam width in hundredths of a unit; dividing by the wall scale turns
@@ -112,7 +112,7 @@ public partial class _3D : MonoBehaviour
                         }
                     }
                     // Yields a frame so the shifted children settle before getZone probes the gap.
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                     marker.transform.parent = wall.transform;
                     marker.transform.localPosition = new Vector3(localRect.x, localRect.y, 0f);
                     Vector3 markerPosition = marker.transform.localPosition;
@@ -128,7 +128,7 @@ public partial class _3D : MonoBehaviour
                         owner.maxY = marker.transform.localPosition.y + stepY / 2f - seamY;
                         owner.minY = marker.transform.localPosition.y - stepY / 2f - seamY;
                     }
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                 }
                 else if (tip == "сверху")
                 {
@@ -141,7 +141,7 @@ public partial class _3D : MonoBehaviour
                             child.localPosition = childPosition;
                         }
                     }
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                     marker.transform.parent = wall.transform;
                     marker.transform.localPosition = new Vector3(localRect.x, localRect.y, 0f);
                     Vector3 markerPosition = marker.transform.localPosition;
@@ -153,7 +153,7 @@ public partial class _3D : MonoBehaviour
                         owner.maxY = marker.transform.localPosition.y + stepY + seamY / 2f;
                         owner.minY = marker.transform.localPosition.y - seamY / 2f;
                     }
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                 }
                 else if (tip == "слева")
                 {
@@ -166,7 +166,7 @@ public partial class _3D : MonoBehaviour
                             child.localPosition = childPosition;
                         }
                     }
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                     marker.transform.parent = wall.transform;
                     Vector3 markerPosition = marker.transform.localPosition;
                     markerPosition.x = marker.transform.localPosition.x - (spanX / 2f + stepX / 2f);
@@ -184,7 +184,7 @@ public partial class _3D : MonoBehaviour
                             child.localPosition = childPosition;
                         }
                     }
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                     marker.transform.parent = wall.transform;
                     Vector3 markerPosition = marker.transform.localPosition;
                     markerPosition.x = marker.transform.localPosition.x + (spanX / 2f + stepX / 2f);
@@ -204,12 +204,12 @@ public partial class _3D : MonoBehaviour
                         owner.maxY = marker.transform.localPosition.y + stepY + seamY / 2f;
                         owner.minY = marker.transform.localPosition.y - seamY / 2f;
                     }
-                    yield return default(hu);
+                    yield return default(create_list_centers_callable);
                 }
                 // The marker only served as a probe point for getZone and is removed before the
                 // zone is filled.
                 UnityEngine.Object.Destroy(marker);
-                yield return default(hu);
+                yield return default(create_list_centers_callable);
                 // min/max bounds are wall-local; multiplying by the wall scale gives world size,
                 // while the center stays local.
                 zoneWidth = (owner.maxX - owner.minX) * wall.transform.localScale.x;
@@ -233,15 +233,15 @@ public partial class _3D : MonoBehaviour
                 }
                 owner.StartCoroutine(owner.clear_active_objectHit());
                 // Waits for the tile generation before cut_wall trims tiles to the wall.
-                while (lay.MoveNext()) yield return default(hu);
+                while (lay.MoveNext()) yield return default(create_list_centers_callable);
                 owner._core.cut_wall(wall);
-                yield return default(hu);
+                yield return default(create_list_centers_callable);
             }
         }
     }
 
     [Serializable]
-    internal sealed class OffsetRotateZoneGenerator : GenericGenerator<hu>
+    internal sealed class OffsetRotateZoneGenerator : GenericGenerator<create_list_centers_callable>
     {
         internal GameObject wall;
         internal bool isActive;
@@ -254,13 +254,13 @@ public partial class _3D : MonoBehaviour
             owner = self_;
         }
 
-        public override IEnumerator<hu> GetEnumerator()
+        public override IEnumerator<create_list_centers_callable> GetEnumerator()
         {
             return new Enumerator(wall, isActive, owner);
         }
 
         [Serializable]
-        internal sealed class Enumerator : GenericGeneratorEnumerator<hu>, IEnumerator
+        internal sealed class Enumerator : GenericGeneratorEnumerator<create_list_centers_callable>, IEnumerator
         {
             internal int childCount;
             internal int childIndex;
@@ -274,7 +274,7 @@ public partial class _3D : MonoBehaviour
             internal _3D owner;
 
             [NonSerialized]
-            private IEnumerator<hu> routine;
+            private IEnumerator<create_list_centers_callable> routine;
 
             public Enumerator(GameObject _wall, bool is_active, _3D self_)
             {
@@ -297,7 +297,7 @@ public partial class _3D : MonoBehaviour
                 return false;
             }
 
-            private IEnumerator<hu> Run()
+            private IEnumerator<create_list_centers_callable> Run()
             {
                 childCount = owner.activeZone.transform.childCount;
                 childIndex = 0;
@@ -329,7 +329,7 @@ public partial class _3D : MonoBehaviour
                 {
                     lay = owner._core.create_list_centers2(wall, owner.myZone._iUser.rotate, owner.myZone._iUser.move, (CombeData)owner._core.get_UseCombe(owner.myZone._iUser.number_listUseCombe), owner._core.meshInSize(contour, zoneWidth, zoneHeight, 0f), zoneWidth, zoneHeight, owner.myZone._iUser.base_point_int, owner._core.s_u, Vector2.zero);
                 }
-                while (lay.MoveNext()) yield return default(hu);
+                while (lay.MoveNext()) yield return default(create_list_centers_callable);
                 // Zone is made active again only after its tiles are rebuilt.
                 if (isActive) owner.active_zone(owner.activeZone);
             }
@@ -337,7 +337,7 @@ public partial class _3D : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class DoorsGenerator : GenericGenerator<hv>
+    internal sealed class DoorsGenerator : GenericGenerator<change_mesh_tile_callable>
     {
         internal _3D owner;
 
@@ -346,13 +346,13 @@ public partial class _3D : MonoBehaviour
             owner = self_;
         }
 
-        public override IEnumerator<hv> GetEnumerator()
+        public override IEnumerator<change_mesh_tile_callable> GetEnumerator()
         {
             return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class Enumerator : GenericGeneratorEnumerator<hv>, IEnumerator
+        internal sealed class Enumerator : GenericGeneratorEnumerator<change_mesh_tile_callable>, IEnumerator
         {
             internal int doorDataCount;
             internal int step;
@@ -367,7 +367,7 @@ public partial class _3D : MonoBehaviour
             internal _3D owner;
 
             [NonSerialized]
-            private IEnumerator<hv> routine;
+            private IEnumerator<change_mesh_tile_callable> routine;
 
             public Enumerator(_3D self_)
             {
@@ -388,7 +388,7 @@ public partial class _3D : MonoBehaviour
                 return false;
             }
 
-            private IEnumerator<hv> Run()
+            private IEnumerator<change_mesh_tile_callable> Run()
             {
                 doorDataCount = owner.mainObject.active_door_room.length;
                 // active_door_room is read in groups of four Vector3 entries per door: index%4==0
@@ -402,7 +402,7 @@ public partial class _3D : MonoBehaviour
                     {
                         door = GameObject.CreatePrimitive(PrimitiveType.Cube);
                         owner.change_mesh_tile(door, new Vector2[]{new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f)}, false);
-                        yield return new hv(owner.change_mesh_tile);
+                        yield return new change_mesh_tile_callable(owner.change_mesh_tile);
                         door.gameObject.name = "door";
                         // Integer division maps each group of four entries to one texture slot,
                         // e.g. entries 8..11 use active_door_1texture[2].
@@ -467,7 +467,7 @@ public partial class _3D : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class WindowsGenerator : GenericGenerator<hv>
+    internal sealed partial class WindowsGenerator : GenericGenerator<change_mesh_tile_callable>
     {
         internal _3D owner;
 
@@ -476,13 +476,13 @@ public partial class _3D : MonoBehaviour
             owner = self_;
         }
 
-        public override IEnumerator<hv> GetEnumerator()
+        public override IEnumerator<change_mesh_tile_callable> GetEnumerator()
         {
             return new Enumerator(owner);
         }
 
         [Serializable]
-        internal sealed partial class Enumerator : GenericGeneratorEnumerator<hv>, IEnumerator
+        internal sealed partial class Enumerator : GenericGeneratorEnumerator<change_mesh_tile_callable>, IEnumerator
         {
             internal int windowDataCount;
             internal int step;
@@ -512,7 +512,7 @@ public partial class _3D : MonoBehaviour
             }
 
             [NonSerialized]
-            private IEnumerator<hv> routine;
+            private IEnumerator<change_mesh_tile_callable> routine;
 
             public override bool MoveNext()
             {
@@ -523,7 +523,7 @@ public partial class _3D : MonoBehaviour
             }
 
             // Windows, read like the doors in DoorsGenerator: four Vector3 entries of active_window_room per window.
-            private IEnumerator<hv> Run()
+            private IEnumerator<change_mesh_tile_callable> Run()
             {
                 windowDataCount = owner.mainObject.active_window_room.length;
                 if (windowDataCount < 4) yield break;
@@ -534,7 +534,7 @@ public partial class _3D : MonoBehaviour
                     {
                         window = GameObject.CreatePrimitive(PrimitiveType.Cube);
                         owner.change_mesh_tile(window, new Vector2[]{new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f)}, false);
-                        yield return new hv(owner.change_mesh_tile);
+                        yield return new change_mesh_tile_callable(owner.change_mesh_tile);
                         window.gameObject.name = "_window";
                         textureIndex = UnityBuiltins.parseInt(index / 4);
                         windowTexture = (Texture)owner.mainObject.active_window_1texture[textureIndex];

@@ -22,7 +22,7 @@ public partial class _core : MonoBehaviour
 						return false;
 					case 2:
 						self_.move_childs(self_.test_Empty, wall, center, r);
-						return Yield(3, new CompilerGenerated.hz(self_.move_childs));
+						return Yield(3, new CompilerGenerated.move_childs_callable(self_.move_childs));
 					case 3:
 						YieldDefault(1);
 						return false;
@@ -129,7 +129,7 @@ public partial class _core : MonoBehaviour
 				// The display routine is started as its own coroutine, and this generator yields
 				// it. Tiles are moved only after it resumes in state 2.
 				self_.StartCoroutine(self_.show_tiles(self_.test_Empty, s_u, r, polyCords_zone));
-				return Yield(2, new CompilerGenerated.hy(self_.show_tiles));
+				return Yield(2, new CompilerGenerated.show_tiles_callable(self_.show_tiles));
 			}
 
 			/// <summary>
@@ -242,7 +242,7 @@ public partial class _core : MonoBehaviour
 						return false;
 					case 2:
 						self_.move_childs(self_.test_Empty, wall, center, r);
-						return Yield(3, new CompilerGenerated.hz(self_.move_childs));
+						return Yield(3, new CompilerGenerated.move_childs_callable(self_.move_childs));
 					case 3:
 						YieldDefault(1);
 						return false;
@@ -372,7 +372,7 @@ public partial class _core : MonoBehaviour
 				}
 
 				self_.StartCoroutine(self_.show_tiles(self_.test_Empty, s_u, r, polyCords_zone));
-				return Yield(2, new CompilerGenerated.hy(self_.show_tiles));
+				return Yield(2, new CompilerGenerated.show_tiles_callable(self_.show_tiles));
 			}
 		}
 

@@ -291,7 +291,7 @@ public partial class report : UnityEngine.MonoBehaviour
 				// The grout is drawn with the minus_size offset negated while shooting. The same
 				// call without the minus sign undoes it before the estimate.
 				owner.change_shov(-owner._3D.minus_size);
-				return Yield(5, new CompilerGenerated.ig(owner.change_shov));
+				return Yield(5, new CompilerGenerated.change_shov_callable(owner.change_shov));
 			}
 
 			private bool StartWalls()
@@ -451,7 +451,7 @@ public partial class report : UnityEngine.MonoBehaviour
 					UnityScript.Lang.UnityRuntimeServices.Update(restoreEnumerator, restored);
 				}
 				owner.change_shov(owner._3D.minus_size);
-				return Yield(16, new CompilerGenerated.ig(owner.change_shov));
+				return Yield(16, new CompilerGenerated.change_shov_callable(owner.change_shov));
 			}
 
 			private bool NextBoxSide()
@@ -708,7 +708,7 @@ public partial class report : UnityEngine.MonoBehaviour
 				if (owner.mainObject.scenary != "4")
 				{
 					owner.StartCoroutine(owner.mainObject.Save_report_MySQL(owner.mainObject.login_account, owner.mainObject._ProjectName, reportLink, fileName, true));
-					return Yield(20, new CompilerGenerated.ii(owner.mainObject.Save_report_MySQL));
+					return Yield(20, new CompilerGenerated.Save_report_MySQL_callable(owner.mainObject.Save_report_MySQL));
 				}
 				return ShowEstimate();
 			}
