@@ -12,10 +12,9 @@ public partial class _core : MonoBehaviour
         // only the last layout built is kept.
         myCombeData = new CombeData();
         myTileInMenuData = new TileInMenuData();
-        _core t = this;
         object u = mainObject.MenuTile[active_plitka];
         if (!(u is TileInMenuData)) u = RuntimeServices.Coerce(u, typeof(TileInMenuData));
-        t.myTileInMenuData = ((TileInMenuData)(u));
+        myTileInMenuData = ((TileInMenuData)(u));
         // Both a and b come from adding the same menu tile twice, so the used-tile list gains two
         // entries for it. Only b is stored on an entry, and a is never read.
         int a = add_ListUseTile(myTileInMenuData);
@@ -42,12 +41,11 @@ public partial class _core : MonoBehaviour
             return;
         }
         myTileInListTipData = new TileInListTipData();
-        _core w = this;
         // Indices 7 and 8 into listTip pick the tip entries for the two chevron entries. The first
         // entry takes index 7 and the second index 8.
         object x = mainObject.listTip[7];
         if (!(x is TileInListTipData)) x = RuntimeServices.Coerce(x, typeof(TileInListTipData));
-        w.myTileInListTipData = ((TileInListTipData)(x));
+        myTileInListTipData = ((TileInListTipData)(x));
         TileInListTipData h = new TileInListTipData();
         object y = mainObject.listTip[8];
         if (!(y is TileInListTipData)) y = RuntimeServices.Coerce(y, typeof(TileInListTipData));
@@ -109,17 +107,15 @@ public partial class _core : MonoBehaviour
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("create_Combe", active_Combe), " active_plitka="), (object)active_plitka));
         myCombeData = new CombeData();
         myTileInMenuData = new TileInMenuData();
-        _core k = this;
         object m = mainObject.MenuTile[active_plitka];
         if (!(m is TileInMenuData)) m = RuntimeServices.Coerce(m, typeof(TileInMenuData));
-        k.myTileInMenuData = ((TileInMenuData)(m));
+        myTileInMenuData = ((TileInMenuData)(m));
         int a = add_ListUseTile(myTileInMenuData);
         myTileInListTipData = new TileInListTipData();
-        _core n = this;
         // This layout with a single tile uses tip entry 0.
         object p = mainObject.listTip[0];
         if (!(p is TileInListTipData)) p = RuntimeServices.Coerce(p, typeof(TileInListTipData));
-        n.myTileInListTipData = ((TileInListTipData)(p));
+        myTileInListTipData = ((TileInListTipData)(p));
         // b is the bevel run size.y / tan 60°. c steps one tile length minus that run plus a
         // joint, and h = −b shears each next row back by the bevel.
         var b = myTileInMenuData._iUser.size.y/Mathf.Tan (Mathf.PI/3);
@@ -149,10 +145,9 @@ public partial class _core : MonoBehaviour
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("create_Combe", active_Combe), " active_plitka1="), (object)active_plitka), " active_plitka2="), (object)active_plitka2));
         myCombeData = new CombeData();
         myTileInMenuData = new TileInMenuData();
-        _core p = this;
         object t = mainObject.MenuTile[active_plitka];
         if (!(t is TileInMenuData)) t = RuntimeServices.Coerce(t, typeof(TileInMenuData));
-        p.myTileInMenuData = ((TileInMenuData)(t));
+        myTileInMenuData = ((TileInMenuData)(t));
         int a = add_ListUseTile(myTileInMenuData);
         TileInMenuData b = null;
         b = new TileInMenuData();
@@ -168,12 +163,11 @@ public partial class _core : MonoBehaviour
             return;
         }
         myTileInListTipData = new TileInListTipData();
-        _core v = this;
         // Index 8 serves the first tile and index 7 the second here, the reverse of
         // create_Combe31_2_1, to match its ±90° angles.
         object w = mainObject.listTip[8];
         if (!(w is TileInListTipData)) w = RuntimeServices.Coerce(w, typeof(TileInListTipData));
-        v.myTileInListTipData = ((TileInListTipData)(w));
+        myTileInListTipData = ((TileInListTipData)(w));
         TileInListTipData e = new TileInListTipData();
         object x = mainObject.listTip[7];
         if (!(x is TileInListTipData)) x = RuntimeServices.Coerce(x, typeof(TileInListTipData));
@@ -222,10 +216,9 @@ public partial class _core : MonoBehaviour
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("create_Combe", active_Combe), " active_plitka1="), (object)active_plitka), " active_plitka2="), (object)active_plitka2));
         myCombeData = new CombeData();
         myTileInMenuData = new TileInMenuData();
-        _core p = this;
         object t = mainObject.MenuTile[active_plitka];
         if (!(t is TileInMenuData)) t = RuntimeServices.Coerce(t, typeof(TileInMenuData));
-        p.myTileInMenuData = ((TileInMenuData)(t));
+        myTileInMenuData = ((TileInMenuData)(t));
         int a = add_ListUseTile(myTileInMenuData);
         TileInMenuData b = null;
         b = new TileInMenuData();
@@ -241,12 +234,11 @@ public partial class _core : MonoBehaviour
             return;
         }
         myTileInListTipData = new TileInListTipData();
-        _core v = this;
         // This uses the same table indices as create_Combe32_2_0 but the step maths of
         // create_Combe31_2_1, with the angles reversed: −30° first, then +30°.
         object w = mainObject.listTip[8];
         if (!(w is TileInListTipData)) w = RuntimeServices.Coerce(w, typeof(TileInListTipData));
-        v.myTileInListTipData = ((TileInListTipData)(w));
+        myTileInListTipData = ((TileInListTipData)(w));
         TileInListTipData e = new TileInListTipData();
         object x = mainObject.listTip[7];
         if (!(x is TileInListTipData)) x = RuntimeServices.Coerce(x, typeof(TileInListTipData));
@@ -290,17 +282,15 @@ public partial class _core : MonoBehaviour
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("create_Combe", active_Combe), " active_plitka="), (object)active_plitka));
         myCombeData = new CombeData();
         myTileInMenuData = new TileInMenuData();
-        _core k = this;
         object m = mainObject.MenuTile[active_plitka];
         if (!(m is TileInMenuData)) m = RuntimeServices.Coerce(m, typeof(TileInMenuData));
-        k.myTileInMenuData = ((TileInMenuData)(m));
+        myTileInMenuData = ((TileInMenuData)(m));
         int a = add_ListUseTile(myTileInMenuData);
         myTileInListTipData = new TileInListTipData();
-        _core n = this;
         // This layout with a single tile uses tip entry 9 for both of its entries.
         object p = mainObject.listTip[9];
         if (!(p is TileInListTipData)) p = RuntimeServices.Coerce(p, typeof(TileInListTipData));
-        n.myTileInListTipData = ((TileInListTipData)(p));
+        myTileInListTipData = ((TileInListTipData)(p));
         var b = myTileInMenuData._iUser.size.y/Mathf.Tan (Mathf.PI/3);
         // The period along x covers two tiles, one at 0° and one at 180°, each taking size.x − b
         // plus a joint.

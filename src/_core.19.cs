@@ -18,7 +18,6 @@ public partial class _core : MonoBehaviour
 		Debug.Log((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("create_Combe", active_Combe), " active_plitka1="), (object)active_plitka1), " active_plitka2="), (object)active_plitka2));
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		// MenuTile and listTip hold untyped items, so each one is coerced to the expected type
 		// before the cast.
 		object firstMenuItem = mainObject.MenuTile[active_plitka1];
@@ -26,7 +25,7 @@ public partial class _core : MonoBehaviour
 		{
 			firstMenuItem = RuntimeServices.Coerce(firstMenuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)firstMenuItem;
+		myTileInMenuData = (TileInMenuData)firstMenuItem;
 		// Keeps the index that add_ListUseTile returns. Each tile record points at its used tile
 		// through this index.
 		int firstUseTile = add_ListUseTile(myTileInMenuData);
@@ -40,13 +39,12 @@ public partial class _core : MonoBehaviour
 		value = (TileInMenuData)secondMenuItem;
 		int secondUseTile = add_ListUseTile(value);
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[0];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		// The repeat step is tile size plus joint width. For a 0.3 wide tile and a 0.002 joint,
 		// stepX is 0.302.
 		float stepX = myTileInMenuData._iUser.size.x + shov;
@@ -120,22 +118,20 @@ public partial class _core : MonoBehaviour
 		active_Combe = "95_1_0";
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		object menuItem = mainObject.MenuTile[active_plitka];
 		if (!(menuItem is TileInMenuData))
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		int useTile = add_ListUseTile(myTileInMenuData);
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[0];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);
@@ -173,22 +169,20 @@ public partial class _core : MonoBehaviour
 		active_Combe = "97_1_0";
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		object menuItem = mainObject.MenuTile[active_plitka];
 		if (!(menuItem is TileInMenuData))
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		int useTile = add_ListUseTile(myTileInMenuData);
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[0];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);
@@ -225,22 +219,20 @@ public partial class _core : MonoBehaviour
 		active_Combe = "98_1_0";
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		object menuItem = mainObject.MenuTile[active_plitka];
 		if (!(menuItem is TileInMenuData))
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		int useTile = add_ListUseTile(myTileInMenuData);
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[0];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);
@@ -276,13 +268,12 @@ public partial class _core : MonoBehaviour
 	{
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		object menuItem = mainObject.MenuTile[3];
 		if (!(menuItem is TileInMenuData))
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		TileInMenuData tileInMenuData = null;
 		tileInMenuData = new TileInMenuData();
 		object secondMenuItem = mainObject.MenuTile[1];
@@ -292,13 +283,12 @@ public partial class _core : MonoBehaviour
 		}
 		tileInMenuData = (TileInMenuData)secondMenuItem;
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[6];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		TileInListTipData value = null;
 		value = new TileInListTipData();
 		object secondTipItem = mainObject.listTip[0];
@@ -377,13 +367,12 @@ public partial class _core : MonoBehaviour
 	{
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		object menuItem = mainObject.MenuTile[3];
 		if (!(menuItem is TileInMenuData))
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		TileInMenuData tileInMenuData = null;
 		tileInMenuData = new TileInMenuData();
 		object secondMenuItem = mainObject.MenuTile[4];
@@ -393,13 +382,12 @@ public partial class _core : MonoBehaviour
 		}
 		tileInMenuData = (TileInMenuData)secondMenuItem;
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[6];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		TileInListTipData value = null;
 		value = new TileInListTipData();
 		object secondTipItem = mainObject.listTip[4];
@@ -466,21 +454,19 @@ public partial class _core : MonoBehaviour
 	{
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core _core = this;
 		object menuItem = mainObject.MenuTile[5];
 		if (!(menuItem is TileInMenuData))
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		_core.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		myTileInListTipData = new TileInListTipData();
-		_core _core2 = this;
 		object tipItem = mainObject.listTip[7];
 		if (!(tipItem is TileInListTipData))
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		_core2.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);

@@ -9,7 +9,6 @@ public partial class _core : MonoBehaviour
 		active_Combe = "21_1_1";
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core self = this;
 		object menuItem = mainObject.MenuTile[active_plitka];
 		// MenuTile entries are read as object, and Boo's runtime coercion is used only when the
 		// entry is not already a TileInMenuData.
@@ -17,12 +16,11 @@ public partial class _core : MonoBehaviour
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		self.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		// The index returned here is stored on each tile as tile_in_ListUseTile, so it must be
 		// obtained before any tile is built.
 		int tileIndex = add_ListUseTile(myTileInMenuData);
 		myTileInListTipData = new TileInListTipData();
-		_core owner = this;
 		// Every tile in these patterns is given the first listTip entry as its type, whatever tile
 		// is chosen.
 		object tipItem = mainObject.listTip[0];
@@ -30,7 +28,7 @@ public partial class _core : MonoBehaviour
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		owner.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		// Repeat vectors for all four tiles: A steps one tile plus two joints across, and B steps
 		// two tile heights plus two joints down, so one repeat covers two rows. For a 300x600 tile
 		// with shov 2, A = (304, 0) and B = (0, 1204).
@@ -140,22 +138,20 @@ public partial class _core : MonoBehaviour
 		active_Combe = "22_1_0";
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core self = this;
 		object menuItem = mainObject.MenuTile[active_plitka];
 		if (menuItem as TileInMenuData == null)
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		self.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		int tileIndex = add_ListUseTile(myTileInMenuData);
 		myTileInListTipData = new TileInListTipData();
-		_core owner = this;
 		object tipItem = mainObject.listTip[0];
 		if (tipItem as TileInListTipData == null)
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		owner.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		float vectorAx = myTileInMenuData._iUser.size.x + 2f * shov;
 		float vectorAy = 0;
 		float vectorBx = 0;
@@ -211,13 +207,12 @@ public partial class _core : MonoBehaviour
 		active_Combe = "22_2_0";
 		myCombeData = new CombeData();
 		myTileInMenuData = new TileInMenuData();
-		_core self = this;
 		object menuItem = mainObject.MenuTile[active_plitka1];
 		if (menuItem as TileInMenuData == null)
 		{
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
-		self.myTileInMenuData = (TileInMenuData)menuItem;
+		myTileInMenuData = (TileInMenuData)menuItem;
 		int firstTileIndex = add_ListUseTile(myTileInMenuData);
 		TileInMenuData secondTile = null;
 		secondTile = new TileInMenuData();
@@ -229,13 +224,12 @@ public partial class _core : MonoBehaviour
 		secondTile = (TileInMenuData)secondItem;
 		int secondTileIndex = add_ListUseTile(secondTile);
 		myTileInListTipData = new TileInListTipData();
-		_core owner = this;
 		object tipItem = mainObject.listTip[0];
 		if (tipItem as TileInListTipData == null)
 		{
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
-		owner.myTileInListTipData = (TileInListTipData)tipItem;
+		myTileInListTipData = (TileInListTipData)tipItem;
 		// Both tiles are laid on one grid with vectors taken from the first tile's size only, so a
 		// second tile of another type is refused rather than placed.
 		if (myTileInMenuData._iUser.tip != secondTile._iUser.tip)
