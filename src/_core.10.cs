@@ -19,11 +19,9 @@ public partial class _core : MonoBehaviour
         // entries for it. Only b is stored on an entry, and a is never read.
         int a = add_ListUseTile(myTileInMenuData);
         int b = add_ListUseTile(myTileInMenuData);
-        TileInMenuData c = null;
-        c = new TileInMenuData();
         object v = mainObject.MenuTile[active_plitka2];
         if (!(v is TileInMenuData)) v = RuntimeServices.Coerce(v, typeof(TileInMenuData));
-        c = ((TileInMenuData)(v));
+        TileInMenuData c = ((TileInMenuData)(v));
         int e = add_ListUseTile(c);
         // Passes only when one tile has tip 31 and the other tip 32, in either order; two tiles of
         // the same chevron tip, or any other tip, fall to the else branch. The empty statement
@@ -46,10 +44,9 @@ public partial class _core : MonoBehaviour
         object x = mainObject.listTip[7];
         if (!(x is TileInListTipData)) x = RuntimeServices.Coerce(x, typeof(TileInListTipData));
         myTileInListTipData = ((TileInListTipData)(x));
-        TileInListTipData h = new TileInListTipData();
         object y = mainObject.listTip[8];
         if (!(y is TileInListTipData)) y = RuntimeServices.Coerce(y, typeof(TileInListTipData));
-        h = ((TileInListTipData)(y));
+        TileInListTipData h = ((TileInListTipData)(y));
         // i is the run that a 60-degree bevel takes along the tile length: size.y / tan 60°.
         // Example: size.y = 10 gives i ≈ 5.77.
         var i = myTileInMenuData._iUser.size.y/Mathf.Tan (Mathf.PI/3);
@@ -149,11 +146,9 @@ public partial class _core : MonoBehaviour
         if (!(t is TileInMenuData)) t = RuntimeServices.Coerce(t, typeof(TileInMenuData));
         myTileInMenuData = ((TileInMenuData)(t));
         int a = add_ListUseTile(myTileInMenuData);
-        TileInMenuData b = null;
-        b = new TileInMenuData();
         object u = mainObject.MenuTile[active_plitka2];
         if (!(u is TileInMenuData)) u = RuntimeServices.Coerce(u, typeof(TileInMenuData));
-        b = ((TileInMenuData)(u));
+        TileInMenuData b = ((TileInMenuData)(u));
         int c = add_ListUseTile(b);
         if (myTileInMenuData._iUser.tip == 31 && b._iUser.tip == 32 || myTileInMenuData._iUser.tip == 32 && b._iUser.tip == 31);
         else
@@ -168,10 +163,9 @@ public partial class _core : MonoBehaviour
         object w = mainObject.listTip[8];
         if (!(w is TileInListTipData)) w = RuntimeServices.Coerce(w, typeof(TileInListTipData));
         myTileInListTipData = ((TileInListTipData)(w));
-        TileInListTipData e = new TileInListTipData();
         object x = mainObject.listTip[7];
         if (!(x is TileInListTipData)) x = RuntimeServices.Coerce(x, typeof(TileInListTipData));
-        e = ((TileInListTipData)(x));
+        TileInListTipData e = ((TileInListTipData)(x));
         // Same bevel run as the other chevron layouts, but here the tiles are laid at ±90°. The
         // first step is then two widths plus two joints, and the second is the length minus the
         // bevel plus a joint.
@@ -220,11 +214,9 @@ public partial class _core : MonoBehaviour
         if (!(t is TileInMenuData)) t = RuntimeServices.Coerce(t, typeof(TileInMenuData));
         myTileInMenuData = ((TileInMenuData)(t));
         int a = add_ListUseTile(myTileInMenuData);
-        TileInMenuData b = null;
-        b = new TileInMenuData();
         object u = mainObject.MenuTile[active_plitka2];
         if (!(u is TileInMenuData)) u = RuntimeServices.Coerce(u, typeof(TileInMenuData));
-        b = ((TileInMenuData)(u));
+        TileInMenuData b = ((TileInMenuData)(u));
         int c = add_ListUseTile(b);
         if (myTileInMenuData._iUser.tip == 31 && b._iUser.tip == 32 || myTileInMenuData._iUser.tip == 32 && b._iUser.tip == 31);
         else
@@ -239,10 +231,9 @@ public partial class _core : MonoBehaviour
         object w = mainObject.listTip[8];
         if (!(w is TileInListTipData)) w = RuntimeServices.Coerce(w, typeof(TileInListTipData));
         myTileInListTipData = ((TileInListTipData)(w));
-        TileInListTipData e = new TileInListTipData();
         object x = mainObject.listTip[7];
         if (!(x is TileInListTipData)) x = RuntimeServices.Coerce(x, typeof(TileInListTipData));
-        e = ((TileInListTipData)(x));
+        TileInListTipData e = ((TileInListTipData)(x));
         var h = myTileInMenuData._iUser.size.y/Mathf.Tan (Mathf.PI/3);
         var i = 2*(myTileInMenuData._iUser.size.x-h)*Mathf.Sin(Mathf.PI/3)+2*shov;
         var k = 0f;

@@ -129,9 +129,7 @@ public partial class _core : MonoBehaviour
 		myTileInMenuData = mainObject.MenuTile[active_plitka1] as TileInMenuData;
 		int tile_in_ListUseTile;
 		tile_in_ListUseTile = add_ListUseTile(myTileInMenuData);
-		TileInMenuData TileInMenuData2 = null;
-		TileInMenuData2 = new TileInMenuData();
-		TileInMenuData2 = mainObject.MenuTile[active_plitka2] as TileInMenuData;
+		TileInMenuData TileInMenuData2 = mainObject.MenuTile[active_plitka2] as TileInMenuData;
 		int tile_in_ListUseTile2;
 		tile_in_ListUseTile2 = add_ListUseTile(TileInMenuData2);
 		// Only a 51 + 31 pair is accepted, in either order. Any other pair sets the warning text
@@ -235,9 +233,7 @@ public partial class _core : MonoBehaviour
 		myTileInMenuData = mainObject.MenuTile[active_plitka1] as TileInMenuData;
 		int tile_in_ListUseTile;
 		tile_in_ListUseTile = add_ListUseTile(myTileInMenuData);
-		TileInMenuData TileInMenuData2 = null;
-		TileInMenuData2 = new TileInMenuData();
-		TileInMenuData2 = mainObject.MenuTile[active_plitka2] as TileInMenuData;
+		TileInMenuData TileInMenuData2 = mainObject.MenuTile[active_plitka2] as TileInMenuData;
 		int tile_in_ListUseTile2;
 		tile_in_ListUseTile2 = add_ListUseTile(TileInMenuData2);
 		// Only a 51 + 32 pair is accepted, in either order. Otherwise the warning is set and the

@@ -223,14 +223,12 @@ public partial class _core : MonoBehaviour
 		}
 		myTileInMenuData = (TileInMenuData)menuTile;
 		int firstTileIndex = add_ListUseTile(myTileInMenuData);
-		TileInMenuData tileInMenuData = null;
-		tileInMenuData = new TileInMenuData();
 		object secondMenuTile = mainObject.MenuTile[active_plitka2];
 		if (!(secondMenuTile is TileInMenuData))
 		{
 			secondMenuTile = RuntimeServices.Coerce(secondMenuTile, typeof(TileInMenuData));
 		}
-		tileInMenuData = (TileInMenuData)secondMenuTile;
+		TileInMenuData tileInMenuData = (TileInMenuData)secondMenuTile;
 		int secondTileIndex = add_ListUseTile(tileInMenuData);
 		myTileInListTipData = new TileInListTipData();
 		object listTip = mainObject.listTip[0];
@@ -314,14 +312,12 @@ public partial class _core : MonoBehaviour
 		}
 		myTileInMenuData = (TileInMenuData)menuTile;
 		int firstTileIndex = add_ListUseTile(myTileInMenuData);
-		TileInMenuData tileInMenuData = null;
-		tileInMenuData = new TileInMenuData();
 		object secondMenuTile = mainObject.MenuTile[active_plitka2];
 		if (!(secondMenuTile is TileInMenuData))
 		{
 			secondMenuTile = RuntimeServices.Coerce(secondMenuTile, typeof(TileInMenuData));
 		}
-		tileInMenuData = (TileInMenuData)secondMenuTile;
+		TileInMenuData tileInMenuData = (TileInMenuData)secondMenuTile;
 		// The index is kept apart from firstTileIndex so that the second placement points at its
 		// own entry in the use list.
 		int secondTileIndex = add_ListUseTile(tileInMenuData);
@@ -403,14 +399,12 @@ public partial class _core : MonoBehaviour
 		}
 		myTileInMenuData = (TileInMenuData)menuTile;
 		int firstTileIndex = add_ListUseTile(myTileInMenuData);
-		TileInMenuData tileInMenuData = null;
-		tileInMenuData = new TileInMenuData();
 		object secondMenuTile = mainObject.MenuTile[active_plitka2];
 		if (!(secondMenuTile is TileInMenuData))
 		{
 			secondMenuTile = RuntimeServices.Coerce(secondMenuTile, typeof(TileInMenuData));
 		}
-		tileInMenuData = (TileInMenuData)secondMenuTile;
+		TileInMenuData tileInMenuData = (TileInMenuData)secondMenuTile;
 		int secondTileIndex = add_ListUseTile(tileInMenuData);
 		myTileInListTipData = new TileInListTipData();
 		object listTip = mainObject.listTip[0];

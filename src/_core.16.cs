@@ -55,9 +55,7 @@ public partial class _core : MonoBehaviour {
 		myTileInMenuData = new TileInMenuData();
 		myTileInMenuData = ((TileInMenuData) (mainObject.MenuTile[active_plitka1]));
 		int tile_in_ListUseTile1=add_ListUseTile(myTileInMenuData);
-		TileInMenuData myTileInMenuData1 = null;
-		myTileInMenuData1 = new TileInMenuData();
-		myTileInMenuData1 = ((TileInMenuData) (mainObject.MenuTile[active_plitka2]));
+		TileInMenuData myTileInMenuData1 = ((TileInMenuData) (mainObject.MenuTile[active_plitka2]));
 		int tile_in_ListUseTile2=add_ListUseTile(myTileInMenuData1);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData) (mainObject.listTip[0]));

@@ -23,10 +23,8 @@ using Boo.Lang;
 			myTileInMenuData = (TileInMenuData)((menuItem is TileInMenuData) ? menuItem : global::Boo.Lang.Runtime.RuntimeServices.Coerce(menuItem, typeof(TileInMenuData)));
 			// The returned index is what each main-tile placement stores in tile_in_ListUseTile.
 			int mainTileIndex = add_ListUseTile(myTileInMenuData);
-			TileInMenuData tileInMenuData = null;
-			tileInMenuData = new TileInMenuData();
 			object insertItem = mainObject.@MenuTile[active_plitka2];
-			tileInMenuData = (TileInMenuData)((insertItem is TileInMenuData) ? insertItem : global::Boo.Lang.Runtime.RuntimeServices.Coerce(insertItem, typeof(TileInMenuData)));
+			TileInMenuData tileInMenuData = (TileInMenuData)((insertItem is TileInMenuData) ? insertItem : global::Boo.Lang.Runtime.RuntimeServices.Coerce(insertItem, typeof(TileInMenuData)));
 			int insertTileIndex = add_ListUseTile(tileInMenuData);
 			myTileInListTipData = new TileInListTipData();
 			// Every placement uses the first entry of listTip, so listTip must not be empty.

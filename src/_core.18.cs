@@ -22,10 +22,8 @@ public partial class _core : MonoBehaviour {
 		// add_ListUseTile returns the index that the placements store in tile_in_ListUseTile. It
 		// must run before the placements are built, because they need the index.
 		int a = add_ListUseTile (myTileInMenuData);
-        TileInMenuData myTileInMenuData_B = null;
-        myTileInMenuData_B = new TileInMenuData ();
         
-		myTileInMenuData_B = (TileInMenuData)mainObject.MenuTile [active_plitka2];
+		TileInMenuData myTileInMenuData_B = (TileInMenuData)mainObject.MenuTile [active_plitka2];
         // c is the index for tile B. Only the 45-degree placements below use it.
         int c = add_ListUseTile (myTileInMenuData_B);
         myTileInListTipData = new TileInListTipData ();
@@ -264,10 +262,8 @@ public partial class _core : MonoBehaviour {
         myTileInMenuData = new TileInMenuData ();
         this.myTileInMenuData = (TileInMenuData)mainObject.MenuTile [active_plitka1];
 		int a = add_ListUseTile (myTileInMenuData);
-        TileInMenuData myTileInMenuData_B = null;
-        myTileInMenuData_B = new TileInMenuData ();
         
-		myTileInMenuData_B = (TileInMenuData)mainObject.MenuTile [active_plitka2];
+		TileInMenuData myTileInMenuData_B = (TileInMenuData)mainObject.MenuTile [active_plitka2];
         int c = add_ListUseTile (myTileInMenuData_B);
         myTileInListTipData = new TileInListTipData ();
         this.myTileInListTipData = (TileInListTipData)mainObject.listTip [0];

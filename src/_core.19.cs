@@ -29,14 +29,12 @@ public partial class _core : MonoBehaviour
 		// Keeps the index that add_ListUseTile returns. Each tile record points at its used tile
 		// through this index.
 		int firstUseTile = add_ListUseTile(myTileInMenuData);
-		TileInMenuData value = null;
-		value = new TileInMenuData();
 		object secondMenuItem = mainObject.MenuTile[active_plitka2];
 		if (!(secondMenuItem is TileInMenuData))
 		{
 			secondMenuItem = RuntimeServices.Coerce(secondMenuItem, typeof(TileInMenuData));
 		}
-		value = (TileInMenuData)secondMenuItem;
+		TileInMenuData value = (TileInMenuData)secondMenuItem;
 		int secondUseTile = add_ListUseTile(value);
 		myTileInListTipData = new TileInListTipData();
 		object tipItem = mainObject.listTip[0];
@@ -274,14 +272,12 @@ public partial class _core : MonoBehaviour
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
 		myTileInMenuData = (TileInMenuData)menuItem;
-		TileInMenuData tileInMenuData = null;
-		tileInMenuData = new TileInMenuData();
 		object secondMenuItem = mainObject.MenuTile[1];
 		if (!(secondMenuItem is TileInMenuData))
 		{
 			secondMenuItem = RuntimeServices.Coerce(secondMenuItem, typeof(TileInMenuData));
 		}
-		tileInMenuData = (TileInMenuData)secondMenuItem;
+		TileInMenuData tileInMenuData = (TileInMenuData)secondMenuItem;
 		myTileInListTipData = new TileInListTipData();
 		object tipItem = mainObject.listTip[6];
 		if (!(tipItem is TileInListTipData))
@@ -289,14 +285,12 @@ public partial class _core : MonoBehaviour
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
 		myTileInListTipData = (TileInListTipData)tipItem;
-		TileInListTipData value = null;
-		value = new TileInListTipData();
 		object secondTipItem = mainObject.listTip[0];
 		if (!(secondTipItem is TileInListTipData))
 		{
 			secondTipItem = RuntimeServices.Coerce(secondTipItem, typeof(TileInListTipData));
 		}
-		value = (TileInListTipData)secondTipItem;
+		TileInListTipData value = (TileInListTipData)secondTipItem;
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);
@@ -373,14 +367,12 @@ public partial class _core : MonoBehaviour
 			menuItem = RuntimeServices.Coerce(menuItem, typeof(TileInMenuData));
 		}
 		myTileInMenuData = (TileInMenuData)menuItem;
-		TileInMenuData tileInMenuData = null;
-		tileInMenuData = new TileInMenuData();
 		object secondMenuItem = mainObject.MenuTile[4];
 		if (!(secondMenuItem is TileInMenuData))
 		{
 			secondMenuItem = RuntimeServices.Coerce(secondMenuItem, typeof(TileInMenuData));
 		}
-		tileInMenuData = (TileInMenuData)secondMenuItem;
+		TileInMenuData tileInMenuData = (TileInMenuData)secondMenuItem;
 		myTileInListTipData = new TileInListTipData();
 		object tipItem = mainObject.listTip[6];
 		if (!(tipItem is TileInListTipData))
@@ -388,14 +380,12 @@ public partial class _core : MonoBehaviour
 			tipItem = RuntimeServices.Coerce(tipItem, typeof(TileInListTipData));
 		}
 		myTileInListTipData = (TileInListTipData)tipItem;
-		TileInListTipData value = null;
-		value = new TileInListTipData();
 		object secondTipItem = mainObject.listTip[4];
 		if (!(secondTipItem is TileInListTipData))
 		{
 			secondTipItem = RuntimeServices.Coerce(secondTipItem, typeof(TileInListTipData));
 		}
-		value = (TileInListTipData)secondTipItem;
+		TileInListTipData value = (TileInListTipData)secondTipItem;
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
 		myTileInCombeData._iUser.start = new Vector2((float)0, (float)0);

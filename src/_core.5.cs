@@ -8,9 +8,7 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		// add_ListUseTile gives back the index that each placement stores in tile_in_ListUseTile;
 		// the same tile picked twice is still passed in twice.
 		int tile_1 = this.add_ListUseTile(this.myTileInMenuData); 
-		TileInMenuData myTileInMenuData2 = null; 
-		myTileInMenuData2 = new TileInMenuData();
-		myTileInMenuData2 = (TileInMenuData)((_core)this).mainObject.MenuTile[active_plitka2]; 
+		TileInMenuData myTileInMenuData2 = (TileInMenuData)((_core)this).mainObject.MenuTile[active_plitka2]; 
 		int tile_2 = this.add_ListUseTile(myTileInMenuData2); 
 		// Only warns about unequal tile widths (size.y) and goes on building; the placements are
 		// still pushed, and with different widths the row repeat e_1 uses only the first tile's
@@ -79,9 +77,7 @@ public partial class _core : UnityEngine.MonoBehaviour {
 		// tile_2 is needed only by the last placement, the square tile in the middle; the four
 		// rotated placements all use tile_1.
 		int tile_1 = this.add_ListUseTile(this.myTileInMenuData); 
-		TileInMenuData myTileInMenuData2 = null; 
-		myTileInMenuData2 = new TileInMenuData();
-		myTileInMenuData2 = (TileInMenuData)((_core)this).mainObject.MenuTile[active_plitka2]; 
+		TileInMenuData myTileInMenuData2 = (TileInMenuData)((_core)this).mainObject.MenuTile[active_plitka2]; 
 		int tile_2 = this.add_ListUseTile(myTileInMenuData2); 
 		// Checks only the second tile for a square face, and returns before anything is pushed, so
 		// on a non-square second tile myCombeData stays a fresh, empty CombeData; active_Combe has

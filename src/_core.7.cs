@@ -214,14 +214,12 @@ public partial class _core : MonoBehaviour
 		}
 		myTileInMenuData = (TileInMenuData)menuItem;
 		int firstTileIndex = add_ListUseTile(myTileInMenuData);
-		TileInMenuData secondTile = null;
-		secondTile = new TileInMenuData();
 		object secondItem = mainObject.MenuTile[active_plitka2];
 		if (secondItem as TileInMenuData == null)
 		{
 			secondItem = RuntimeServices.Coerce(secondItem, typeof(TileInMenuData));
 		}
-		secondTile = (TileInMenuData)secondItem;
+		TileInMenuData secondTile = (TileInMenuData)secondItem;
 		int secondTileIndex = add_ListUseTile(secondTile);
 		myTileInListTipData = new TileInListTipData();
 		object tipItem = mainObject.listTip[0];

@@ -20,9 +20,7 @@ public partial class _core : MonoBehaviour
 		// Both tiles are registered through add_ListUseTile before the check below, so they stay
 		// registered even when the warning branch is taken.
 		int i1 = add_ListUseTile(myTileInMenuData);
-		TileInMenuData myTileInMenuData2 = null;
-		myTileInMenuData2 = new TileInMenuData();
-		myTileInMenuData2 = ((TileInMenuData)mainObject.MenuTile[active_plitka2]);
+		TileInMenuData myTileInMenuData2 = ((TileInMenuData)mainObject.MenuTile[active_plitka2]);
 		int i2 = add_ListUseTile(myTileInMenuData2);
 		myTileInListTipData = new TileInListTipData();
 		// Every placement here refers to entry 0 of listTip, whichever tiles were chosen.
@@ -146,9 +144,7 @@ public partial class _core : MonoBehaviour
 		myTileInMenuData = new TileInMenuData();
 		myTileInMenuData = ((TileInMenuData)mainObject.MenuTile[active_plitka1]);
 		int i1 = add_ListUseTile(myTileInMenuData);
-		TileInMenuData myTileInMenuData2 = null;
-		myTileInMenuData2 = new TileInMenuData();
-		myTileInMenuData2 = ((TileInMenuData)mainObject.MenuTile[active_plitka2]);
+		TileInMenuData myTileInMenuData2 = ((TileInMenuData)mainObject.MenuTile[active_plitka2]);
 		int i2 = add_ListUseTile(myTileInMenuData2);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData)mainObject.listTip[0]);
@@ -272,9 +268,7 @@ public partial class _core : MonoBehaviour
 		myTileInMenuData = new TileInMenuData();
 		myTileInMenuData = ((TileInMenuData)mainObject.MenuTile[active_plitka1]);
 		int i1 = add_ListUseTile(myTileInMenuData);
-		TileInMenuData myTileInMenuData2 = null;
-		myTileInMenuData2 = new TileInMenuData();
-		myTileInMenuData2 = ((TileInMenuData)mainObject.MenuTile[active_plitka2]);
+		TileInMenuData myTileInMenuData2 = ((TileInMenuData)mainObject.MenuTile[active_plitka2]);
 		int i2 = add_ListUseTile(myTileInMenuData2);
 		myTileInListTipData = new TileInListTipData();
 		myTileInListTipData = ((TileInListTipData)mainObject.listTip[0]);

@@ -23,14 +23,12 @@ public partial class _core : UnityEngine.MonoBehaviour
 		}
 		this.myTileInMenuData = (TileInMenuData)tileObject;
 		int firstTileIndex = this.add_ListUseTile(this.myTileInMenuData);
-		TileInMenuData secondTile = null;
-		secondTile = new TileInMenuData();
 		object secondTileObject = this.mainObject.MenuTile[active_plitka2];
 		if (!(secondTileObject is TileInMenuData))
 		{
 			secondTileObject = RuntimeServices.Coerce(secondTileObject, typeof(TileInMenuData));
 		}
-		secondTile = (TileInMenuData)secondTileObject;
+		TileInMenuData secondTile = (TileInMenuData)secondTileObject;
 		int secondTileIndex = this.add_ListUseTile(secondTile);
 		this.myTileInListTipData = new TileInListTipData();
 		// Every tile in this pattern takes listTip entry 0, so all serialized descriptions begin
@@ -142,14 +140,12 @@ public partial class _core : UnityEngine.MonoBehaviour
 		}
 		this.myTileInMenuData = (TileInMenuData)tileObject;
 		int firstTileIndex = this.add_ListUseTile(this.myTileInMenuData);
-		TileInMenuData secondTile = null;
-		secondTile = new TileInMenuData();
 		object secondTileObject = this.mainObject.MenuTile[active_plitka2];
 		if (!(secondTileObject is TileInMenuData))
 		{
 			secondTileObject = RuntimeServices.Coerce(secondTileObject, typeof(TileInMenuData));
 		}
-		secondTile = (TileInMenuData)secondTileObject;
+		TileInMenuData secondTile = (TileInMenuData)secondTileObject;
 		int secondTileIndex = this.add_ListUseTile(secondTile);
 		this.myTileInListTipData = new TileInListTipData();
 		object tipObject = this.mainObject.listTip[0];
@@ -273,14 +269,12 @@ public partial class _core : UnityEngine.MonoBehaviour
 		}
 		this.myTileInMenuData = (TileInMenuData)tileObject;
 		int firstTileIndex = this.add_ListUseTile(this.myTileInMenuData);
-		TileInMenuData secondTile = null;
-		secondTile = new TileInMenuData();
 		object secondTileObject = this.mainObject.MenuTile[active_plitka2];
 		if (!(secondTileObject is TileInMenuData))
 		{
 			secondTileObject = RuntimeServices.Coerce(secondTileObject, typeof(TileInMenuData));
 		}
-		secondTile = (TileInMenuData)secondTileObject;
+		TileInMenuData secondTile = (TileInMenuData)secondTileObject;
 		int secondTileIndex = this.add_ListUseTile(secondTile);
 		// Only a pair of chevrons pointing opposite ways (types 31 and 32, in either order) can
 		// make this pattern. Both tiles are already in ListUseTile when the check fails.
@@ -305,13 +299,12 @@ public partial class _core : UnityEngine.MonoBehaviour
 			tipObject = RuntimeServices.Coerce(tipObject, typeof(TileInListTipData));
 		}
 		this.myTileInListTipData = (TileInListTipData)tipObject;
-		TileInListTipData secondTip = new TileInListTipData();
 		object secondTipObject = this.mainObject.listTip[8];
 		if (!(secondTipObject is TileInListTipData))
 		{
 			secondTipObject = RuntimeServices.Coerce(secondTipObject, typeof(TileInListTipData));
 		}
-		secondTip = (TileInListTipData)secondTipObject;
+		TileInListTipData secondTip = (TileInListTipData)secondTipObject;
 		// The offset is worked out from the first tile's height alone. The second tile's size is
 		// not part of the step vectors, so the two chevrons need the same size for the rows to
 		// meet.

@@ -219,11 +219,9 @@ public partial class _core : MonoBehaviour
         // Both tiles are registered through add_ListUseTile before the size check, so this still
         // happens when the sizes differ.
         int tile_in_ListUseTile = add_ListUseTile(myTileInMenuData);
-        TileInMenuData myTileInMenuData2 = null;
-        myTileInMenuData2 = new TileInMenuData();
         object menuTile2 = mainObject.MenuTile[active_plitka2];
         if (!(menuTile2 is TileInMenuData)) menuTile2 = RuntimeServices.Coerce(menuTile2, typeof(TileInMenuData));
-        myTileInMenuData2 = (TileInMenuData)menuTile2;
+        TileInMenuData myTileInMenuData2 = (TileInMenuData)menuTile2;
         int tile_in_ListUseTile2 = add_ListUseTile(myTileInMenuData2);
         // Sizes are compared as exact floats. Any mismatch only sets the message, leaving
         // myCombeData new and empty with no placements.
