@@ -100,8 +100,6 @@ public partial class _core : MonoBehaviour
         float maxX_Mesh = -1000;
         float minY_Mesh = 1000;
         float maxY_Mesh = -1000;
-        float w_Mesh = 0;
-        float h_Mesh = 0;
         {
             int i = 0;
             while (i < vertices_Mesh.Length)
@@ -118,8 +116,8 @@ public partial class _core : MonoBehaviour
                 i++;
             }
         }
-        w_Mesh = maxX_Mesh - minX_Mesh;
-        h_Mesh = maxY_Mesh - minY_Mesh;
+        float w_Mesh = maxX_Mesh - minX_Mesh;
+        float h_Mesh = maxY_Mesh - minY_Mesh;
         Vector2 point2 = new Vector2(0, 0);
         GameObject _p2 = GameObject.CreatePrimitive(PrimitiveType.Cube);
         _p2.transform.parent = _wall.transform;
@@ -234,8 +232,7 @@ public partial class _core : MonoBehaviour
                 _h_zone = _w_zone;
             else _w_zone = _h_zone;
         CombeData zoneCombe = myCombeData;
-        float R = 0;
-        R = r;
+        float R = r;
         Vector2 sm = new Vector2(0, 0);
         int count = 0;
         UnityScript.Lang.Array array = zoneCombe._iUser.list_Combe;
@@ -269,10 +266,8 @@ public partial class _core : MonoBehaviour
                 UnityScript.Lang.UnityRuntimeServices.Update(combeEnum, tileCombe);
                 pos_with_wuv = pos_with_wuv + sdvig_V2;
                 int start_v = 0;
-                int start_s = 0;
                 int end_v = 0;
                 int start_vb = 0;
-                int end_sb = 0;
                 // Walks the start point left one column step at a time until it passes the left
                 // edge of the zone. end_v counts the columns stepped, as a negative number. As with
                 // the rows below, the step is taken as positive whichever way the column vector points.
@@ -295,8 +290,8 @@ public partial class _core : MonoBehaviour
                 // edges are not missed.
                 end_v -= 2;
                 start_v -= 2;
-                end_sb = -end_v;
-                start_s = -start_v;
+                int end_sb = -end_v;
+                int start_s = -start_v;
                 Vector2 md = pos_with_wuv;
                 // sm aligns the walked start point with the chosen corner, inset by the grout
                 // shov_edge. md is mirrored so it matches that corner. sm is only computed for the

@@ -20,8 +20,7 @@ public partial class _core : UnityEngine.MonoBehaviour
 			}
 		}
 		CombeData z_cCD = myCombeData;
-		float rz = 0;
-		rz = r; // УГОЛ ПОВОРОТА ВСЕГО РЯДА
+		float rz = r; // УГОЛ ПОВОРОТА ВСЕГО РЯДА
 		UnityEngine.Vector2 k_mesh = new UnityEngine.Vector2(0,0);
 		int y_row_second = 0;
 		foreach (TileInCombeData val_TileInCombeData in z_cCD._iUser.list_Combe)
@@ -42,7 +41,6 @@ public partial class _core : UnityEngine.MonoBehaviour
 			int count_Y = 0;
 			int count_X = 0;
 			int mxP = 0;
-			int myP = 0;
 			// Walk left from the pattern start until past the left edge of the area; mxP counts
 			// the steps taken as a negative number.
 			for (; Vec_1_1.x > - mx_wall / 2; mxP--)
@@ -68,7 +66,7 @@ public partial class _core : UnityEngine.MonoBehaviour
 			// columns -7 to 8 and rows from -count_X to count_X - 1.
 			mxP = mxP - 2;
 			count_Y = count_Y - 2;
-			myP = - mxP;
+			int myP = - mxP;
 			count_X = - count_Y;
 			UnityEngine.Vector2 Vec_0_2 = Vec_1_1;
 			UnityEngine.Debug.Log("mainObject.SHOV =" + mainObject.SHOV.ToString("f2"));
@@ -292,10 +290,9 @@ public partial class _core : UnityEngine.MonoBehaviour
 				change_mesh_tile(child.gameObject, get_ConturForTip(tip, ss2));
 				contur_m = meshInSize(get_ConturForTip(tip, ss2), x_plitki, y_plitki, 0); // координаты контура плитки МАССИВ
 				polyCords2_tile = meshInSize(get_ConturForTip(tip, ss2), x_plitki, y_plitki, 0);
-				int ss_1 = 0;
 				UnityEngine.Vector3 oneV3 = child.position;
 				UnityEngine.Vector2 oneV2 = new UnityEngine.Vector2(oneV3.x, oneV3.y);
-				ss_1 = 0;
+				int ss_1 = 0;
 				foreach (UnityEngine.Vector2 vecOne in contur_m)
 				{
 					polyCords2_tile[ss_1] = _pp.rotate(vecOne, child.transform.localEulerAngles.z) + oneV2;

@@ -347,8 +347,6 @@ public partial class _core : MonoBehaviour
 		// First bounds are taken on the vertices scaled by the wall's x and y scale, giving the
 		// size the mesh will have once the scale is folded into it.
 		Vector2[] tmp_polyCords_zone = meshInSize(_pp.VerticesOfMesh(wall), localSca.x, localSca.y,0);
-		float w_zone1 = 0;
-		float h_zone1 = 0;
 		// The ±1000 seeds assume vertex coordinates stay inside that range; with no vertices the
 		// widths come out negative.
 		float minMeshSizeX1 = 1000;
@@ -363,15 +361,13 @@ public partial class _core : MonoBehaviour
 			if (v2.y < minMeshSizeZ1) minMeshSizeZ1 = v2.y;
 			if (v2.y > maxMeshSizeZ1) maxMeshSizeZ1 = v2.y;
 		}
-		w_zone1 = maxMeshSizeX1 - minMeshSizeX1; 
-		h_zone1 = maxMeshSizeZ1 - minMeshSizeZ1; 
+		float w_zone1 = maxMeshSizeX1 - minMeshSizeX1; 
+		float h_zone1 = maxMeshSizeZ1 - minMeshSizeZ1; 
 		Vector2[] polyCords_zone = _pp.VerticesOfMesh(wall);
 		float minMeshSizeX = 1000;
 		float maxMeshSizeX = -1000;
 		float minMeshSizeZ = 1000;
 		float maxMeshSizeZ = -1000;
-		float w_zone = 0;
-		float h_zone = 0;
 		for (int j=0; j<polyCords_zone.Length; j++){
 			v2 = polyCords_zone[j];
 			if (v2.x < minMeshSizeX) minMeshSizeX = v2.x;
@@ -379,8 +375,8 @@ public partial class _core : MonoBehaviour
 			if (v2.y < minMeshSizeZ) minMeshSizeZ = v2.y;
 			if (v2.y > maxMeshSizeZ) maxMeshSizeZ = v2.y;
 		}
-		w_zone = maxMeshSizeX - minMeshSizeX; 
-		h_zone = maxMeshSizeZ - minMeshSizeZ; 
+		float w_zone = maxMeshSizeX - minMeshSizeX; 
+		float h_zone = maxMeshSizeZ - minMeshSizeZ; 
 		Vector2 center = new Vector2(0,0);
 		// A second child cube at the centre of the unscaled vertex bounds gives that centre in
 		// world XZ, so delta_move is how far the mesh centre sits from the pivot.

@@ -63,10 +63,9 @@ public partial class _core : UnityEngine.MonoBehaviour
 
     public int add_ListUseCombe(CombeData myCombeData)
     {
-        int num_combe = -1;
         // Combes are reused by signature, so pushing the same layout twice yields the index of the
         // first copy rather than a second entry.
-        num_combe = find_num_ListUseCombe(myCombeData);
+        int num_combe = find_num_ListUseCombe(myCombeData);
         if (num_combe == -1)
         {
             mainObject.ListUseCombe.Push(myCombeData);
