@@ -12,7 +12,7 @@ public class pp : MonoBehaviour
 {
 	// Points for graham().
 	public Array list_rezult = new Array();
-	// Working lists of intersectionPoly, as in _2D.10.cs.
+	// Working lists of intersectionPoly, as in _2D.KorobClip.cs.
 	private Array intersectionVertices = new Array();
 	private Array new_zoneVertices = new Array();
 	private Array new_plitkaVertices = new Array();
@@ -171,7 +171,7 @@ public class pp : MonoBehaviour
 		}
 		return sides;
 	}
-	// Outline of the overlap of the tile and the zone (open, in order), traced as in _2D.10.cs
+	// Outline of the overlap of the tile and the zone (open, in order), traced as in _2D.KorobClip.cs
 	// from crossing to crossing along the zone or the tile until the start is reached again.
 	// Empty when the outlines do not overlap.
 	public virtual Array intersectionPoly(Vector2[] plitkaVertices, Vector2[] zoneVertices)

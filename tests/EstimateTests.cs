@@ -163,7 +163,7 @@ public class EstimateTests : IClassFixture<ServiceFixture>, IDisposable
 		Assert.StartsWith(g._ProjectName + "*" + file + "*" + file + "*", (string)g.list_report[0]);
 	}
 
-	// The form sends only with a phone and an e-mail (src/_3D.6.cs:579): it has no check of "@".
+	// The form sends only with a phone and an e-mail (src/_3D.RgbWindow.cs, SetWindow_email): it has no check of "@".
 	[Fact]
 	public void EmailFormSendsTheLinkOnlyWithPhoneAndEmail()
 	{
