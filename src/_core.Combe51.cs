@@ -186,7 +186,7 @@ public partial class _core : MonoBehaviour
 			// x to y.
 			myTileInCombeData._iUser.start = new Vector2(1 * myTileInMenuData._iUser.size.y / 2 - TileInMenuData2._iUser.size.y / 2, -1 * myTileInMenuData._iUser.size.x / 2 - 1 * shov - TileInMenuData2._iUser.size.x / 2);
 		}
-		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
+		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + TileInMenuData2._iUser.tex.name + "*" + TileInMenuData2._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
@@ -202,7 +202,7 @@ public partial class _core : MonoBehaviour
 			myTileInCombeData._iUser.R += 90;
 			myTileInCombeData._iUser.start = new Vector2(1 * myTileInMenuData._iUser.size.y / 2 - TileInMenuData2._iUser.size.y / 2, -1 * myTileInMenuData._iUser.size.x / 2 - 1 * shov - TileInMenuData2._iUser.size.x / 2);
 		}
-		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
+		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + TileInMenuData2._iUser.tex.name + "*" + TileInMenuData2._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 		myTileInCombeData = new TileInCombeData();
 		myTileInCombeData._iUser.TileInListTip = myTileInListTipData;
@@ -216,7 +216,7 @@ public partial class _core : MonoBehaviour
 			myTileInCombeData._iUser.R += 90;
 			myTileInCombeData._iUser.start = new Vector2(1 * myTileInMenuData._iUser.size.y / 2 - TileInMenuData2._iUser.size.y / 2, -1 * myTileInMenuData._iUser.size.x / 2 - 1 * shov - TileInMenuData2._iUser.size.x / 2);
 		}
-		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
+		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + TileInMenuData2._iUser.tex.name + "*" + TileInMenuData2._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 	}
 
@@ -283,7 +283,7 @@ public partial class _core : MonoBehaviour
 			myTileInCombeData._iUser.R += 90;
 			myTileInCombeData._iUser.start = new Vector2(1 * myTileInMenuData._iUser.size.y / 2 - TileInMenuData2._iUser.size.y / 2, -1 * myTileInMenuData._iUser.size.x / 2 - 1 * shov - TileInMenuData2._iUser.size.x / 2);
 		}
-		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + myTileInMenuData._iUser.tex.name + "*" + myTileInMenuData._iUser.name;
+		myTileInCombeData._iUser.serializator_combe = myTileInListTipData._iUser.tip + "*" + myTileInCombeData._iUser.R + "*" + myTileInCombeData._iUser.start + "*" + myTileInCombeData._iUser._vector[0] + "*" + myTileInCombeData._iUser._vector[1] + "*" + TileInMenuData2._iUser.tex.name + "*" + TileInMenuData2._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 	}
 }

@@ -95,7 +95,7 @@ public partial class _core : MonoBehaviour {
 			// keeps its place next to the first.
 			myTileInCombeData._iUser.start =new Vector2((myTileInMenuData._iUser.size.y/2)-myTileInMenuData1._iUser.size.y/2,-(myTileInMenuData._iUser.size.x/2)-shov-myTileInMenuData1._iUser.size.x/2);
 		}
-		myTileInCombeData._iUser.serializator_combe=(((((((((((myTileInListTipData._iUser.tip+"*")+myTileInCombeData._iUser.R)+"*")+myTileInCombeData._iUser.start)+"*")+myTileInCombeData._iUser._vector[0])+"*")+myTileInCombeData._iUser._vector[1])+"*")+myTileInMenuData._iUser.tex.name)+"*")+myTileInMenuData._iUser.name;
+		myTileInCombeData._iUser.serializator_combe=(((((((((((myTileInListTipData._iUser.tip+"*")+myTileInCombeData._iUser.R)+"*")+myTileInCombeData._iUser.start)+"*")+myTileInCombeData._iUser._vector[0])+"*")+myTileInCombeData._iUser._vector[1])+"*")+myTileInMenuData1._iUser.tex.name)+"*")+myTileInMenuData1._iUser.name;
 		myCombeData._iUser.list_Combe.Push(myTileInCombeData);
 	}
 	

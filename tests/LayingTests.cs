@@ -194,7 +194,8 @@ quit";
 		Assert.NotNull(p);
 	}
 
-	// The second tile of a two-tile pattern is registered in ListUseTile as itself, not as the first.
+	// The second tile of a two-tile pattern is registered in ListUseTile as itself, not as the first,
+	// and its record names it: with another second tile of the same size the layout is another one.
 	[Theory]
 	[InlineData("51_2_0", 51, 31)]
 	[InlineData("51_2_1", 51, 32)]
@@ -209,6 +210,10 @@ quit";
 		var names = new SortedSet<string>();
 		foreach (TileInCombeData t in core.myCombeData._iUser.list_Combe) names.Add(((TileInMenuData)g.ListUseTile[t._iUser.tile_in_ListUseTile])._iUser.name);
 		Assert.Equal(new[] { "вторая", "первая" }, names);
+		int first = core.add_ListUseCombe(core.myCombeData);
+		Tile(g, core, "третья", tip2, 0.1f, 0.2f);
+		typeof(_core).GetMethod("create_Combe" + pattern).Invoke(core, new object[] { 0, 0, 2, 0.002f });
+		Assert.NotEqual(first, core.add_ListUseCombe(core.myCombeData));
 	}
 
 	// A layout honours the delta_move it is given, turns each tile by its R once (a 30x60 tile laid
