@@ -87,11 +87,12 @@ public partial class _core : UnityEngine.MonoBehaviour
         this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepX, (float)stepXShift), new UnityEngine.Vector2((float)stepYShift, (float)stepY)};
         // The s_u parameter hides the field of the same name, so this test uses the argument. When
         // it is 1, the layout is turned a quarter turn: the repeat vectors become (0, stepX) and
-        // (stepY, 0), and the tile's rotation gains 90 degrees.
+        // (stepY, 0), the tile's rotation gains 90 degrees and its start turns with it.
         if (s_u == 1)
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepXShift, (float)stepX), new UnityEngine.Vector2((float)stepY, (float)stepYShift)};
             this.myTileInCombeData._iUser.R = (float)(((float)this.myTileInCombeData._iUser.R) + 90);
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         // The record is tip, R, start, vector 0, vector 1, texture name and tile name, separated
         // by "*". The vectors print through Vector2.ToString, which itself contains commas, so
@@ -117,10 +118,8 @@ public partial class _core : UnityEngine.MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepXShift, (float)stepX), new UnityEngine.Vector2((float)stepY, (float)stepYShift)};
             this.myTileInCombeData._iUser.R = (float)(((float)this.myTileInCombeData._iUser.R) + 90);
-            // In the turned layout, this start replaces the rotated one. It depends only on the
-            // two tile sizes and the joint, so tiles 2 to 6 all get the same start here. Example:
-            // both tiles 2 by 1 with shov 0.1 give (0, -2.1).
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(((float)(this.myTileInMenuData._iUser.size.y) / 2f - secondTile._iUser.size.y / 2f)), (float)((float)(-1 * (this.myTileInMenuData._iUser.size.x / 2f)) - shov - secondTile._iUser.size.x / 2f));
+            // In the turned layout the start turns with the tile: (x, y) becomes (-y, x).
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.myTileInListTipData._iUser.tip, "*"), (object)this.myTileInCombeData._iUser.R), "*"), (object)this.myTileInCombeData._iUser.start), "*"), (object)this.myTileInCombeData._iUser._vector[0]), "*"), (object)this.myTileInCombeData._iUser._vector[1]), "*"), (object)this.myTileInMenuData._iUser.tex.name), "*"), (object)this.myTileInMenuData._iUser.name);
         this.myCombeData._iUser.list_Combe.Push((object)this.myTileInCombeData);
@@ -137,7 +136,7 @@ public partial class _core : UnityEngine.MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepXShift, (float)stepX), new UnityEngine.Vector2((float)stepY, (float)stepYShift)};
             this.myTileInCombeData._iUser.R = (float)(((float)this.myTileInCombeData._iUser.R) + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(((float)(this.myTileInMenuData._iUser.size.y) / 2f - secondTile._iUser.size.y / 2f)), (float)((float)(-1 * (this.myTileInMenuData._iUser.size.x / 2f)) - shov - secondTile._iUser.size.x / 2f));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.myTileInListTipData._iUser.tip, "*"), (object)this.myTileInCombeData._iUser.R), "*"), (object)this.myTileInCombeData._iUser.start), "*"), (object)this.myTileInCombeData._iUser._vector[0]), "*"), (object)this.myTileInCombeData._iUser._vector[1]), "*"), (object)secondTile._iUser.tex.name), "*"), (object)secondTile._iUser.name);
         this.myCombeData._iUser.list_Combe.Push((object)this.myTileInCombeData);
@@ -153,7 +152,7 @@ public partial class _core : UnityEngine.MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepXShift, (float)stepX), new UnityEngine.Vector2((float)stepY, (float)stepYShift)};
             this.myTileInCombeData._iUser.R = (float)(((float)this.myTileInCombeData._iUser.R) + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(((float)(this.myTileInMenuData._iUser.size.y) / 2f - secondTile._iUser.size.y / 2f)), (float)((float)(-1 * (this.myTileInMenuData._iUser.size.x / 2f)) - shov - secondTile._iUser.size.x / 2f));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.myTileInListTipData._iUser.tip, "*"), (object)this.myTileInCombeData._iUser.R), "*"), (object)this.myTileInCombeData._iUser.start), "*"), (object)this.myTileInCombeData._iUser._vector[0]), "*"), (object)this.myTileInCombeData._iUser._vector[1]), "*"), (object)secondTile._iUser.tex.name), "*"), (object)secondTile._iUser.name);
         this.myCombeData._iUser.list_Combe.Push((object)this.myTileInCombeData);
@@ -169,7 +168,7 @@ public partial class _core : UnityEngine.MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepXShift, (float)stepX), new UnityEngine.Vector2((float)stepY, (float)stepYShift)};
             this.myTileInCombeData._iUser.R = (float)(((float)this.myTileInCombeData._iUser.R) + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(((float)(this.myTileInMenuData._iUser.size.y) / 2f - secondTile._iUser.size.y / 2f)), (float)((float)(-1 * (this.myTileInMenuData._iUser.size.x / 2f)) - shov - secondTile._iUser.size.x / 2f));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.myTileInListTipData._iUser.tip, "*"), (object)this.myTileInCombeData._iUser.R), "*"), (object)this.myTileInCombeData._iUser.start), "*"), (object)this.myTileInCombeData._iUser._vector[0]), "*"), (object)this.myTileInCombeData._iUser._vector[1]), "*"), (object)secondTile._iUser.tex.name), "*"), (object)secondTile._iUser.name);
         this.myCombeData._iUser.list_Combe.Push((object)this.myTileInCombeData);
@@ -185,7 +184,7 @@ public partial class _core : UnityEngine.MonoBehaviour
         {
             this.myTileInCombeData._iUser._vector = new UnityEngine.Vector2[]{new UnityEngine.Vector2((float)stepXShift, (float)stepX), new UnityEngine.Vector2((float)stepY, (float)stepYShift)};
             this.myTileInCombeData._iUser.R = (float)(((float)this.myTileInCombeData._iUser.R) + 90);
-            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2((float)(((float)(this.myTileInMenuData._iUser.size.y) / 2f - secondTile._iUser.size.y / 2f)), (float)((float)(-1 * (this.myTileInMenuData._iUser.size.x / 2f)) - shov - secondTile._iUser.size.x / 2f));
+            this.myTileInCombeData._iUser.start = new UnityEngine.Vector2(-this.myTileInCombeData._iUser.start.y, this.myTileInCombeData._iUser.start.x);
         }
         this.myTileInCombeData._iUser.serializator_combe = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.myTileInListTipData._iUser.tip, "*"), (object)this.myTileInCombeData._iUser.R), "*"), (object)this.myTileInCombeData._iUser.start), "*"), (object)this.myTileInCombeData._iUser._vector[0]), "*"), (object)this.myTileInCombeData._iUser._vector[1]), "*"), (object)secondTile._iUser.tex.name), "*"), (object)secondTile._iUser.name);
         this.myCombeData._iUser.list_Combe.Push((object)this.myTileInCombeData);
