@@ -328,11 +328,9 @@ public partial class _core : MonoBehaviour
     mesh1.triangles = ints;
     mesh1.RecalculateNormals();
     mesh1.RecalculateBounds();
-    // The UVs take position x and y, and y is always 0 here, so every v coordinate is 0 and the
-    // texture only varies along x.
     Vector2[] vector2Array = new Vector2[mesh1.vertices.Length];
     for (int index = 0; index < vector2Array.Length; ++index)
-      vector2Array[index] = new Vector2(mesh1.vertices[index].x, mesh1.vertices[index].y);
+      vector2Array[index] = new Vector2(mesh1.vertices[index].x, mesh1.vertices[index].z);
     mesh.Clear();
     mesh.vertices = mesh1.vertices;
     mesh.triangles = mesh1.triangles;
