@@ -491,11 +491,11 @@ public partial class _2D : MonoBehaviour{
 		mainObject.list_contur_korobs.Clear();
 	}
 	/// <summary>
-	/// Rounds to hundredths after adding 0.01, which offsets float error just below a step. For
-	/// example, 1.2399 gives 124.99 → 124 → 1.24.
+	/// Rounds to hundredths after adding 0.01 of a hundredth, which offsets float error just below
+	/// a step. For example, 1.23 held as 1.2299999 gives 123.00999 → 123 → 1.23.
 	/// </summary>
 	public float inStep(float _digital){
-		_digital = (float)UnityBuiltins.parseInt(((_digital)+0.01f)*100)/100f;
+		_digital = (float)UnityBuiltins.parseInt((_digital)*100+0.01f)/100f;
 		return _digital;
 	}
 	/// <summary>
