@@ -139,21 +139,20 @@ public partial class _2D : MonoBehaviour
        { 
         if(GUI.Button(new Rect(318, 285, 30, 20),  new GUIContent(mainObject.eye_icon_score, "Показать пароль"), myStyle))  mainObject.is_password_show= true;        
         mainObject.password_account_scored= string.Empty; 
-        // In the hidden mode the field shows one asterisk per character. A longer field means a
-        // key was typed, and the new last character is appended to the real password. A shorter
-        // field drops only one trailing character per frame, whatever was removed.
+        // In the hidden mode the field shows one asterisk per character, and the real password
+        // is rebuilt from them when the field gets longer or shorter.
         for(int i=0; i< mainObject.password_account.Length; i++) mainObject.password_account_scored+= "*";
         mainObject.password_account_scored= GUI.TextField(new Rect(216, 283, 97, 28), mainObject.password_account_scored, 50, myStyle_rich);
         if(mainObject.password_account_scored.Length>0 && mainObject.password_account_scored.Length>mainObject.password_account.Length)
         {
-        mainObject.password_account+= mainObject.password_account_scored[mainObject.password_account_scored.Length-1];
+        mainObject.password_account= _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
          // After each change the password is passed again through the same character filter that
          // the visible field uses.
          mainObject.password_account= _pp.checkString_allPlace2(mainObject.password_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
         }
         else if(mainObject.password_account_scored.Length>=0 && mainObject.password_account_scored.Length<mainObject.password_account.Length)
         {
-        mainObject.password_account=  mainObject.password_account.Substring(0, mainObject.password_account.Length-1);
+        mainObject.password_account= _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
          mainObject.password_account= _pp.checkString_allPlace2(mainObject.password_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
         }
        }
@@ -350,12 +349,12 @@ timerFlag= false;
         else
         {
             if (GUI.Button(new Rect(20, 240, 30, 20), new GUIContent(mainObject.eye_icon_score, "Показать пароль"), myStyle)) mainObject.is_password_show = true;
-            // The same star scheme as the main menu: one character added or removed per call.
+            // The same star scheme as the main menu.
             mainObject.password_account_scored = GUI.TextField(new Rect(100, 235, 220, 28), new string('*', mainObject.password_account.Length), 50, myStyle_rich);
             if (mainObject.password_account_scored.Length > mainObject.password_account.Length)
-                mainObject.password_account = _pp.checkString_allPlace2(mainObject.password_account + mainObject.password_account_scored[mainObject.password_account_scored.Length - 1], "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
+                mainObject.password_account = _pp.checkString_allPlace2(_pp.fromStars(mainObject.password_account, mainObject.password_account_scored), "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
             else if (mainObject.password_account_scored.Length < mainObject.password_account.Length)
-                mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+                mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
         }
         GUI.Label(new Rect(45, 270, 60, 30), "<size=12><color=black>email</color></size>", myStyle);
         mainObject.email_account = GUI.TextField(new Rect(100, 265, 220, 28), _pp.checkString_allPlace2(mainObject.email_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890@", "a-zA-Z0-9@._-"), 50, myStyle_rich);

@@ -85,15 +85,14 @@ public partial class _3D : MonoBehaviour
 
 
 
-                // The field shows only stars, so the real password is rebuilt from the change in
-                // length. Example: with "abc" the field holds "***"; typing x gives "***x", length
-                // 4 > 3, so 'x' is appended. Only the field's last character is taken, and at most
-                // one character is added or removed per call.
+                // The field shows only stars, so the real password is rebuilt from them. Example:
+                // with "abc" the field holds "***"; typing x gives "***x", length 4 > 3, so 'x' is
+                // appended.
                 mainObject.password_account_scored = GUI.TextField(new Rect(100, 235, 220, 28), mainObject.password_account_scored, 50, myStyle_rich);
 
                 if (mainObject.password_account_scored.Length > 0 && mainObject.password_account_scored.Length > mainObject.password_account.Length)
                 {
-                    mainObject.password_account += mainObject.password_account_scored[mainObject.password_account_scored.Length - 1];
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
 
                     // The filter runs again after the append, so a character outside the allowed
                     // set is dropped in the same call and never stays in password_account.
@@ -102,9 +101,7 @@ public partial class _3D : MonoBehaviour
                 else
                     if (mainObject.password_account_scored.Length >= 0 && mainObject.password_account_scored.Length < mainObject.password_account.Length)
                 {
-                    // When the star field got shorter, exactly one character is cut from the end
-                    // of the real password, whatever was deleted and however many.
-                    mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
                 }
             }
 
@@ -201,14 +198,14 @@ public partial class _3D : MonoBehaviour
 
                 if (mainObject.password_account_scored.Length > 0 && mainObject.password_account_scored.Length > mainObject.password_account.Length)
                 {
-                    mainObject.password_account += mainObject.password_account_scored[mainObject.password_account_scored.Length - 1];
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
 
                     mainObject.password_account = _pp.checkString_allPlace2(mainObject.password_account, @"qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
                 }
                 else
                     if (mainObject.password_account_scored.Length >= 0 && mainObject.password_account_scored.Length < mainObject.password_account.Length)
                 {
-                    mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
                 }
             }
 
@@ -408,14 +405,14 @@ public partial class _3D : MonoBehaviour
 
                 if (mainObject.password_account_scored.Length > 0 && mainObject.password_account_scored.Length > mainObject.password_account.Length)
                 {
-                    mainObject.password_account += mainObject.password_account_scored[mainObject.password_account_scored.Length - 1];
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
 
                     mainObject.password_account = mainObject.password_account;
                 }
                 else
                     if (mainObject.password_account_scored.Length >= 0 && mainObject.password_account_scored.Length < mainObject.password_account.Length)
                 {
-                    mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
                 }
             }
 
@@ -499,14 +496,14 @@ public partial class _3D : MonoBehaviour
 
                 if (mainObject.password_account_scored.Length > 0 && mainObject.password_account_scored.Length > mainObject.password_account.Length)
                 {
-                    mainObject.password_account += mainObject.password_account_scored[mainObject.password_account_scored.Length - 1];
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
 
                     mainObject.password_account = mainObject.password_account;
                 }
                 else
                     if (mainObject.password_account_scored.Length >= 0 && mainObject.password_account_scored.Length < mainObject.password_account.Length)
                 {
-                    mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+                    mainObject.password_account = _pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
                 }
             }
 

@@ -199,16 +199,14 @@ public partial class _3D : MonoBehaviour
                     mainObject.password_account_scored = mainObject.password_account_scored + "*";
                 }
                 mainObject.password_account_scored = GUI.TextField(new Rect((float) 216, (float) 283, (float) 97, (float) 28), mainObject.password_account_scored, 50, myStyle_rich);
-                // Only the last character of the field is taken. Text inserted in the middle, or
-                // several characters at once, adds just one character to the end of the password.
                 if ((mainObject.password_account_scored.Length > 0) && (mainObject.password_account_scored.Length > mainObject.password_account.Length))
                 {
-                    mainObject.password_account = mainObject.password_account + mainObject.password_account_scored[mainObject.password_account_scored.Length - 1];
+                    mainObject.password_account = this._pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
                     mainObject.password_account = this._pp.checkString_allPlace2(mainObject.password_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
                 }
                 else if ((mainObject.password_account_scored.Length >= 0) && (mainObject.password_account_scored.Length < mainObject.password_account.Length))
                 {
-                    mainObject.password_account = mainObject.password_account.Substring(0, mainObject.password_account.Length - 1);
+                    mainObject.password_account = this._pp.fromStars(mainObject.password_account, mainObject.password_account_scored);
                     mainObject.password_account = this._pp.checkString_allPlace2(mainObject.password_account, "qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM_-.1234567890", "a-zA-Z0-9");
                 }
             }

@@ -80,6 +80,14 @@ public class pp : MonoBehaviour
 		if (float.TryParse(s, out f)) return f;
 		return s == "" ? 0 : current;
 	}
+	// The text behind a field of stars: each star keeps the next character of real in turn, and
+	// any other character is a typed one, taken where it stands.
+	public virtual string fromStars(string real, string stars)
+	{
+		string s = "";
+		for (int j = 0, k = 0; j < stars.Length; j++) s += (stars[j] == '*' && k < real.Length) ? real[k++] : stars[j];
+		return s;
+	}
 	public virtual int toCount(string s, string what)
 	{
 		int n = 0;

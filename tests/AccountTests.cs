@@ -61,8 +61,9 @@ public class AccountTests : Session, IClassFixture<ServiceFixture>
 			yield return "click \"Забыли пароль?\"";
 			yield return "frames 1";
 			Assert.True(Shows("Label", "Изменить пароль"));
+			// the star field's three stars selected and deleted at once
 			yield return "click " + Centre(Field(220, 0));
-			for (int i = 0; i < 3; i++) yield return "key Backspace";
+			foreach (string l in new[] { "hold LeftControl", "key A", "unhold LeftControl", "key Backspace" }) yield return l;
 			foreach (string l in Type(Field(220, 0), "new1")) yield return l;
 			foreach (string l in Type(Field(220, 1), login + "@x.ru")) yield return l;
 			yield return "click \"Отправить\"";
