@@ -116,10 +116,6 @@ public partial class _2D : MonoBehaviour
 							is_err = true;
 							Debug.Log("is_err " + qp.ToString("f6"));
 						}
-						else
-						{
-							is_err = false;
-						}
 						ind_while++;
 					}
 					list_list_result[k] = list_rezult;
@@ -152,6 +148,7 @@ public partial class _2D : MonoBehaviour
 				L1.Push(V2);
 			}
 			list2D1.Push(L1.ToBuiltin(typeof(Vector2)));
+			L1.Clear();
 		}
 		return list2D1;
 	}
@@ -452,7 +449,6 @@ public partial class _2D : MonoBehaviour
 					if (v_num < st_points.Length)
 					{
 						list_list_result.Push(result);
-						num_ss = 0;
 						foreach (var seg in result)
 						{
 							res_tek = (Vector2) seg;
@@ -462,8 +458,8 @@ public partial class _2D : MonoBehaviour
 							}
 						}
 						// Once every intersection point belongs to a traced contour, tracing
-						// stops. Otherwise it restarts at the first unused intersection point on
-						// the zone.
+						// stops. Otherwise it restarts at the first intersection point on the zone
+						// that no traced contour holds.
 						if (intersectionVertices.length == num_ss)
 						{
 							break;
@@ -475,7 +471,9 @@ public partial class _2D : MonoBehaviour
 								res_tek = (Vector2) res_tek_;
 								if (intersectionVertices_contains(res_tek))
 								{
-									if (resultVertices_contains(res_tek) == false)
+									var traced = false;
+									foreach (var traced_ in list_list_result) traced = traced || list_contains(res_tek, traced_);
+									if (traced == false)
 									{
 										break;
 									}

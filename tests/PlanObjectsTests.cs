@@ -158,6 +158,22 @@ public class PlanObjectsTests : Session, IClassFixture<ServiceFixture>
 			Assert.Equal(5, contour().Length);
 		}
 		Play(script());
+		// a U-shaped room and a box across its notch: two contours, each traced once
+		IEnumerable<string> notch()
+		{
+			yield return "frames 3";
+			foreach (float[] p in new[] { new[] { 8.5f, 8.5f }, new[] { 11.5f, 8.5f }, new[] { 11.5f, 11f }, new[] { 10.5f, 11f }, new[] { 10.5f, 9.5f }, new[] { 9.5f, 9.5f }, new[] { 9.5f, 11f }, new[] { 8.5f, 11f }, new[] { 8.52f, 8.52f } })
+				yield return "click " + At(p[0], p[1]);
+			yield return "click \"Установить короб\"";
+			yield return "click " + At(9, 9);
+			yield return "move " + At(9, 9.2f);
+			g.active_korob_room[0] = new Vector3(10, 0.5f, 10.2f);
+			g.active_korob_room[2] = new Vector3(1.6f, 1, 0.4f);
+			Plan.Change_room = true;
+			yield return "frames 2";
+			Assert.Equal(new[] { 4, 4 }, ((IEnumerable)g.list_contur_korobs[0]).Cast<Vector2[]>().Select(c => c.Length));
+		}
+		Play(notch());
 	}
 
 	[Fact]
