@@ -37,12 +37,12 @@ public partial class _3D : MonoBehaviour {
                     var b = 0.0f;
                     var c = 0.0f;
                     // The list_plitka entry is split on "*" and fields 1 and 2 are read as width
-                    // and height; float.Parse throws if either field is not numeric in the current
-                    // culture. Field 3 is parsed but not used for drawing.
+                    // and height; float.Parse throws if either field is not a number written with a
+                    // dot (invariant culture). Field 3 is parsed but not used for drawing.
                     tmp = _pp.toArray ((string)mainObject.list_plitka [(int)texture_for_combe [0]], "*");
-                    a = float.Parse ((string)tmp [1]);
-                    b = float.Parse ((string)tmp [2]);
-                    c = float.Parse ((string)tmp [3]);
+                    a = float.Parse ((string)tmp [1], System.Globalization.CultureInfo.InvariantCulture);
+                    b = float.Parse ((string)tmp [2], System.Globalization.CultureInfo.InvariantCulture);
+                    c = float.Parse ((string)tmp [3], System.Globalization.CultureInfo.InvariantCulture);
                     // Sizes are doubled for the cursor preview, so a 30 by 60 tile is drawn as 60
                     // by 120 pixels.
                     Rect frame1 = new Rect (m.x + 10, m.y + 10, a * 2, b * 2);

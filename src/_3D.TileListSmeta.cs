@@ -123,12 +123,12 @@ public partial class _3D : MonoBehaviour{
 			GUI.Box(new Rect(0, dy-10, 130, 130), mainObject.list_300x300,GUIStyle.none);
 			// The preview is drawn at 2 px per cm. For example, a 20 x 30 tile is drawn as a 40 x
 			// 60 box.
-			GUI.Box(new Rect(10, dy, UnityBuiltins.parseInt(float.Parse((string)tmp[5])*2), UnityBuiltins.parseInt(float.Parse((string)tmp[6])*2)), texture_smeta, GUIStyle.none);
+			GUI.Box(new Rect(10, dy, UnityBuiltins.parseInt(float.Parse((string)tmp[5], System.Globalization.CultureInfo.InvariantCulture)*2), UnityBuiltins.parseInt(float.Parse((string)tmp[6], System.Globalization.CultureInfo.InvariantCulture)*2)), texture_smeta, GUIStyle.none);
 			GUI.Label(new Rect(150, dy, 50, 40), "<color=black><size=16>"+val_num_int.ToString("f0")+"</size> шт</color>",myStyle);
 			GUI.Label(new Rect(210, dy, 100, 30), "<color=black><size=16>"+size+"</size> см</color>",myStyle);
 			GUI.Label(new Rect(340, dy, 300, 30), "<color=black><size=14>"+str_num+"</size></color>",myStyle);
 			// The row advance uses the same drawn height as the preview box above.
-			dy += (5 +UnityBuiltins.parseInt(float.Parse((string)tmp[6])*2));
+			dy += (5 +UnityBuiltins.parseInt(float.Parse((string)tmp[6], System.Globalization.CultureInfo.InvariantCulture)*2));
 		}
 		GUILayout.EndScrollView (); 
 		GUI.EndGroup();
@@ -199,7 +199,7 @@ public partial class _3D : MonoBehaviour{
 					// A height of "0.0" means it is not given. It is then derived from the width
 					// and the texture's aspect ratio: a 30 cm wide tile on a 512 x 1024 texture
 					// gets a height of 60.0.
-					tmp[2]= (float.Parse((string)tmp[1])/texture.width * texture.height).ToString("f1");
+					tmp[2]= (float.Parse((string)tmp[1], System.Globalization.CultureInfo.InvariantCulture)/texture.width * texture.height).ToString("f1", System.Globalization.CultureInfo.InvariantCulture);
 				}
 				// - - - - - - - -
 				if (active_plitka == tex)
@@ -210,7 +210,7 @@ public partial class _3D : MonoBehaviour{
 					// in cm and are turned into metres.
 					if( plitka == null)
 					{
-						plitka = create_cursor(float.Parse((string)tmp[1]) / 100f, float.Parse((string)tmp[2]) / 100f, float.Parse((string)tmp[3]) / 100f, texture);
+						plitka = create_cursor(float.Parse((string)tmp[1], System.Globalization.CultureInfo.InvariantCulture) / 100f, float.Parse((string)tmp[2], System.Globalization.CultureInfo.InvariantCulture) / 100f, float.Parse((string)tmp[3], System.Globalization.CultureInfo.InvariantCulture) / 100f, texture);
 						if(mainObject.tip_ukladki == "вертикальная укладка")
 							plitka.tag = "v";
 						else
@@ -220,8 +220,8 @@ public partial class _3D : MonoBehaviour{
 				else
 					dy =10;
 				// - - - - - - - -
-				int wmax = UnityBuiltins.parseInt(float.Parse((string)tmp[1])*2);
-				int hmax = UnityBuiltins.parseInt(float.Parse((string)tmp[2])*2);
+				int wmax = UnityBuiltins.parseInt(float.Parse((string)tmp[1], System.Globalization.CultureInfo.InvariantCulture)*2);
+				int hmax = UnityBuiltins.parseInt(float.Parse((string)tmp[2], System.Globalization.CultureInfo.InvariantCulture)*2);
 				int w=1;
 				int h=1;
 				// Thumbnails are drawn at 2 px per cm. Tiles of 2 cm or less on a side are doubled
@@ -239,7 +239,7 @@ public partial class _3D : MonoBehaviour{
 				if (GUI.Button(new Rect(dy, dy2, w, h), texture, GUIStyle.none))
 				{
 					// = создаем cursor =
-					plitka = create_cursor(float.Parse((string)tmp[1]) / 100f, float.Parse((string)tmp[2]) / 100f, float.Parse((string)tmp[3]) / 100f, texture);
+					plitka = create_cursor(float.Parse((string)tmp[1], System.Globalization.CultureInfo.InvariantCulture) / 100f, float.Parse((string)tmp[2], System.Globalization.CultureInfo.InvariantCulture) / 100f, float.Parse((string)tmp[3], System.Globalization.CultureInfo.InvariantCulture) / 100f, texture);
 					if(mainObject.tip_ukladki == "вертикальная укладка")
 						plitka.tag = "v";
 					else
@@ -367,7 +367,7 @@ public partial class _3D : MonoBehaviour{
 				}
 				// Advances by the thumbnail height at 2 px per cm plus 50 px for the caption,
 				// always at 2 px per cm even when the thumbnail was doubled above.
-				dy2 += UnityBuiltins.parseInt(float.Parse((string)tmp[2]))*2; 
+				dy2 += UnityBuiltins.parseInt(float.Parse((string)tmp[2], System.Globalization.CultureInfo.InvariantCulture))*2; 
 				GUI.Label(new Rect(5, dy2+5, 70, 50), "<size=10><color=black>"+tmp[1]+"x"+tmp[2]+"x"+tmp[3]+"\n"+ tmp[0]+"</color></size>",myStyle);
 				dy2 += 50;
 				tex = tex +1;

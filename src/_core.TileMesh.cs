@@ -498,15 +498,15 @@ public partial class _core : MonoBehaviour
       if (!(obj1 is string))
         obj1 = RuntimeServices.Coerce(obj1, typeof (string));
       // Sizes are divided by 100. For example fields 30, 60 and 8 give size (0.3, 0.6, 0.08).
-      float x = float.Parse((string) obj1) / 100f;
+      float x = float.Parse((string) obj1, System.Globalization.CultureInfo.InvariantCulture) / 100f;
       object obj2 = array[6];
       if (!(obj2 is string))
         obj2 = RuntimeServices.Coerce(obj2, typeof (string));
-      float y = float.Parse((string) obj2) / 100f;
+      float y = float.Parse((string) obj2, System.Globalization.CultureInfo.InvariantCulture) / 100f;
       object obj3 = array[7];
       if (!(obj3 is string))
         obj3 = RuntimeServices.Coerce(obj3, typeof (string));
-      double num1 = (double) float.Parse((string) obj3);
+      double num1 = (double) float.Parse((string) obj3, System.Globalization.CultureInfo.InvariantCulture);
       ((TileInMenu) iUser1).size = new Vector3(x, y, (float) num1 / 100f);
       ((TileInMenuData) tileInMenuData)._iUser.manufacturer = this.mainObject.active_manufacturer;
       ((TileInMenuData) tileInMenuData)._iUser.collection = this.mainObject.active_collection;
@@ -516,17 +516,17 @@ public partial class _core : MonoBehaviour
         obj4 = RuntimeServices.Coerce(obj4, typeof (string));
       ((TileInMenu) iUser2).name = (string) obj4;
       tileInMenuData._iUser.tex = texture2D1;
-      ((UnityEngine.Object) tileInMenuData._iUser.tex).name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) tileInMenuData._iUser.tip, "*"), (object) tileInMenuData._iUser.size.x), "*"), (object) tileInMenuData._iUser.size.y), "*");
+      ((UnityEngine.Object) tileInMenuData._iUser.tex).name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) tileInMenuData._iUser.tip, "*"), (object) tileInMenuData._iUser.size.x.ToString(System.Globalization.CultureInfo.InvariantCulture)), "*"), (object) tileInMenuData._iUser.size.y.ToString(System.Globalization.CultureInfo.InvariantCulture)), "*");
       TileInMenu iUser3 = ((TileInMenuData) tileInMenuData)._iUser;
       object obj5 = array[13];
       if (!(obj5 is string))
         obj5 = RuntimeServices.Coerce(obj5, typeof (string));
-      ((TileInMenu) iUser3).metallic = float.Parse((string) obj5);
+      ((TileInMenu) iUser3).metallic = float.Parse((string) obj5, System.Globalization.CultureInfo.InvariantCulture);
       TileInMenu iUser4 = ((TileInMenuData) tileInMenuData)._iUser;
       object obj6 = array[14];
       if (!(obj6 is string))
         obj6 = RuntimeServices.Coerce(obj6, typeof (string));
-      ((TileInMenu) iUser4).smoothness = float.Parse((string) obj6);
+      ((TileInMenu) iUser4).smoothness = float.Parse((string) obj6, System.Globalization.CultureInfo.InvariantCulture);
       tileInMenuData._iUser.NormalMap = texture2D2;
       // create_material receives tileInMenuData before par1..par4 and price are set, so it can
       // only see the fields set above.
@@ -535,22 +535,22 @@ public partial class _core : MonoBehaviour
       object obj7 = array[9];
       if (!(obj7 is string))
         obj7 = RuntimeServices.Coerce(obj7, typeof (string));
-      ((TileInMenu) iUser5).par1 = float.Parse((string) obj7);
+      ((TileInMenu) iUser5).par1 = float.Parse((string) obj7, System.Globalization.CultureInfo.InvariantCulture);
       TileInMenu iUser6 = ((TileInMenuData) tileInMenuData)._iUser;
       object obj8 = array[10];
       if (!(obj8 is string))
         obj8 = RuntimeServices.Coerce(obj8, typeof (string));
-      ((TileInMenu) iUser6).par2 = float.Parse((string) obj8);
+      ((TileInMenu) iUser6).par2 = float.Parse((string) obj8, System.Globalization.CultureInfo.InvariantCulture);
       TileInMenu iUser7 = ((TileInMenuData) tileInMenuData)._iUser;
       object obj9 = array[11];
       if (!(obj9 is string))
         obj9 = RuntimeServices.Coerce(obj9, typeof (string));
-      ((TileInMenu) iUser7).par3 = float.Parse((string) obj9);
+      ((TileInMenu) iUser7).par3 = float.Parse((string) obj9, System.Globalization.CultureInfo.InvariantCulture);
       TileInMenu iUser8 = ((TileInMenuData) tileInMenuData)._iUser;
       object obj10 = array[12];
       if (!(obj10 is string))
         obj10 = RuntimeServices.Coerce(obj10, typeof (string));
-      ((TileInMenu) iUser8).par4 = float.Parse((string) obj10);
+      ((TileInMenu) iUser8).par4 = float.Parse((string) obj10, System.Globalization.CultureInfo.InvariantCulture);
       // Price is optional: with no field 16, or an empty one, the price is 0.
       if (array.length >= 17 && !RuntimeServices.EqualityOperator((object) array[16], (object) string.Empty))
       {
@@ -558,7 +558,7 @@ public partial class _core : MonoBehaviour
         object obj11 = array[16];
         if (!(obj11 is string))
           obj11 = RuntimeServices.Coerce(obj11, typeof (string));
-        ((TileInMenu) iUser9).price = float.Parse((string) obj11);
+        ((TileInMenu) iUser9).price = float.Parse((string) obj11, System.Globalization.CultureInfo.InvariantCulture);
       }
       else
         tileInMenuData._iUser.price = 0;

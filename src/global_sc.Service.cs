@@ -167,9 +167,9 @@ public partial class global_sc
 			m.manufacturer = f[3];
 			m.articul = f[4];
 			m.brend = f[5];
-			m.scale = new Vector3(float.Parse(f[6]), float.Parse(f[7]), float.Parse(f[8]));
+			m.scale = new Vector3(float.Parse(f[6], System.Globalization.CultureInfo.InvariantCulture), float.Parse(f[7], System.Globalization.CultureInfo.InvariantCulture), float.Parse(f[8], System.Globalization.CultureInfo.InvariantCulture));
 			m.Scale = m.scale;
-			m.Offset = new Vector3(float.Parse(f[9]), float.Parse(f[10]), float.Parse(f[11]));
+			m.Offset = new Vector3(float.Parse(f[9], System.Globalization.CultureInfo.InvariantCulture), float.Parse(f[10], System.Globalization.CultureInfo.InvariantCulture), float.Parse(f[11], System.Globalization.CultureInfo.InvariantCulture));
 			m.path_Bundles = url + "models/" + m.id + ".unity3d";
 			m.path_asset_bundle = m.id;
 			WWW w = new WWW(url + "models/" + m.id + "_menu.png");
