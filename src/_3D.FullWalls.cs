@@ -23,8 +23,8 @@ public partial class _3D : MonoBehaviour {
                 // width and height and divided by 100, so a name with fewer than three parts or a
                 // non-numeric part throws here.
                 name2 = this._pp.toArray(child.GetComponent<Renderer>().material.mainTexture.name.ToString(), "*");
-                float ScaleX = (float.Parse((string)name2[1]) / 100f);
-                float ScaleY = (float.Parse((string)name2[2]) / 100f);
+                float ScaleX = (float.Parse((string)name2[1], System.Globalization.CultureInfo.InvariantCulture) / 100f);
+                float ScaleY = (float.Parse((string)name2[2], System.Globalization.CultureInfo.InvariantCulture) / 100f);
                 /*ГОРИЗОНТАЛЬ*/
                 if (child.gameObject.tag == "g") {
                     /*ЗАПОЛНЕНИЕ МОДЕЛ*/

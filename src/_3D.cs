@@ -712,7 +712,7 @@ public virtual bool is_regular_wall(GameObject wall) {
 // Same size as the tile in hand: the laid tile's texture name is "tip*x*y*n*" in m.
 public virtual bool is_good_texture(GameObject tile, GameObject _plitka) {
     UnityScript.Lang.Array u = _pp.toArray(tile.GetComponent<Renderer>().material.mainTexture.name, "*");
-    return Mathf.Abs(float.Parse((string)u[1]) - _plitka.transform.localScale.x) < 0.001f && Mathf.Abs(float.Parse((string)u[2]) - _plitka.transform.localScale.y) < 0.001f;
+    return Mathf.Abs(float.Parse((string)u[1], System.Globalization.CultureInfo.InvariantCulture) - _plitka.transform.localScale.x) < 0.001f && Mathf.Abs(float.Parse((string)u[2], System.Globalization.CultureInfo.InvariantCulture) - _plitka.transform.localScale.y) < 0.001f;
 }
 
 public virtual void good_zone() {

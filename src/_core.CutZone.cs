@@ -282,8 +282,8 @@ public partial class _core : UnityEngine.MonoBehaviour
 				
 				int tip = int.Parse(spite[0]);
 				
-				float x_plitki = float.Parse(spite[1]);
-				float y_plitki = float.Parse(spite[2]);
+				float x_plitki = float.Parse(spite[1], System.Globalization.CultureInfo.InvariantCulture);
+				float y_plitki = float.Parse(spite[2], System.Globalization.CultureInfo.InvariantCulture);
 				int ss2 = int.Parse(spite[3]);
 				// Reset the mesh to the full outline first, so a tile that was already cut is
 				// trimmed again from its whole shape.
@@ -433,8 +433,8 @@ public partial class _core : UnityEngine.MonoBehaviour
 					spite = (string[]) _pp.toArray(name_1, @"*").ToBuiltin(typeof(string));
 				}
 				int tip = int.Parse(spite[0]);
-				x_plitki = float.Parse(spite[1]);
-				y_plitki = float.Parse(spite[2]);
+				x_plitki = float.Parse(spite[1], System.Globalization.CultureInfo.InvariantCulture);
+				y_plitki = float.Parse(spite[2], System.Globalization.CultureInfo.InvariantCulture);
 				ss2 = int.Parse(spite[3]);
 				change_mesh_tile(child.gameObject, get_ConturForTip(tip, ss2));
 				contur_m = meshInSize(get_ConturForTip(tip, ss2), x_plitki, y_plitki, 0); // координаты контура плитки МАССИВ

@@ -363,11 +363,11 @@ public partial class report : MonoBehaviour {
 			string priceName = "price" + textureIndex;
 			float price = 0;
 			if (textureInfo.length >= 10) {
-				price = float.Parse((string)textureInfo[9]);
+				price = float.Parse((string)textureInfo[9], System.Globalization.CultureInfo.InvariantCulture);
 			} else {
 				price = tile._iUser.price;
 			}
-			text.Push("<td><input name='" + priceName + "' type='text' value='" + price.ToString("f2") + "' /></td>");
+			text.Push("<td><input name='" + priceName + "' type='text' value='" + price.ToString("f2", System.Globalization.CultureInfo.InvariantCulture) + "' /></td>");
 			text.Push("<td nowrap='nowrap'>" + tileSize + "</td>");
 			text.Push("<td>" + EscapeHtmlText(description) + "</td></tr>");
 			totalExpression = totalExpression + separator + "document.form1." + priceName + ".value*" + tileCount.ToString();

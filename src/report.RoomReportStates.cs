@@ -639,9 +639,9 @@ public partial class report : UnityEngine.MonoBehaviour
 				price = 0f;
 				if (textureInfo.length >= 10)
 				{
-					price = float.Parse(Coerced<string>(textureInfo[9]));
+					price = float.Parse(Coerced<string>(textureInfo[9]), System.Globalization.CultureInfo.InvariantCulture);
 				}
-				owner.text.Push("<td><input name='" + priceName + "' type='text' value='" + price.ToString("f2") + "' /></td>");
+				owner.text.Push("<td><input name='" + priceName + "' type='text' value='" + price.ToString("f2", System.Globalization.CultureInfo.InvariantCulture) + "' /></td>");
 				owner.text.Push("<td nowrap='nowrap'>" + tileSize + "</td>");
 				owner.text.Push("<td>" + HtmlText(description) + "</td></tr>");
 				// This builds the button's script, for example

@@ -149,12 +149,12 @@ public partial class report : MonoBehaviour
 		if(!(dummy1 is string)) dummy1 = System.Convert.ToString(dummy1);
 		// Field 1 is turned into a string first, so the element can be of any type whose string
 		// form parses.
-		float height = float.Parse(((string)dummy1));
+		float height = float.Parse(((string)dummy1), System.Globalization.CultureInfo.InvariantCulture);
 		
 		//определяем размер плитки вдоль оси Y (weight)
 		object dummy2 = tmp[2];
 		if(!(dummy2 is string)) dummy2 = System.Convert.ToString(dummy2);
-		float weight = float.Parse(((string)dummy2));
+		float weight = float.Parse(((string)dummy2), System.Globalization.CultureInfo.InvariantCulture);
 		
 		
 		//получаем площадь плитки
