@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -161,6 +162,25 @@ public class EstimateTests : IClassFixture<ServiceFixture>, IDisposable
 		Run(g.get_all_report(login));
 		Assert.Equal(1, g.list_report.length);
 		Assert.StartsWith(g._ProjectName + "*" + file + "*" + file + "*", (string)g.list_report[0]);
+	}
+
+	// On a device whose decimal separator is a comma the catalogue (written with a dot) still reads, and the price the
+	// page script multiplies is written with a dot.
+	[Fact]
+	public void FullEstimateUnderACommaCultureWritesThePriceWithADot()
+	{
+		CultureInfo before = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+		try
+		{
+			string login = Account();
+			Play(Tiled + LogIn(login) + "click \"Сделать\"\nclick \"Применить\"\nframes 300\n");
+			Assert.Contains("<input name='price0' type='text' value='1200.00' />", Get(g.path_service + "smeta/" + Report().smeta_fileName));
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = before;
+		}
 	}
 
 	// The form sends only with a phone and an e-mail (src/_3D.RgbWindow.cs, SetWindow_email): it has no check of "@".
