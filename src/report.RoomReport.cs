@@ -121,10 +121,12 @@ public partial class report : MonoBehaviour {
 
 		list_korob.Clear();
 		if (GameObject.Find("_korob") != null) {
-			foundObjects = GameObject.FindGameObjectsWithTag("korob");
-			foreach (GameObject korobObject in foundObjects) {
-				korobObject.SetActive(false);
-				list_korob.Push(korobObject);
+			// In the order create_models put them under room, that of active_korob_room: the tag search keeps no order.
+			foreach (Transform korobObject in room.transform) {
+				if (korobObject.gameObject.tag == "korob") {
+					korobObject.gameObject.SetActive(false);
+					list_korob.Push(korobObject.gameObject);
+				}
 			}
 		}
 		if (GameObject.Find("model") != null) {
